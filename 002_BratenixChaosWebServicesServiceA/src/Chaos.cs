@@ -1,0 +1,526 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Security;
+using System.Threading;
+using System.Threading.Tasks;
+using Bratenix.Chaos.Common.Enums;
+using Bratenix.Chaos.WebServices.Common.Contract.Transfer.Settings;
+using Bratenix.Chaos.WebServices.Service.Api.Authentication;
+using Bratenix.Chaos.WebServices.Service.Api.Client;
+using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
+using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
+using Bratenix.Chaos.WebServices.Service.Api.Client.Extensions;
+using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Context;
+using Bratenix.Chaos.WebServices.Service.Api.Logging;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Settings;
+using Bratenix.Common.Counters;
+using Bratenix.Common.ServiceClient.Authentication;
+using Bratenix.Common.ServiceClient.Authentication.Exceptions;
+using Bratenix.Common.ServiceClient.Authentication.OAuth2;
+using Bratenix.Common.ServiceClient.CircuitBreakers;
+using Bratenix.Common.ServiceClient.RetryPolicies;
+using Bratenix.Common.Threading;
+using Bratenix.Chaos.WebServices.Service.Contract.Serialization;
+using System.IO;
+using Newtonsoft.Json;
+using Bratenix.Common.Extensions;
+using Bratenix.Chaos.WebServices.Service.Api.Context.Component;
+using Bratenix.Chaos.WebServices.Service.Api.Context.Object;
+using Bratenix.Chaos.WebServices.Service.Api.Context.Common;
+
+namespace Bratenix.Chaos.WebServices.Service.Api
+{
+    /// <summary>
+    /// Implements client API for Chaos webservices
+    /// </summary>
+    public class Chaos : IDisposable
+    {
+        /// <summary>
+        /// Used when the caller does not pass an attempt count; each request gets up to this many
+        /// attempts through the circuit breaker.
+        /// </summary>
+        private const int DefaultMaxRequestAttempts = 5;
+        private const int DefaultAuthEndpointRetrievalTimeout = 60;
+
+        /// <summary>
+        /// One log shared by all clients in the process. Dispose flushes it but never replaces it.
+        /// </summary>
+        private static readonly Lazy<ApiLog> _apiLog = new Lazy<ApiLog>(() => new ApiLog());
+
+        private Lazy<ContextManager> _contextManager;
+        private Lazy<ApiClientContext> _apiClientContext;
+        private OAuth2Authentication _authentication;
+        private readonly ICredentialProvider _credentialProvider;
+        private ServiceSettings _serviceSettings;
+        private readonly string _serviceAddress;
+        private readonly int _maxRequestAttempts;
+        private bool _initialized;
+        private bool _initializationThreadRunning;
+        private readonly ApiLogContext _apiLogContext;
+
+
+        private bool _disposed = false;
+        /// <summary>
+        /// No recursion is allowed, so initialization must not re-enter itself while holding the
+        /// write lock.
+        /// </summary>
+        private readonly ReaderWriterLockSlim _initializationLock = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
+
+        /// <summary>
+        /// Returns service address, optionally including the scheme and service path
+        /// </summary>
+        public string ServiceAddress { get => _serviceAddress; }
+
+        /// <summary>
+        /// Holds the last login response. Credential renewal reads its result code to choose which
+        /// exception to throw.
+        /// </summary>
+        public ServerResponseChaosLogin ServerResponse { get; set; } = new ServerResponseChaosLogin();
+
+        private string _clientId = "";
+        private string _clientVersion="";
+
+        /// <summary>
+        /// Constructs the API client
+        /// </summary>
+        /// <param name="serviceAddress">Service address, optionally including the scheme and service path</param>
+        /// <param name="maxRequestAttempts">Max number of attempts for each request</param>
+        public Chaos(string serviceAddress, int maxRequestAttempts = DefaultMaxRequestAttempts) : this(serviceAddress, maxRequestAttempts, null, -1, "") { }
+
+        /// <summary>
+        /// Constructs the API client with a custom credential provider
+        /// </summary>
+        /// <param name="serviceAddress">Service address, optionally including the scheme and service path</param>
+        /// <param name="credentialProvider">Credential provider that can supply credentials on demand</param>
+        /// <param name="maxRequestAttempts">Max number of attempts for each request</param>
+        /// <param name="clienttId">ClienttId for the client</param>
+        /// <param name="clientVersion">ClientVersion for the client</param>
+        public Chaos(string serviceAddress, ICredentialProvider credentialProvider, int maxRequestAttempts = DefaultMaxRequestAttempts, int clienttId = -1, string clientVersion = "") : this(serviceAddress, maxRequestAttempts, credentialProvider ?? DefaultCredentialProvider.Instance,clienttId,clientVersion) { }
+
+        /// <summary>
+        /// A null provider falls back to the default instance here as well, so _credentialProvider
+        /// is never null. A client id of -1 is stored as the text "-1".
+        /// </summary>
+        private Chaos(string serviceAddress, int maxRequestAttempts, ICredentialProvider credentialProvider,int clienttId,string clientVersion)
+        {
+            _serviceAddress = serviceAddress;
+            _maxRequestAttempts = maxRequestAttempts;
+            _credentialProvider = credentialProvider ?? DefaultCredentialProvider.Instance;
+            _clientId = clienttId.ToString();
+            _clientVersion = clientVersion;
+            _initialized = false;
+            _apiLogContext = _apiLog.Value.ForSource(typeof(Chaos));
+
+            
+
+            _apiLogContext.Information(4000, "Client created. ThreadId={ThreadId}", Thread.CurrentThread.ManagedThreadId);
+
+            // Subscribes for the life of the process; Dispose never unsubscribes, so the handler
+            // keeps this instance reachable.
+            AppDomain.CurrentDomain.UnhandledException += LogUnhandledEvents;
+        }
+
+        private void LogUnhandledEvents(object sender, UnhandledExceptionEventArgs e)
+        {
+            var exception = e.ExceptionObject as Exception;
+            if (exception != null)
+            {
+                _apiLogContext.Error(2002, exception, "Unhandled exception. ThreadId={ThreadId}", Thread.CurrentThread.ManagedThreadId);
+            }
+        }
+
+        /// <summary>
+        /// Initializes the client
+        /// </summary>
+        public async Task InitAsync()
+        {
+            // Skips the work once initialized, or while this thread holds the write lock. Two
+            // threads can still both pass the flag check; the second waits for the lock and then
+            // runs initialization again.
+            if (!_initialized && !_initializationLock.IsWriteLockHeld) await InternalInitAsync();
+        }
+
+        /// <summary>
+        /// Order matters: the auth endpoint and the service settings are fetched before
+        /// authentication and the lazy contexts are built. _initialized is set last, so a failure
+        /// at any step leaves the client uninitialized and InitAsync can be tried again.
+        /// </summary>
+        private async Task InternalInitAsync()
+        {
+            Exception ex;
+            try
+            {
+                using (DisposableLock.CreateWrite(_initializationLock))
+                using (var log = _apiLogContext?.ForMethod(nameof(InternalInitAsync)))
+                {
+                    try
+                    {
+                        Uri authEndpoint;
+                        try
+                        { 
+                            authEndpoint = await GetAuthEndpointAsync(_serviceAddress);
+                        }
+                        catch (Exception e)
+                        {
+                            ex = e;
+                            log?.Error(4001, ex, "There was an error retrieving the authentication endpoint. ThreadId={ThreadId}",
+                             Thread.CurrentThread.ManagedThreadId);
+                            throw new ClientInitializationException("There was an error retrieving the authentication endpoint", ex);
+                        }
+
+                        ServiceSettings serviceSettings;
+                        try
+                        {
+                            serviceSettings = await GetServicesSettingsAsync(_serviceAddress);
+                        }
+                        catch (AuthenticationException authException)
+                        {
+                            log?.Error(4002, authException, "There was an error retrieving service settings. ThreadId={ThreadId}",
+                                Thread.CurrentThread.ManagedThreadId);
+                            throw;
+                        }
+                        catch (Exception e)
+                        {
+                            ex = e;
+                            log?.Error(4002, ex, "There was an error retrieving service settings. ThreadId={ThreadId}",
+                                Thread.CurrentThread.ManagedThreadId);
+                            throw new ClientInitializationException("There was an error retrieving service settings", ex);
+                        }
+
+                        _authentication = new OAuth2Authentication(authEndpoint,null, _apiLogContext, _clientId,_clientVersion);
+
+
+                        // A provider that supports retries uses PublicationOnly, so a failed login
+                        // inside the factory is not cached and the next access tries again.
+                        // Otherwise ExecutionAndPublication runs the factory once and caches any
+                        // exception it throws.
+                        var executionMode = _credentialProvider.SupportsRetries
+                            ? LazyThreadSafetyMode.PublicationOnly
+                            : LazyThreadSafetyMode.ExecutionAndPublication;
+                        _apiClientContext = new Lazy<ApiClientContext>(CreateApiClientContext, executionMode);
+                        _contextManager = new Lazy<ContextManager>(CreateContextManager, executionMode);
+                        _serviceSettings = serviceSettings;
+                        _initialized = true;
+
+                        log?.Debug(4000, "Initialization completed successfully. ThreadId={ThreadId}",
+                            Thread.CurrentThread.ManagedThreadId);
+                    }
+                    catch (ExpiredUserInfoException e)
+                    {
+                        log?.Debug(4000, e, "There was an error during initialization. ThreadId={ThreadId}",
+                            Thread.CurrentThread.ManagedThreadId);
+                        throw;
+                    }
+                    catch (Exception e)
+                    {
+                        ex = e;
+                        log?.Debug(4000, ex, "There was an error during initialization. ThreadId={ThreadId}",
+                            Thread.CurrentThread.ManagedThreadId);
+                        throw;
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                ex = e;
+                _apiLogContext?.Debug(4000, ex, "There was an error during initialization. ThreadId={ThreadId}",
+                    Thread.CurrentThread.ManagedThreadId);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Runs on first access to ApiClientContext. With no credentials it asks the provider until
+        /// login succeeds or the provider returns null. Expired user info raises
+        /// ExpiredUserInfoException; any other result raises NotLoggedInException with the server's
+        /// code and JSON.
+        /// </summary>
+        private ApiClientContext CreateApiClientContext()
+        {
+            if (!_authentication.HasCredentials())
+            {
+                try
+                {
+                    if (RenewCredentials() != ChaosLoginResultEnum.Success)
+                    {
+                        if(ServerResponse.ResultCode == ChaosLoginResultEnum.UserInfoExpired)
+                            throw new ExpiredUserInfoException() { Json = ServerResponse.Json };
+                        throw new NotLoggedInException() { ResultCode = ServerResponse.ResultCode, Json = ServerResponse.Json };
+                    }
+                }
+                catch (Exception) 
+                {  
+                    throw ;
+                }
+
+
+
+                
+            }
+
+
+            // Needs _serviceSettings from initialization. Before InitAsync succeeds the lazy
+            // objects are null, so the context properties below return null instead of throwing.
+            return new ApiClientContext(new ServiceClient(
+                    GetComponentServiceEndpoint(_serviceAddress),
+                    _authentication,
+                    new HttpClientCircuitBreaker("ApiCircuitBreaker", HttpClientRetryPolicyChain.DefaultFactory(), new CounterCollection(), _maxRequestAttempts),
+                    _apiLogContext),
+                _apiLog.Value);
+        }
+
+        private ContextManager CreateContextManager()
+        {
+            return new ContextManager(ApiClientContext);
+        }
+
+
+
+        /// <summary>
+        /// Returns true when the login response is null or reports success. NotLoggedIn and
+        /// authentication exceptions are turned into false, not rethrown.
+        /// </summary>
+        public async Task<bool> Login(string userName, SecureString password)
+        {
+            try
+            {
+                _apiLogContext?.Debug(
+                    4003,
+                    "User Logging in. UserName={UserName}",
+                    userName);
+
+                var cred = new NetworkCredential(userName, password);
+
+                ServerResponseChaosLogin serverResponse = await _authentication.ChangeCredentials(cred);
+
+
+                // Saved even when the login failed, so later code can inspect the failure code and
+                // JSON.
+                ServerResponse = serverResponse;
+                if (serverResponse != null)
+                {
+                    if (serverResponse.ResultCode != ChaosLoginResultEnum.Success)
+                        return false;
+                }
+
+                return true;
+            }
+            catch (NotLoggedInException e)
+            {
+                _apiLogContext?.Debug(4003, e, "There was an error logging in. UserName={UserName}", userName);
+                return false;
+            }
+            catch (AuthenticationException authException)
+            {
+                _apiLogContext?.Debug(4003, authException, "There was an error logging in. UserName={UserName}", userName);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Like Login, but returns the server's result code. Both exception types map to
+        /// UserInfoFalse.
+        /// </summary>
+        public async Task<ChaosLoginResultEnum> Login2(string userName, SecureString password)
+        {
+            try
+            {
+                _apiLogContext?.Debug(
+                    4003,
+                    "User Logging in. UserName={UserName}",
+                    userName);
+
+                var cred = new NetworkCredential(userName, password);
+
+                ServerResponseChaosLogin serverResponse = await _authentication.ChangeCredentials(cred);
+
+                ServerResponse = serverResponse;
+                if (serverResponse != null)
+                {
+                    if (serverResponse.ResultCode != ChaosLoginResultEnum.Success)
+                        return serverResponse.ResultCode;
+                }
+
+                return serverResponse.ResultCode;
+            }
+            catch (NotLoggedInException e)
+            {
+                _apiLogContext?.Debug(4003, e, "There was an error logging in. UserName={UserName}", userName);
+                return ChaosLoginResultEnum.UserInfoFalse;
+            }
+            catch (AuthenticationException authException)
+            {
+                _apiLogContext?.Debug(4003, authException, "There was an error logging in. UserName={UserName}", userName);
+                return ChaosLoginResultEnum.UserInfoFalse;
+            }
+        }
+
+        /// <summary>
+        /// The first request gives reason NoCredentialsDefined and each later one
+        /// InvalidCredentials, so the provider can prompt again. Returns UserInfoFalse when the
+        /// provider supplies nothing at all.
+        /// </summary>
+        private ChaosLoginResultEnum RenewCredentials()
+        {
+            ChaosLoginResultEnum resultCode = ChaosLoginResultEnum.UserInfoFalse;
+
+            var fetchReason = CredentialsFetchReason.NoCredentialsDefined;
+            Authentication.ICredentials credentials;
+            while ((credentials = _credentialProvider?.GetCredentials(fetchReason)) != null)
+            {
+                var credChangeTask = Login2(credentials.UserName, credentials.Password);
+                // Blocks synchronously on the async login because this runs inside a Lazy factory,
+                // which cannot await.
+                credChangeTask.WaitEx();
+                resultCode = credChangeTask.Result;
+
+                if ((credChangeTask.Result == ChaosLoginResultEnum.Success))
+                    return credChangeTask.Result;
+                fetchReason = CredentialsFetchReason.InvalidCredentials;
+            }
+
+            return resultCode;
+        }
+
+        private async Task<Uri> GetAuthEndpointAsync(string serviceAddress)
+        {
+
+
+            using (var log = _apiLogContext.ForMethod(nameof(GetAuthEndpointAsync)))
+            {
+                try
+                {
+                    log.Debug(4001, "Retrieving authentication endpoint");
+
+                    var serviceClient = new ServiceClient(
+                        GetSettingsEndpoint(serviceAddress),
+                        new NoAuthentication(),
+                        new HttpClientCircuitBreaker("ApiCircuitBreaker", HttpClientRetryPolicyChain.DefaultFactory(), new CounterCollection(), _maxRequestAttempts),
+                        _apiLogContext);
+
+                    var settingsServiceBaseUri = serviceClient.BaseUri.Combine("api");
+                    var factory = new SettingsRequestFactory(settingsServiceBaseUri);
+                    var request = factory.CreateGetAuthRequest();
+
+                    var response = await serviceClient.SendAsync(request, CancellationToken.None);
+
+                    if (response == null)
+                        throw new AuthenticationException("Authentication settings could not be retrieved. The authentication settings service responded with null.");
+                    if (!response.IsSuccessStatusCode)
+                        throw new ClientException(response.StatusCode, response.ReasonPhrase);
+
+                    using (var dtosStream = await response.Content.ReadAsStreamAsync())
+                    using (var reader = new StreamReader(dtosStream))
+                    using (var jsonReader = new JsonTextReader(reader))
+                    {
+                        var dto = ContractSerializer.Create().Deserialize<AuthenticationSettingsDto>(jsonReader);
+
+                        // A null body yields a null endpoint. The endpoint string must be an
+                        // absolute URI, or the Uri constructor throws.
+                        return dto != null ? new Uri(dto.AuthenticationEndpoint, UriKind.Absolute) : null;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    log.Error(4001, ex, "{message}", ex.Message);
+                    throw;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same unauthenticated settings service as the auth lookup, but asks for the service URLs.
+        /// A null body gives null settings.
+        /// </summary>
+        private async Task<ServiceSettings> GetServicesSettingsAsync(string serviceAddress)
+        {
+            using (var log = _apiLogContext.ForMethod(nameof(GetServicesSettingsAsync)))
+            {
+                try
+                {
+                    log.Debug(4002, "Retrieving service settings");
+
+                    var serviceClient = new ServiceClient(
+                        GetSettingsEndpoint(serviceAddress),
+                        new NoAuthentication(),
+                        new HttpClientCircuitBreaker("ApiCircuitBreaker", HttpClientRetryPolicyChain.DefaultFactory(), new CounterCollection(), _maxRequestAttempts),
+                        _apiLogContext);
+
+                    var settingsServiceBaseUri = serviceClient.BaseUri.Combine("api");
+                    var factory = new SettingsRequestFactory(settingsServiceBaseUri);
+                    var request = factory.CreateGetServiceRequest();
+
+                    var response = await serviceClient.SendAsync(request, CancellationToken.None);
+
+                    if (response == null)
+                        throw new AuthenticationException("Authentication settings could not be retrieved. The authentication settings service responded with null.");
+                    if (!response.IsSuccessStatusCode)
+                        throw new ClientException(response.StatusCode, response.ReasonPhrase);
+
+                    using (var dtosStream = await response.Content.ReadAsStreamAsync())
+                    using (var reader = new StreamReader(dtosStream))
+                    using (var jsonReader = new JsonTextReader(reader))
+                    {
+                        var dto = ContractSerializer.Create().Deserialize<ServiceSettingsDto>(jsonReader);
+
+                        return dto != null ? ServiceSettingsAssembler.AsModel(dto) : null;
+
+                
+                    }
+                }
+                catch (Exception ex)
+                {
+                    log.Error(4002, ex, "{message}", ex.Message);
+                    throw;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The argument is ignored; the component URL comes from the settings fetched during
+        /// initialization.
+        /// </summary>
+        private Uri GetComponentServiceEndpoint(string serviceAddress) => _serviceSettings.ComponentService.ServiceUrl;
+
+        /// <summary>
+        /// The service address must be absolute, including the scheme, or this throws
+        /// UriFormatException.
+        /// </summary>
+        private Uri GetSettingsEndpoint(string serviceAddress) => new Uri(serviceAddress, UriKind.Absolute);
+
+        internal ApiClientContext ApiClientContext => _apiClientContext?.Value;
+        /// <summary>
+        /// Reading a context builds the API client context and may trigger login through the
+        /// credential provider.
+        /// </summary>
+        public IComponentContext Component => _contextManager?.Value.ComponentContext;
+        public IObjectContext Object => _contextManager?.Value.ObjectContext;
+        public ICommonContext Common => _contextManager?.Value.CommonContext;
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Only logs and flushes the shared log. It frees no lock or HTTP resource, and repeated
+        /// calls do nothing.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (_disposed)
+                return;
+
+            if (disposing)
+            {
+                _apiLogContext.Information(4000, "Client disposed");
+                _apiLog.Value.Flush();
+            }
+
+            _disposed = true;
+        }
+    }
+}

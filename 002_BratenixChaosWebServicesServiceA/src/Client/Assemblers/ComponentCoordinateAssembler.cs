@@ -1,0 +1,30 @@
+namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
+{
+	using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
+	using Bratenix.Chaos.WebServices.Service.Api.Model.Component.Data;
+	using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
+
+	internal static class ComponentCoordinateAssembler
+	{
+		#region Model -> DTO
+		/// <summary>
+		/// Returns null for a null model. The values are passed in the order system, min north, max
+		/// north, min east, max east.
+		/// </summary>
+		internal static ComponentCoordinateSystemDto AsDto(this IComponentCoordinateSystem model)
+		{
+			return model == (IComponentCoordinateSystem)null ? (ComponentCoordinateSystemDto)null : new ComponentCoordinateSystemDto(model.CoordinateSystem, model.MinNorth, model.MaxNorth, model.MinEast, model.MaxEast);
+		}
+		#endregion
+
+		#region DTO -> Model
+		/// <summary>
+		/// Produces a definition rather than a system object, and a null dto yields null.
+		/// </summary>
+		internal static IComponentCoordinateSystemDefinition AsModel(this ComponentCoordinateSystemDto dto)
+		{
+			return dto == null ? (IComponentCoordinateSystemDefinition)null : (IComponentCoordinateSystemDefinition)new ComponentCoordinateSystemDefinition(dto.CoordinateSystem, dto.MaxNorth, dto.MinNorth, dto.MinEast, dto.MaxEast);
+		}
+		#endregion
+	}
+}

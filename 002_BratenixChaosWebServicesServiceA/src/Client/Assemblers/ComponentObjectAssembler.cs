@@ -1,0 +1,30 @@
+namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
+{
+	// Services
+	using Extensions;
+	using Model.Component;
+	using Contract.Transfer.Component;
+
+	internal static class ComponentObjectAssembler
+	{
+		#region Model -> Dto
+		/// <summary>
+		/// Returns null for a null model. Metadata and flags go through their own assemblers, and
+		/// the rights are sent as an int.
+		/// </summary>
+		internal static ComponentObjectDto AsDto(this IComponentObject model)
+		{
+			return model == (IComponentObject)null ? (ComponentObjectDto)null : new ComponentObjectDto(model.ObjectId, model.Metadata.AsDto(), model.KmlUrl, model.KmlBoundsUrl, model.Flags.AsDto(), (int)model.EffectiveRights);
+		}
+		#endregion
+
+		#region Dto -> Model
+		internal static ComponentObject AsModel(this ComponentObjectDto dto, ApiClientContext clientContext)
+		{
+			// Returns null for a null dto. The metadata result is cast to IComponentObjectMetadata
+			// before it is passed on.
+			return dto == null ? (ComponentObject)null : new ComponentObject(clientContext, dto.ObjectId, (IComponentObjectMetadata)dto.Metadata.AsModel(), dto.KmlUrl, dto.KmlBoundsUrl, dto.Flags.AsModel(), dto.EffectiveRights.AsPermission());
+		}
+		#endregion
+	}
+}

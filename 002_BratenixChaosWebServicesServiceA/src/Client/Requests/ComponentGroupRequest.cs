@@ -1,0 +1,72 @@
+namespace Bratenix.Chaos.WebServices.Service.Api.Client.Requests
+{
+    using System;
+    using System.Net.Http;
+    using Bratenix.Common.ServiceClient.Requests;
+
+    /// <summary>
+    /// Defines the <see cref="ComponentGroupRequest" />.
+    /// </summary>
+    internal class ComponentGroupRequest : Request
+    {
+        #region Fields
+
+        /// <summary>
+        /// Defines the ControllerRoute.
+        /// </summary>
+        private const string ControllerRoute = "group";
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ComponentGroupRequest"/> class.
+        /// </summary>
+        /// <param name="baseUri">The base uri.</param>
+        /// <param name="method">The method.</param>
+        protected ComponentGroupRequest(Uri baseUri, HttpMethod method)
+            : base(baseUri, method)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ComponentGroupRequest"/> class.
+        /// </summary>
+        /// <param name="baseUri">The base uri.</param>
+        /// <param name="id">The id.</param>
+        /// <param name="action">The action.</param>
+        /// <param name="method">The method.</param>
+        public ComponentGroupRequest(Uri baseUri, string id, string action, HttpMethod method)
+            : base(baseUri, ControllerRoute, id, action, method)
+        {
+            
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ComponentGroupRequest"/> class.
+        /// </summary>
+        /// <param name="baseUri">The base uri.</param>
+        /// <param name="id">The identifier.</param>
+        /// <param name="method">The method.</param>
+        public ComponentGroupRequest(Uri baseUri, string id, HttpMethod method)
+            : base(baseUri, ControllerRoute, id, method)
+        {
+            
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Gets the content.
+        /// </summary>
+        /// <value>The content.</value>
+        public override string Content { get; }
+
+        /// <summary>
+        /// Gets a value indicating whether has content.
+        /// </summary>
+        /// <value>The has content.</value>
+        public override bool HasContent { get; }
+    }
+}
