@@ -41,6 +41,7 @@ namespace Bratenix.Common.Logging
 
         void Error(int eventId, string message, params object[] propertyValues);
         void Error(int eventId, Exception exception, string message, params object[] propertyValues);
+        void Error(int eventId, Exception exception);
 
         void Fatal(int eventId, string message, params object[] propertyValues);
         void Fatal(int eventId, Exception exception, string message, params object[] propertyValues);

@@ -160,6 +160,11 @@ namespace Bratenix.Common.Logging
             DispatchEvent(CreateEvent(LogLevel.Error, eventId, exception, message, propertyValues));
         }
 
+        public void Error(int eventId, Exception exception)
+        {
+            Error(eventId, exception, exception.Message);
+        }
+
         public void Fatal(int eventId, string message, params object[] propertyValues)
         {
             DispatchEvent(CreateEvent(LogLevel.Fatal, eventId, message, propertyValues));

@@ -15,7 +15,7 @@ namespace Bratenix.Common.Logging.Serilog {
         /// no file is ever opened.
         /// </summary>
         public RollingFileLogger(string path, string logFileName, LogLevel level) {
-            if (level == LogLevel.Off) {
+            if (level == LogLevel.None) {
                 return;
             }
 
@@ -53,7 +53,7 @@ namespace Bratenix.Common.Logging.Serilog {
                     _logger.FatalEvent(logEvent);
                     break;
 
-                case LogLevel.Info:
+                case LogLevel.Information:
                     _logger.InformationEvent(logEvent);
                     break;
 

@@ -63,7 +63,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client
             // All repositories share this one base address, the service root joined with the
             // component service version segment, so changing the version here moves every route at
             // once.
-            var componentServiceBaseUri = new Uri(serviceClient.BaseUri, ApiServiceVersions.ComponentServiceVersion);
+            var componentServiceBaseUri = new Uri(serviceClient.BaseUri, Requests.RequestConstants.ComponentApiPath);
 
             // Each lambda captures this context, so a repository holds a reference back to the
             // context that created it and shares its service client and log.

@@ -1,7 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Bratenix.Chaos.WebServices.Service.Api.Client;
-using Bratenix.Chaos.WebServices.Service.Api.Client.Logging;
-using Bratenix.Chaos.WebServices.Service.Api.Client.Security;
 
 namespace Bratenix.Chaos.WebServices.Service.Api.Context
 {

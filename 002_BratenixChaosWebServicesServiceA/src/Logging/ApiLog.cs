@@ -4,8 +4,6 @@ using System.Linq;
 using System.Security.Principal;
 using System.Threading;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
-using Bratenix.Chaos.WebServices.Service.Api.Client.Logging;
-using Bratenix.Chaos.WebServices.Service.Api.Client.Security;
 using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Common.Logging;
 using System.Collections.Generic;
@@ -26,7 +24,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Logging {
         private const string DefaultLogFileName = "ChaoswApiLog.log";
 
         // Configuration
-        private static readonly string LogKey          = Constants.RegistryBaseKey + @"\Log";
+        private static readonly string LogKey          = Common.Constants.RegistryBaseKey + @"\Log";
         private             Lazy<ILog> _log            = new Lazy<ILog>(CreateLog);
         private const       string     FileLogPathKey  = "FileLogPath";
         private const       string     FileLogFileNameKey  = "FileLogFileName";

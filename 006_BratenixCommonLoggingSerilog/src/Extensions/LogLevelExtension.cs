@@ -15,7 +15,7 @@ namespace Bratenix.Common.Logging.Serilog.Extensions {
                 case LogLevel.Error:
                     return LogEventLevel.Error;
 
-                case LogLevel.Info:
+                case LogLevel.Information:
                     return LogEventLevel.Information;
 
                 case LogLevel.Verbose:

@@ -19,7 +19,7 @@ namespace Bratenix.Common.Logging.Serilog.Extensions {
                 case LogLevel.Fatal:
                     return config.MinimumLevel.Fatal();
 
-                case LogLevel.Info:
+                case LogLevel.Information:
                     return config.MinimumLevel.Information();
 
                 case LogLevel.Verbose:

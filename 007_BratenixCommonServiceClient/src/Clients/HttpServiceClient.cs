@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
-using Bratenix.Chaos.Common.Requests;
 using Bratenix.Common.CircuitBreakers;
 using Bratenix.Common.Logging;
 using Bratenix.Common.ServiceClient.Authentication;
@@ -11,7 +10,6 @@ using Bratenix.Common.ServiceClient.CircuitBreakers;
 using Bratenix.Common.ServiceClient.Logging;
 using Bratenix.Common.ServiceClient.Requests;
 using Bratenix.Common.Serialization.Json;
-using Bratenix.Common.Utilities;
 
 namespace Bratenix.Common.ServiceClient.Clients
 {

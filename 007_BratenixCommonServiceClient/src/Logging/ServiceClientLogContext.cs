@@ -15,6 +15,11 @@ namespace Bratenix.Common.ServiceClient.Logging
         {
         }
 
+        public ServiceClientLogContext(ILog log, string source)
+            : this(log, source, null)
+        {
+        }
+
         public ServiceClientLogContext(ILog log, string source, string userName)
             : this(log, source, null, userName)
         {

@@ -14,6 +14,16 @@ namespace Bratenix.Chaos.Common.Enums
         eStatus_AccountLocked = 0x00000020,
         eStatus_PasswordUpdate = 0x00000040,
         eStatus_AccountinfoUpdate = 0x00000080,
-        eStatus_InvalidClient = 0x00000100
+        eStatus_InvalidClient = 0x00000100,
+
+        // The names the login code uses.
+        Success = eStatus_OK,
+        Unknown = eStatus_Unknown,
+        CredentialsNotValid = eStatus_WrongPwdOrSign,
+        LoginDisabled = eStatus_AccountLocked,
+        UserInfoExpired = eStatus_AccountinfoUpdate,
+        ClientNotSupported = eStatus_InvalidClient,
+        UserInfoFalse = 0x00000200,
+        Login_failed = 0x00000400
     }
 }

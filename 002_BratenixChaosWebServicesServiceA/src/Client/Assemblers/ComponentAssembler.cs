@@ -17,7 +17,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 
 			// model.Parent must not be null. A null ReturnData becomes the default value of its
 			// type.
-			var dto = new ComponentDto(model.Parent.Id, model.Id, model.ReturnData ?? default)
+			var dto = new ComponentDto(model.Parent.Id, model.Id, (model.ReturnData ?? default).AsDto(), null)
 			{
 				Metadata = model.Metadata.AsDto()
 			};
@@ -40,7 +40,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 				contextManager,
 				new ComponentObjectReference(dto.ObjectId, contextManager.Cache.ComponentObjectCache.GetOrAdd(dto.ObjectId, () => new ComponentObject(contextManager.ApiClientContext, dto.ObjectId))),
 				dto.ComponentId,
-				dto.ReturnData ?? default,
+				(dto.ReturnData ?? default).AsModel(),
 				dto.Metadata.AsModel());
 			// Documents, Attributes and Links must not be null. An empty list adds nothing.
 			foreach (var d in dto.Documents)

@@ -26,6 +26,14 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
 		}
 
         /// <summary>
+        /// One component by its ids, with no other filter.
+        /// </summary>
+        public ComponentRequest CreateGetRequest(Permission permission, int objectId, int componentId)
+        {
+            return CreateGetRequest(permission, objectId, componentId, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+        }
+
+        /// <summary>
         /// Every filter is optional and is left out of the query when null or empty; the permission
         /// always goes into the path as its numeric value.
         /// </summary>

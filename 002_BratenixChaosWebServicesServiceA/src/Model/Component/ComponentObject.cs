@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using Bratenix.Chaos.WebServices.Service.Api.Client;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Extensions;
-using Bratenix.Chaos.WebServices.Service.Api.Model.Filter;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
 using Bratenix.Chaos.WebServices.Service.Api.Common;
 

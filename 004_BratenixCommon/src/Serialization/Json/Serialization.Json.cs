@@ -71,7 +71,7 @@ namespace Bratenix.Common.Serialization.Json
 			};
 		}
 
-		public static string SerializeObject<T>(T data)
+		public static string SerializeObject<T>(this T data)
 		{
 			return JsonConvert.SerializeObject(data, DefaultSettings);
 		}

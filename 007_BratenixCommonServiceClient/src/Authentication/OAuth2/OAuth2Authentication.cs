@@ -315,6 +315,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 					{
 						Credentials = credentials;
 					}
+					serverResponse.ResultCode = ChaosLoginResultEnum.Success;
 				}
 				catch (Exception e)
 				{
