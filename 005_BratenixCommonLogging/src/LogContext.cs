@@ -123,7 +123,7 @@ namespace Bratenix.Common.Logging
         public ILogContext ForSource(string source)
         {
             // An empty current Source still produces a leading "->".
-            return new LogContext(this, Source + "->" + source);
+            return new LogContext(Log, Source + "->" + source);
         }
 
         public ILogContext ForSource<TSource>(TSource source)

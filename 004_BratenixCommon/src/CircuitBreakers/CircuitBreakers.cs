@@ -57,7 +57,7 @@ namespace Bratenix.Common.CircuitBreakers
 
         private void ResetTimerElapsed(Object sender, ElapsedEventArgs e)
         {
-            _resetTimer.Stop();
+            lock (_resetTimer) _resetTimer.Stop();
             // Ignored if the breaker left Open while the timer ran.
             if (State.State != CircuitBreakerState.Open) return;
             ChangeState(State.Transition.Success());
@@ -86,8 +86,13 @@ namespace Bratenix.Common.CircuitBreakers
             if (State.State == CircuitBreakerState.Open) return;
             ChangeState(State.Transition.Fail());
             // Each trip may use its own timeout; the interval stays set for later trips.
-            _resetTimer.Interval = resetTimeout.TotalMilliseconds;
-            _resetTimer.Start();
+            // Locked against the Elapsed handler's Stop, which disposes the inner timer that
+            // Interval and Start would change.
+            lock (_resetTimer)
+            {
+                _resetTimer.Interval = resetTimeout.TotalMilliseconds;
+                _resetTimer.Start();
+            }
         }
 
         public void Dispose()

@@ -239,7 +239,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
 
                     // The failed response is disposed only when another attempt follows; the last
                     // one is kept so it can be returned.
-                    if (response != null) response.Dispose();
+                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
                 else
                 {
@@ -345,7 +345,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                         request.Headers.Authorization = auth.Result;
                     }
 
-                    if (response != null) response.Dispose();
+                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
                 else
                 {

@@ -25,7 +25,7 @@ namespace Bratenix.Common.ServiceClient.Query
 
         public string[] RequiredKeys
         {
-            get { return _requiredMap.IsValueCreated ? _requiredMap.Value.Keys.ToArray() : null; }
+            get { return _requiredMap.IsValueCreated ? _requiredMap.Value.Keys.ToArray() : new string[0]; }
         }
 
         public virtual IQueryParameter ResolveParameter(string key, string value)

@@ -24,9 +24,6 @@ namespace Bratenix.Chaos.Common.Result
 
         InvalidResolver = 6,
 
-        /// <summary>
-        /// Reasons 7 to 10 have no entries in ResultReasonMessageDictionary.
-        /// </summary>
         InvalidMetadataDataType = 7,
 
         ValueNotInForcedValueList = 8,

@@ -6,8 +6,7 @@ namespace Bratenix.Chaos.Common.Result
     public static class ResultReasonMessageDictionary
     {
         /// <summary>
-        /// Swedish texts keyed by reason. Reasons 7 to 10 have no entry here, so an indexer lookup
-        /// for them throws KeyNotFoundException; use TryGetValue or add the entry.
+        /// Swedish texts keyed by reason.
         /// </summary>
         public static readonly IDictionary<ResultReason, string> swedish = new Dictionary<ResultReason, string>
         {
@@ -17,7 +16,11 @@ namespace Bratenix.Chaos.Common.Result
             {ResultReason.ComponentNumberEmpty, "Komponentnumret kan inte vara tomt"},
             {ResultReason.ComponentNumberInvalidLength, "Komponentnumret har inte korrekt längd"},
             {ResultReason.MissingRequiredParameter, "En tvingad parameter saknas"},
-            {ResultReason.InvalidResolver, "Ingen resolver angiven för parameter kollektionen"}
+            {ResultReason.InvalidResolver, "Ingen resolver angiven för parameter kollektionen"},
+            {ResultReason.InvalidMetadataDataType, "Felaktig datatyp för metadata"},
+            {ResultReason.ValueNotInForcedValueList, "Värdet finns inte i den tvingade värdelistan"},
+            {ResultReason.MetadataValueExceedsMaxLen, "Metadatavärdet är längre än tillåtet"},
+            {ResultReason.MetadataValueIsReadonly, "Metadatavärdet är skrivskyddat"}
         };
 
         /// <summary>
@@ -32,7 +35,11 @@ namespace Bratenix.Chaos.Common.Result
             {ResultReason.ComponentNumberEmpty, "The component number cannot be empty"},
             {ResultReason.ComponentNumberInvalidLength, "The component number doesn't have the correct length"},
             {ResultReason.MissingRequiredParameter, "Missing a required parameter"},
-            {ResultReason.InvalidResolver, "No resolver defined for the query parameter collection"}
+            {ResultReason.InvalidResolver, "No resolver defined for the query parameter collection"},
+            {ResultReason.InvalidMetadataDataType, "Invalid data type for the metadata"},
+            {ResultReason.ValueNotInForcedValueList, "The value is not in the forced value list"},
+            {ResultReason.MetadataValueExceedsMaxLen, "The metadata value exceeds the maximum length"},
+            {ResultReason.MetadataValueIsReadonly, "The metadata value is read-only"}
         };
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		internal static IComponentCoordinateSystemDefinition AsModel(this ComponentCoordinateSystemDto dto)
 		{
-			return dto == null ? (IComponentCoordinateSystemDefinition)null : (IComponentCoordinateSystemDefinition)new ComponentCoordinateSystemDefinition(dto.CoordinateSystem, dto.MaxNorth, dto.MinNorth, dto.MinEast, dto.MaxEast);
+			return dto == null ? (IComponentCoordinateSystemDefinition)null : (IComponentCoordinateSystemDefinition)new ComponentCoordinateSystemDefinition(dto.CoordinateSystem, dto.MinNorth, dto.MaxNorth, dto.MinEast, dto.MaxEast);
 		}
 		#endregion
 	}
