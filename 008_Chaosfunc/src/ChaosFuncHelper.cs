@@ -14,8 +14,6 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Extensions;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
-using Bratenix.Chaos.WebServices.Service.Api.Model.ComponentData;
-using Bratenix.Chaos.WebServices.Service.Api.Model.ComponentData.ComponentProperty;
 using System.Text.RegularExpressions;
 
 namespace Chaosfunc
@@ -175,7 +173,7 @@ namespace Chaosfunc
             try
             {
                 Task<IEnumerable<IComponentObject>> task = Task.Run(() => ChaosClient.Component.Objects
-                    .GetAsync(Permission.Read, component?.Metadata.Lansbokstav, component?.Metadata.Objekt));
+                    .GetAsync(Permission.Read, component?.Metadata.Lansbokstav, component?.Metadata.Objekt, null));
                 task.Wait();
                 objects = task.Result;
             }
@@ -233,7 +231,7 @@ namespace Chaosfunc
             {
                 Debug.Print("GetSystems (object:{0}, area:{1}, area:{2}", @object == null ? "null" : @object.ObjectId.ToString(), component == null ? "null" : component.Id.ToString(), area == null ? "null" : area);
 
-                Task<IEnumerable<IComponentSystem>> task = Task.Run(() => ChaosClient.Component.Systems.GetAsync(@object: @object, subSystems: false, system: component?.Metadata.System, area: area, placement: component?.Metadata.Placering));
+                Task<IEnumerable<IComponentSystem>> task = Task.Run(() => ChaosClient.Component.Systems.GetAsync(@object: @object, fetchSubSystems: false, mainSystem: component?.Metadata.System, area: area, location: component?.Metadata.Placering));
                 task.Wait();
                 systems = task.Result;
             }
@@ -251,7 +249,7 @@ namespace Chaosfunc
 
             try
             {
-                Task<IEnumerable<IComponentSystem>> task = Task.Run(() => ChaosClient.Component.Systems.GetAsync(@object: @object, subSystems: true, system: system));
+                Task<IEnumerable<IComponentSystem>> task = Task.Run(() => ChaosClient.Component.Systems.GetAsync(@object: @object, fetchSubSystems: true, mainSystem: system));
                 task.Wait();
                 // Only the first system in the result is used, so system should identify a single
                 // main system; an empty result gives null.
@@ -270,7 +268,7 @@ namespace Chaosfunc
 
             try
             {
-                Task<IEnumerable<IComponentTypeGroup>> task = Task.Run(() => ChaosClient.Component.Types.GetAsync(@object, subSystem, beteckning: component?.Metadata.Beteckning));
+                Task<IEnumerable<IComponentTypeGroup>> task = Task.Run(() => ChaosClient.Component.Types.GetAsync(@object, subSystem, ktype: component?.Metadata.Beteckning));
                 task.Wait();
                 // Only the first type group is used; an empty result gives null.
                 types = task.Result.FirstOrDefault()?.Types;
@@ -380,9 +378,9 @@ namespace Chaosfunc
             {
                 // Searches use View permission, while the single-component read above uses Read.
                 Task<IEnumerable<IComponent>> task = Task.Run(() => ChaosClient.Component
-                    .Components.GetAsync(lan: lan, permission: Permission.View, objekt: @object, area: area, location: location,
-                    system: mainSystem, subSystem: subSystem, kType: kType, northMin: northMin, northMax: northMax,
-                    eastMin: eastMin, eastMax: eastMax, text: owner, tunnel: tunnel));
+                    .Components.GetAsync(lan: lan, permission: Permission.Read, @object: @object, area: area, location: location,
+                    mainSystem: mainSystem, subSystem: subSystem, ktype: kType, northMin: northMin, northMax: northMax,
+                    eastMin: eastMin, eastMax: eastMax, ownerGroup: owner, tunnelDoc: tunnel));
                 task.Wait();
                 components = task.Result;
             }
@@ -417,23 +415,23 @@ namespace Chaosfunc
                         @object: data.Object,
                         location: data.Location,
                         subSystem: data.SubSystem,
-                        kType: data.KType,
-                        ktypeVariant: data.SubKType,
+                        ktype: data.KType,
+                        subKType: data.SubKType,
                         number: data.Number,
-                        function: null,
-                        permissionGroup: data.Group));
+                        filename: null,
+                        group: data.Group));
                 }
                 else if (data.CreationType == Globals.CreationTypeInfo.SubComponent)
                 {
                     task = Task.Run(() => ChaosClient.Component.Components.CreateSubComponentAsync(
-                        @object: data.Object,
+                        componentObject: data.Object,
                         location: data.Location,
                         subSystem: data.SubSystem,
-                        kType: data.KType,
+                        ktype: data.KType,
                         number: data.Number,
-                        subKType: data.SubKType,
-                        function: null,
-                        permissionGroup: data.Group));
+                        subComponent: data.SubKType,
+                        filename: null,
+                        group: data.Group));
                 }
                 task?.Wait();
                 component = task.Result;

@@ -537,7 +537,7 @@ namespace Chaosfunc
                 {
                     // The note is fetched again from its element ref, so the edit is written over
                     // the element as stored in the model.
-                    NoteCellHeaderElement noteCellHeaderElement = (NoteCellHeaderElement)Element.GetFromElementRef(element.GetNativeElementRef());
+                    noteCellHeaderElement = (NoteCellHeaderElement)Element.GetFromElementRef(element.GetNativeElementRef());
                     textEdit.ReplaceInModel(noteCellHeaderElement);
 
                     string dimStyle = flagSettings.GetDimensionStyleName();
@@ -647,5 +647,34 @@ namespace Chaosfunc
         }
 
         
+        /// <summary>
+        /// Every note of the active model that carries ChaosInfo, and the range of their component
+        /// points in master units (an empty range when there are none). Attached models are not
+        /// searched, whatever includeAttachments says.
+        /// </summary>
+        internal static List<NoteCellHeaderElement> GetComponentsInFile(bool includeAttachments, out DRange3d range)
+        {
+            var notes = new List<NoteCellHeaderElement>();
+            range = new DRange3d();
+
+            foreach (Element el in DgnHelper.GetActiveModel().GetGraphicElements())
+            {
+                if (el.TypeName.Equals("Note") && el.HasItemTypeAttached("ChaosInfo"))
+                {
+                    var note = (NoteCellHeaderElement)el;
+                    TryGetComponentOrigin(note, out DPoint3d point);
+                    range = notes.Count == 0
+                        ? new DRange3d { Low = point, High = point }
+                        : new DRange3d
+                        {
+                            Low = new DPoint3d(Math.Min(range.Low.X, point.X), Math.Min(range.Low.Y, point.Y), Math.Min(range.Low.Z, point.Z)),
+                            High = new DPoint3d(Math.Max(range.High.X, point.X), Math.Max(range.High.Y, point.Y), Math.Max(range.High.Z, point.Z))
+                        };
+                    notes.Add(note);
+                }
+            }
+
+            return notes;
+        }
     }
 }

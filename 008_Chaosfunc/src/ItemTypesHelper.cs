@@ -83,7 +83,7 @@ namespace Chaosfunc
 		/// </summary>
 		/// <param name="element"></param>
 		/// <returns>ChaosInfo</returns>
-		internal static ChaosInfo GetChaosInfoFromElement(Element element)
+		internal static ChaosInfo GetChaosInfoFromElement(this Element element)
 			{
 			// Assume a read-only element
 			ChaosInfo chaosInfo = null;

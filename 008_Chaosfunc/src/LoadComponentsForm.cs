@@ -11,6 +11,7 @@ using Bentley.GeometryNET;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
 using MSCommon64;
+using IComponent = Bratenix.Chaos.WebServices.Service.Api.Model.Component.IComponent;
 
 using Data = Chaosfunc.FormDataWrappers;
 
@@ -358,7 +359,7 @@ namespace Chaosfunc
             }
             ResetComboBox(ComboBox_Agare);
             // Only owner groups the user may read are listed.
-            GroupResult = ChaosFuncHelper.GetComponentGroups(((Data.ComponentObjectWrapper)ComboBox_Anlaggning.SelectedItem).Object, Permission.READ);
+            GroupResult = ChaosFuncHelper.GetComponentGroups(((Data.ComponentObjectWrapper)ComboBox_Anlaggning.SelectedItem).Object, Permission.Read);
             ComboBox_Agare.Items.Add(new Data.ComponentGroupWrapper(null));
             if (GroupResult != null)
             {

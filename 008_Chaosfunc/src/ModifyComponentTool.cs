@@ -16,16 +16,6 @@ using MSCommon64;
 namespace Chaosfunc
     {
     /// <summary>
-    /// Choices from DeleteComponentForm: whether to delete in the model, in the Chaos register, or
-    /// both.
-    /// </summary>
-    public class DeleteToolSettings
-    {
-    public bool DeleteInModel { get; set; }
-    public bool DeleteInChaos { get; set; }
-    }
-
-    /// <summary>
     /// Modify component - moves the note of a component to a new point.
     /// Use Modify style.
     /// </summary>

@@ -177,7 +177,7 @@ namespace MSCommon64
             DPoint3d muPnt = new DPoint3d(UOR2MU_X(uorPnt.X), UOR2MU_Y(uorPnt.Y), UOR2MU(uorPnt.Z));
             return muPnt;
         }
-        public static DPoint3d FromUor(DPoint3d p)
+        public static DPoint3d FromUor(this DPoint3d p)
         {
             DgnModel dgnModel = GetActiveModel();
             ModelInfo modelInfo = dgnModel.GetModelInfo();
@@ -187,7 +187,7 @@ namespace MSCommon64
             // included.
             return new DPoint3d((p.X - origin.X) / uorPerMaster, (p.Y - origin.Y) / uorPerMaster, (p.Z - origin.Z) / uorPerMaster);
         }
-        public static DPoint3d ToUor(DPoint3d p)
+        public static DPoint3d ToUor(this DPoint3d p)
         {
             DgnModel dgnModel = GetActiveModel();
             ModelInfo modelInfo = dgnModel.GetModelInfo();
@@ -195,6 +195,24 @@ namespace MSCommon64
             DPoint3d origin = modelInfo.GlobalOrigin;
             // This is the inverse of FromUor: it applies scale and origin on all three axes.
             return new DPoint3d(p.X * uorPerMaster + origin.X, p.Y * uorPerMaster + origin.Y, p.Z * uorPerMaster + origin.Z);
+        }
+
+        /// <summary>
+        /// True when the points are at most tolerance apart (3D distance).
+        /// </summary>
+        public static bool IsWithinTolerance(this DPoint3d p, DPoint3d other, double tolerance)
+        {
+            double dx = p.X - other.X, dy = p.Y - other.Y, dz = p.Z - other.Z;
+            return Math.Sqrt(dx * dx + dy * dy + dz * dz) <= tolerance;
+        }
+
+        /// <summary>
+        /// True when the points are at most tolerance apart in the XY plane; Z is ignored.
+        /// </summary>
+        public static bool IsWithinToleranceXY(this DPoint3d p, DPoint3d other, double tolerance)
+        {
+            double dx = p.X - other.X, dy = p.Y - other.Y;
+            return Math.Sqrt(dx * dx + dy * dy) <= tolerance;
         }
 
         /// <summary>
@@ -709,6 +727,30 @@ namespace MSCommon64
             DPoint3d startPoint = new DPoint3d(centerPoint.X - extentPnt.X / 2.0, centerPoint.Y - extentPnt.Y / 2.0, centerPoint.Z);
             viewInfo.SetGeometry(startPoint, extentPnt, DMatrix3d.Identity);
             DgnHelper.RedrawView(viewPort.ViewNumber);
+        }
+
+        /// <summary>
+        /// Shows the element in the active view: the view is centred on the element's range and
+        /// sized to twice its larger side. With select the element becomes the selection set. A null
+        /// element is ignored.
+        /// </summary>
+        public static void ZoomToElement(Element element, bool select)
+        {
+            DisplayableElement displayable = element as DisplayableElement;
+            if (displayable == null)
+                return;
+
+            DRange3d range;
+            displayable.CalcElementRange(out range);
+            double extent = 2 * Math.Max(Math.Max(range.High.X - range.Low.X, range.High.Y - range.Low.Y), MU2UOR(1));
+            DPoint3d origin = new DPoint3d((range.Low.X + range.High.X - extent) / 2, (range.Low.Y + range.High.Y - extent) / 2, range.Low.Z);
+            Session.GetActiveViewport().GetViewInformation().SetGeometry(origin, new DPoint3d(extent, extent, 0), DMatrix3d.Identity);
+
+            if (select)
+            {
+                SelectionSetManager.EmptyAll();
+                SelectionSetManager.AddElement(element, element.DgnModel);
+            }
         }
 
         public static ArrayList GetLineStyleList()

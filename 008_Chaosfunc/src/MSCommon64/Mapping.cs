@@ -1,0 +1,3 @@
+namespace MSCommon64.Mapping
+{
+}
