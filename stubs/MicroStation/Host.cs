@@ -245,6 +245,7 @@ namespace MicroStationStandIn
     public sealed class Host
     {
         private static Host current;
+        private static string addInFolder;
         private readonly Thread thread;
         private readonly List<KeyValuePair<string[], MethodInfo>> keyins = new List<KeyValuePair<string[], MethodInfo>>();
         private Control invoker;
@@ -252,8 +253,14 @@ namespace MicroStationStandIn
         private Host()
         {
             Runtime.KeyinHandler = Dispatch;
+            // A reference the add-in was built against in another version loads from the add-in's folder.
             AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
-                AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == new AssemblyName(e.Name).Name);
+            {
+                var name = new AssemblyName(e.Name).Name;
+                var file = Path.Combine(addInFolder ?? "", name + ".dll");
+                return AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name)
+                    ?? (addInFolder != null && File.Exists(file) ? Assembly.LoadFrom(file) : null);
+            };
             var ready = new ManualResetEvent(false);
             thread = new Thread(() =>
             {
@@ -291,6 +298,7 @@ namespace MicroStationStandIn
             Runtime.Out = output;
             if (current == null)
             {
+                addInFolder = Path.GetDirectoryName(Path.GetFullPath(addInPath));
                 var host = new Host();
                 host.Invoke(() => host.Load(addInPath));
                 current = host;
