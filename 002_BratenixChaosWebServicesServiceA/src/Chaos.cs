@@ -370,9 +370,10 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             Authentication.ICredentials credentials;
             while ((credentials = _credentialProvider?.GetCredentials(fetchReason)) != null)
             {
-                var credChangeTask = Login2(credentials.UserName, credentials.Password);
+                var credChangeTask = Task.Run(() => Login2(credentials.UserName, credentials.Password));
                 // Blocks synchronously on the async login because this runs inside a Lazy factory,
-                // which cannot await.
+                // which cannot await. The login runs on the thread pool, so its awaits never need
+                // this thread, which the credentials dialog may have given a WinForms context.
                 credChangeTask.WaitEx();
                 resultCode = credChangeTask.Result;
 

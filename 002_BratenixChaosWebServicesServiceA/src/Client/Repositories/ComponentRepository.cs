@@ -65,8 +65,8 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     HttpResponseMessage response = await Context.ServiceClient.SendAsync(request, System.Threading.CancellationToken.None);
                     // A non-success status becomes a ClientException with only the status code and
                     // reason phrase, so the caller gets no response body. FormatIdAsync,
-                    // GetComponentIdentitiesAsync, GetReferencesFromReferenceIdAsync and the
-                    // create methods also pass response.Content.
+                    // GetComponentIdentitiesAsync, GetReferencesFromReferenceIdAsync, the create
+                    // methods and UpdateAsync also pass response.Content.
                     if (!response.IsSuccessStatusCode) throw new ClientException(response.StatusCode, response.ReasonPhrase);
 
                     // The stream, reader and JSON reader are disposed in reverse order once
@@ -490,7 +490,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     ComponentUpdateObjRequest request = _requestFactory.CreateUpdateRequest(component);
 
                     HttpResponseMessage response = await Context.ServiceClient.SendAsync(request, System.Threading.CancellationToken.None);
-                    if (!response.IsSuccessStatusCode) throw new ClientException(response.StatusCode, response.ReasonPhrase);
+                    if (!response.IsSuccessStatusCode) throw new ClientException(response.StatusCode, response.ReasonPhrase, response.Content);
 
                     using (Stream dtosStream = await response.Content.ReadAsStreamAsync())
                     using (StreamReader reader = new StreamReader(dtosStream))

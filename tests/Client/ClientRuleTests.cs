@@ -1,0 +1,113 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Bratenix.Chaos.Common.Enums;
+using Bratenix.Chaos.WebServices.Service.Api.Authentication;
+using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
+using Bratenix.Chaos.WebServices.Service.Api.Exceptions;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Common.Result;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
+using Bratenix.Common.CircuitBreakers;
+using Xunit;
+using ChaosClient = Bratenix.Chaos.WebServices.Service.Api.Chaos;
+
+namespace Chaosfunc.Tests.Client
+{
+    /// <summary>The rules the client's jobs rest on: login results, ReturnData, error bodies, 401 and retries.</summary>
+    [Collection("ChaosService")]
+    public class ClientRuleTests
+    {
+        private readonly ChaosServiceFixture fx;
+
+        public ClientRuleTests(ChaosServiceFixture fixture)
+        {
+            fx = fixture;
+        }
+
+        [Theory]
+        [InlineData("anna", "fel", -1, ChaosLoginResultEnum.CredentialsNotValid, "error")]
+        [InlineData("cilla", "cilla123", -1, ChaosLoginResultEnum.LoginDisabled, "error_uri")]
+        [InlineData("anna", "anna123", 99, ChaosLoginResultEnum.ClientNotSupported, "error_description")]
+        public Task FirstUse_WithARejectedLogin_ThrowsTheResultCode(string user, string password, int clientId, ChaosLoginResultEnum code, string key) => ChaosServiceFixture.Run(async () =>
+        {
+            var chaos = await fx.Connect(user, password, clientId: clientId);
+
+            var ex = Assert.Throws<NotLoggedInException>(() => chaos.Component);
+            Assert.Equal(code, ex.ResultCode);
+            Assert.NotNull(ex.Json[key]);
+            Assert.Throws<NotLoggedInException>(() => chaos.Common);
+        });
+
+        [Fact]
+        public Task ReturnData_DecidesWhichListsAreLoadedAndWhichASaveReplaces() => ChaosServiceFixture.Run(async () =>
+        {
+            var components = fx.Chaos.Component.Components;
+            var c = (await components.GetAsync(Permission.Write, objectId: 1, componentId: 1,
+                returnData: ComponentReturnData.Documents | ComponentReturnData.Links)).Single();
+
+            Assert.Equal(ComponentReturnData.Documents | ComponentReturnData.Links, c.ReturnData);
+            Assert.Equal("belysning.dgn", Assert.Single(c.Documents).Name);
+            Assert.Empty(c.Attributes);
+            Assert.Throws<DataNotLoadedException>(() => c.AddAttribute("Effekt", "W", "0"));
+
+            c.ClearDocuments();
+            c.AddLink("Foto", "https://docs.example/bel.jpg");
+            c.Save();
+
+            var back = (await components.GetAsync(Permission.Read, objectId: 1, componentId: 1, returnData: ComponentReturnData.All)).Single();
+            Assert.Empty(back.Documents);
+            Assert.Equal(new[] { "Manual", "Foto" }, back.Links.Select(l => l.LinkName).ToArray());
+            Assert.Equal("150", Assert.Single(back.Attributes).Value);
+        });
+
+        [Fact]
+        public Task ErrorReplies_CarryTheServersReasonAndMessage() => ChaosServiceFixture.Run(async () =>
+        {
+            var components = fx.Chaos.Component.Components;
+
+            var ex = await Assert.ThrowsAsync<ClientException>(() => components.CreateAsync(1, "T", "A01", "K", "B", "BEL", null, null, group: "OKÄND"));
+            Assert.Equal((HttpStatusCode.BadRequest, ResultReason.BadRequest, "Okänd grupp: OKÄND"), (ex.StatusCode, ex.Error.Reason, ex.Error.Message));
+
+            var bo = await fx.Connect("bo", "bo123");
+            ex = await Assert.ThrowsAsync<ClientException>(() => bo.Component.Components.CreateAsync(1, "T", "A01", "K", "B", "BEL", null, null));
+            Assert.Equal((HttpStatusCode.Forbidden, "Skrivbehörighet saknas"), (ex.StatusCode, ex.Error.Message));
+
+            var c = (await components.GetAsync(Permission.Write, objectId: 1, componentId: 4)).Single();
+            c.Metadata.KompStatus = "I drift";
+            ex = Assert.Throws<ClientException>(() => c.Save());
+            Assert.Equal(ResultReason.MetadataValueIsReadonly, ex.Error.Reason);
+            c.Metadata.KompStatus = "Skrotad";
+            c.Metadata.Driftomrade = "Väst";
+            ex = Assert.Throws<ClientException>(() => c.Save());
+            Assert.Equal(ResultReason.ValueNotInForcedValueList, ex.Error.Reason);
+        });
+
+        [Fact]
+        public Task Unauthorized_OnTheLastAttemptIsReturned_AndTheRenewedTokenServesTheNextCall() => ChaosServiceFixture.Run(async () =>
+        {
+            var chaos = await fx.Connect(attempts: 1);
+            Assert.NotEmpty(await chaos.Component.Groups.GetAsync(1, null));
+
+            fx.Server.ExpireTokens();
+            var ex = await Assert.ThrowsAsync<ClientException>(() => chaos.Component.Groups.GetAsync(1, null));
+            Assert.Equal(HttpStatusCode.Unauthorized, ex.StatusCode);
+            Assert.NotEmpty(await chaos.Component.Groups.GetAsync(1, null));
+        });
+
+        [Fact]
+        public Task InitAsync_AgainstAnUnreachableService_FailsAfterItsRetries() => ChaosServiceFixture.Run(async () =>
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var chaos = new ChaosClient("http://127.0.0.1:" + port + "/", new DirectCredentialProvider("anna", "anna123"), 3);
+
+            var ex = await Assert.ThrowsAsync<ClientInitializationException>(() => chaos.InitAsync());
+            Assert.IsType<CircuitBreakerException>(ex.InnerException);
+            Assert.Null(chaos.Component);
+        });
+    }
+}
