@@ -561,6 +561,7 @@ namespace Chaosfunc
                     try
                     {
                         component.Delete();
+                        status = true;
                     }
                     catch (Exception exc)
                     {
@@ -568,9 +569,6 @@ namespace Chaosfunc
                         string errorMessage = "*** (" + DateTime.Now.ToString(dtFormat) + ") Exception occurred when calling Chaos (DeleteComponent)." + Environment.NewLine + Environment.NewLine + exc.Message + "::" + exc.GetType().FullName + Environment.NewLine + Environment.NewLine + exc.StackTrace;
                         DgnHelper.ShowMessage(OutputMessagePriority.Error, errorMessage, "", OutputMessageAlert.Exclaim);
                     }
-                    // Reached even after a failed Delete, so the result is true whenever a
-                    // component was given; an error is reported only through the message.
-                    status = true;
                 });
                 t.Wait();
             }

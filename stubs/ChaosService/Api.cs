@@ -148,6 +148,9 @@ namespace ChaosService
             if (id.StartsWith("\"")) id = JsonConvert.DeserializeObject<string>(id);
             var parts = Ids.Parse(id);
             var o = data.Objects.FirstOrDefault(x => x.Metadata.Lan == parts.Lan && x.Metadata.Object == parts.Anlaggning);
+            // An object or a location the register does not know is no part: e.g. a common start of ids cut inside one.
+            if (o == null || (parts.AnlDel != null && !o.Locations.Any(l => l.Area == parts.Delomr && l.Location == parts.AnlDel)))
+                throw new Fail(400, ResultReason.BadRequest, "Id:t har fel format: " + id);
             parts.ObjectId = o?.ObjectId;
             parts.KomponentNamnStdId = o?.Metadata.NameStdId;
             parts.ComponentId = data.Components.FirstOrDefault(x => x.ObjectId == o?.ObjectId && x.Metadata.KomponentNamn == parts.KomponentId)?.ComponentId;
