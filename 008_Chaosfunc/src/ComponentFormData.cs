@@ -262,8 +262,8 @@ namespace Chaosfunc {
     public IValueListEntry Kommun {
       get { return this._kommun; }
       // The stored name is kept in step here, so KommunName stays correct even when the entry is
-      // later cleared and reselected.
-      set { this._kommun = value; this._kommunName = value == null ? null : value.Name; }
+      // later cleared and reselected; clearing an entry never set keeps a name loaded from metadata.
+      set { if (value != null || this._kommun != null) { this._kommun = value; this._kommunName = value == null ? null : value.Name; } }
     }
     public IValueListEntry PlaceringVagomrade {
       get { return this._placeringVagomrade; }

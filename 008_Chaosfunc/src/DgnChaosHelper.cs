@@ -581,7 +581,7 @@ namespace Chaosfunc
                 case "Valfri 3": return data.Valfri3;
                 case "Valfri 4": return data.Valfri4;
                 case "Valfri 5": return data.Valfri5;
-                case "Underlittra": return data.KTypeName;
+                case "Underlittra": return data.SubKType;
             }
             return null;
         }
@@ -608,7 +608,7 @@ namespace Chaosfunc
                 case "Valfri 3": return component.Metadata.Valfri3;
                 case "Valfri 4": return component.Metadata.Valfri4;
                 case "Valfri 5": return component.Metadata.Valfri5;
-                case "Underlittra": return component.Metadata.KomponentNamn;
+                case "Underlittra": return component.Metadata.Underlitt;
             }
             return null;
         }

@@ -131,8 +131,8 @@ namespace Chaosfunc
         }
 
         /// <summary>
-        /// Refreshes each item's Value from the form data. A null lookup keeps the previous value,
-        /// and a null data argument changes nothing.
+        /// Refreshes each item's Value from the form data. A null lookup empties the value, and a
+        /// null data argument changes nothing.
         /// </summary>
         internal void UpdateMetadataValues(ComponentFormData data)
         {
@@ -140,11 +140,7 @@ namespace Chaosfunc
             {
                 foreach (MetadataFlagItem item in this.FlagTextList)
                 {
-                    string newValue = DgnChaosHelper.GetValueFromMetadata(item.Name, data);
-                    if (newValue != null)
-                    {
-                        item.Value = newValue;
-                    }
+                    item.Value = DgnChaosHelper.GetValueFromMetadata(item.Name, data);
                 }
             }
             
@@ -156,11 +152,7 @@ namespace Chaosfunc
             {
                 foreach (MetadataFlagItem item in this.FlagTextList)
                 {
-                    string newValue = DgnChaosHelper.GetValueFromMetadata(item.Name, component);
-                    if (newValue != null)
-                    {
-                        item.Value = newValue;
-                    }
+                    item.Value = DgnChaosHelper.GetValueFromMetadata(item.Name, component);
                 }
             }
         }

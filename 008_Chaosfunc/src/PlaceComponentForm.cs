@@ -119,14 +119,10 @@ namespace Chaosfunc
 
         private void LoadAll()
         {
-            // A new object clears Kommun together with its stored name, so the name is taken
-            // before the object is set.
-            string kommunName = data.KommunName;
-
             IComponentObject[] objects = ChaosFuncHelper.GetObjects(Narrow)?.ToArray();
             data.SetObject(objects);
             FillComboBox(ComboBox_Anlaggning, objects, o => new ComponentObjectWrapper(o), o => o.ObjectId == data.ObjectId, false);
-            LoadObjectLists(kommunName);
+            LoadObjectLists();
 
             loading = true;
             TextBox_Underlittra.Text = data.SubKType;
@@ -153,7 +149,7 @@ namespace Chaosfunc
         /// Everything that depends on the object: areas (and locations), systems (and their
         /// sub-systems and types), groups and the value lists.
         /// </summary>
-        private void LoadObjectLists(string kommunName)
+        private void LoadObjectLists()
         {
             LoadAreas();
             LoadSystems();
@@ -162,7 +158,7 @@ namespace Chaosfunc
             data.SetGroup(groups, false);
             FillComboBox(ComboBox_Agare, groups, g => new ComponentGroupWrapper(g), g => g.Group == data.Group?.Group);
 
-            LoadValueList(ComboBox_Kommun, ValueList.Kommun, kommunName);
+            LoadValueList(ComboBox_Kommun, ValueList.Kommun, data.KommunName);
             LoadValueList(ComboBox_PlaceringVagomrade, ValueList.PlaceringVagomrade, data.PlaceringVagomradeName);
             LoadValueList(ComboBox_Vagnummer, ValueList.Vagnummer, data.VagnummerName);
             ReadValueLists();
@@ -289,7 +285,7 @@ namespace Chaosfunc
         {
             if (loading) return;
             data.Object = (ComboBox_Anlaggning.SelectedItem as ComponentObjectWrapper)?.Object;
-            LoadObjectLists(null);
+            LoadObjectLists();
             SelectionChanged();
         }
 

@@ -1,0 +1,387 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Bratenix.Chaos.WebServices.Service.Api.Authentication;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
+using Xunit;
+using ChaosClient = Bratenix.Chaos.WebServices.Service.Api.Chaos;
+
+namespace Chaosfunc.Tests.AddIn
+{
+    /// <summary>
+    /// Creating, copying, editing and matching components (CREATE, COPY, EDIT, MATCH) through the
+    /// host's key-in dispatch against the stand-in service, the forms driven as a user does; then
+    /// the rules and error paths they rest on. Each test places its notes in an empty design file;
+    /// the components it creates are its own (object 1, mostly under T.A02).
+    /// </summary>
+    [Collection("AddIn")]
+    public class PlacementTests
+    {
+        private const string Create = "Skapa Komponenter", Copy = "Skapa komponentkopia", Edit = "Redigera Komponenter";
+        private readonly AddInFixture _addIn;
+        private ChaosClient _registry;
+
+        public PlacementTests(AddInFixture addIn)
+        {
+            _addIn = addIn;
+        }
+
+        // ---- The jobs ----
+
+        [Fact]
+        public void Create_ChoicesThenTwoPoints_CreatesTheComponentAndItsNoteWithLeaderAndChaosInfo()
+        {
+            Start();
+            var form = Open("CHAOSFUNC CREATE", Create);
+            Choose(form, "T", "A02", "K", "A", "CEN");
+            _addIn.SetText(form, "TextBox_Beskrivning", "Central norr");
+            Assert.Equal("AB.123+T.A02=K.A.CEN.XXX", Text(form, "Label_Komponentnamn"));
+
+            var output = Place(form, 1000, 2000, 1010, 2020);
+
+            var name = Regex.Match(output, @"Komponenten (\S+) skapad i Chaos").Groups[1].Value;
+            Assert.Matches(@"^AB\.123\+T\.A02=K\.A\.CEN\.\d{3}$", name);
+            Assert.Contains($"Note level=Komponent text=\"{name}\" points=(1010,2020,0)", output);
+            Assert.Contains("Dimension level=Komponent points=(1000,2000,0) (1010,2020,0)", output);
+            var component = Find(output);
+            Assert.Contains($"ChaosInfo{{Komponentnamn={name}, ObjektID=1, KomponentID={component.Id}, Justering=Left, Format=All}}", output);
+            Assert.Equal("Central norr", component.Metadata.Beskrivning);
+            Assert.Equal(2000d, component.Metadata.X); // north
+            Assert.Equal(1000d, component.Metadata.Y); // east
+        }
+
+        [Fact]
+        public void Copy_AChosenComponent_PlacesACopyNoteOnKomponentkopia_WithoutWritingTheRegistry()
+        {
+            Start();
+            int components = Count();
+            var form = Open("CHAOSFUNC COPY", Copy);
+            Choose(form, "T", "A01", "K", "B", "BEL");
+            Select(form, "ComboBox_Komponent", "002");
+            Assert.Equal("AB.123+T.A01=K.B.BEL.002", Text(form, "Label_Komponentnamn"));
+
+            var output = Place(form, 1000, 2000, 1010, 2020);
+
+            Assert.Contains("Note level=Komponentkopia text=\"AB.123+T.A01=K.B.BEL.002\" points=(1010,2020,0)", output);
+            Assert.Contains("Dimension level=Komponentkopia points=(1000,2000,0) (1010,2020,0)", output);
+            Assert.DoesNotContain("ChaosInfo", output);
+            Assert.Equal(components, Count());
+        }
+
+        [Fact]
+        public void Edit_PickANoteChangeAFieldAndUppdatera_UpdatesTheRegistryAndTheNotesTextAndItem()
+        {
+            Start();
+            var created = CreateNote(1000, 2000, 1010, 2020, "Före");
+            var name = created.Metadata.KomponentNamn;
+            _addIn.Keyin("CHAOSFUNC EDIT", "XY=1010,2020", "XY=1010,2020");
+            var form = WaitFor(Edit);
+            Assert.Equal("Före", Text(form, "TextBox_Beskrivning"));
+            _addIn.SetText(form, "TextBox_Beskrivning", "Efter");
+            FlagLines(form, null, "Beskrivning");
+
+            var output = Output(() => _addIn.Click(form, "Button_Ok"));
+            _addIn.Keyin("RESET");
+
+            Assert.Contains($"Note level=Komponent text=\"{name}\\nEfter\" points=(1010,2020,0) ChaosInfo{{Komponentnamn={name}, ObjektID=1, KomponentID={created.Id}, Justering=Left, Format=All, Metadata=[Beskrivning]}}", output);
+            Assert.Contains($"[Info] Komponenten {name} uppdaterad", output);
+            Assert.Equal("Efter", Find(created).Metadata.Beskrivning);
+        }
+
+        [Fact]
+        public void Match_PickANote_FillsTheCreateFormWithItsValuesForANewNumber()
+        {
+            Start();
+            var form = Open("CHAOSFUNC CREATE", Create);
+            Choose(form, "T", "A02", "K", "B", "BEL");
+            _addIn.SetText(form, "TextBox_Underlittra", "b");
+            Select(form, "ComboBox_Kommun", "Nacka");
+            _addIn.SetText(form, "TextBox_Beskrivning", "Förlaga");
+            Place(form, 1000, 2000, 1010, 2020);
+            Close(form);
+
+            var output = _addIn.Keyin("CHAOSFUNC MATCH", "XY=1010,2020", "RESET");
+
+            Assert.Contains("[Info] Värden hämtade från komponenten AB.123+T.A02=K.B.BEL.", output);
+            form = WaitFor(Create);
+            foreach (var selected in new[] { "ComboBox_Omrade=T ", "ComboBox_Placering=A02 ", "ComboBox_TeknisktSystem=K ", "ComboBox_TeknisktSystemDel=B ", "ComboBox_Komponentbeteckning=BEL ", "ComboBox_Kommun=Nacka" })
+                Assert.StartsWith(selected.Split('=')[1], Text(form, selected.Split('=')[0]));
+            Assert.Equal("b", Text(form, "TextBox_Underlittra"));
+            Assert.Equal("Förlaga", Text(form, "TextBox_Beskrivning"));
+            Assert.True(_addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked));
+            Assert.Equal("AB.123+T.A02=K.B.BEL.XXX.b", Text(form, "Label_Komponentnamn"));
+            Close(form);
+        }
+
+        // ---- Rules and error paths ----
+
+        [Fact]
+        public void Create_AMissingChoiceOrReadOnlyMode_IsReportedAndNothingIsCreated()
+        {
+            Start();
+            int components = Count();
+            var form = Open("CHAOSFUNC CREATE", Create);
+            Choose(form, "T");
+            var output = Output(() => _addIn.Click(form, "Button_Ok"));
+            Assert.Contains("[Warning] Välj placering, tekniskt system, tekniskt system del, komponentbeteckning. Ingen komponent skapas.", output);
+            Assert.Contains("[Host] No active tool", _addIn.Keyin("XY=1000,2000"));
+
+            Choose(form, "T", "A02", "K", "A", "CEN");
+            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = false);
+            output = Output(() => _addIn.Click(form, "Button_Ok"));
+            Assert.Contains("[Warning] Välj nummer. Ingen komponent skapas.", output);
+
+            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = true);
+            try
+            {
+                _addIn.Keyin("CHAOSFUNC READONLY ON");
+                output = Output(() => _addIn.Click(form, "Button_Ok"));
+                Assert.Contains("[Warning] Chaos är skrivskyddat (CHAOSFUNC READONLY ON). Inga komponenter skapas.", output);
+                Assert.Contains("[Host] No active tool", _addIn.Keyin("XY=1000,2000"));
+
+                // Read-only turned on while the points are given.
+                _addIn.Keyin("CHAOSFUNC READONLY OFF");
+                _addIn.Click(form, "Button_Ok");
+                _addIn.Keyin("CHAOSFUNC READONLY ON");
+                output = _addIn.Keyin("XY=1000,2000", "XY=1010,2020", "RESET");
+                Assert.DoesNotContain("[Add]", output);
+            }
+            finally
+            {
+                _addIn.Keyin("CHAOSFUNC READONLY OFF");
+            }
+            Close(form);
+
+            form = Open("CHAOSFUNC COPY", Copy);
+            output = Output(() => _addIn.Click(form, "Button_Ok"));
+            Close(form);
+            Assert.Contains("[Warning] Välj komponent att kopiera. Ingen komponent skapas.", output);
+            Assert.Empty(_addIn.Host.Elements);
+            Assert.Equal(components, Count());
+        }
+
+        [Fact]
+        public void Create_AFixedNumberIsUsed_AndANumberOrSystemTheRegistryRefusesIsShownWithNothingPlaced()
+        {
+            Start();
+            var form = Open("CHAOSFUNC CREATE", Create);
+            Choose(form, "T", "A02", "K", "A", "CEN");
+            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = false);
+            _addIn.SetText(form, "TextBox_Nummer", "090");
+            Assert.Equal("AB.123+T.A02=K.A.CEN.090", Text(form, "Label_Komponentnamn"));
+            var output = Place(form, 1000, 2000, 1010, 2020);
+            Assert.Contains("Note level=Komponent text=\"AB.123+T.A02=K.A.CEN.090\"", output);
+            Assert.Equal("090", Find(output).Metadata.Nr);
+
+            int components = Count();
+            _addIn.SetText(form, "TextBox_Nummer", "91");
+            output = Place(form, 1100, 2000, 1110, 2020);
+            Assert.Contains("[Error] *** ", output);
+            Assert.Contains("(fnc CreateAsync)", output);
+            Assert.DoesNotContain("[Add]", output);
+
+            // Location B01 allows only system S; the form offers all systems.
+            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = true);
+            Choose(form, "V", "B01", "K", "B", "BEL");
+            output = Place(form, 1200, 2000, 1210, 2020);
+            Close(form);
+            Assert.Contains("(fnc CreateAsync)", output);
+            Assert.DoesNotContain("[Add]", output);
+            Assert.Equal(components, Count());
+        }
+
+        [Fact]
+        public void Create_FlagSettingsDecideTheNotesMetadataLinesAndIdFormat_AndAnEmptyValueLeavesItsLineBlank()
+        {
+            Start();
+            var settings = Path.Combine(Environment.GetEnvironmentVariable("_USTN_HOMEPREFS"), "Flagsettings.json");
+            File.Delete(settings);
+            try
+            {
+                var form = Open("CHAOSFUNC CREATE", Create);
+                Choose(form, "T", "A02", "K", "B", "BEL");
+                _addIn.SetText(form, "TextBox_Underlittra", "a");
+                Select(form, "ComboBox_Kommun", "Stockholm");
+                _addIn.SetText(form, "TextBox_Beskrivning", "Rad ett");
+                FlagLines(form, "RadioButton_System", "Beskrivning", "Kommun", "Underlittra");
+
+                var output = Place(form, 1000, 2000, 1010, 2020);
+                var name = Regex.Match(output, @"Komponenten (\S+) skapad i Chaos").Groups[1].Value;
+                Assert.Contains($"text=\"{name.Substring(name.IndexOf('='))}\\nRad ett\\nStockholm\\na\"", output);
+                Assert.Contains("Format=System, Metadata=[Beskrivning, Kommun, Underlittra]}", output);
+
+                // The next component has none of the values: its lines stay blank.
+                _addIn.SetText(form, "TextBox_Underlittra", "");
+                Select(form, "ComboBox_Kommun", "*");
+                _addIn.SetText(form, "TextBox_Beskrivning", "");
+                output = Place(form, 1100, 2000, 1110, 2020);
+                Close(form);
+                name = Regex.Match(output, @"Komponenten (\S+) skapad i Chaos").Groups[1].Value;
+                Assert.Contains($"text=\"{name.Substring(name.IndexOf('='))}\\n \\n \\n \"", output);
+                Assert.Null(Find(output).Metadata.Kommun);
+            }
+            finally
+            {
+                File.Delete(settings);
+            }
+        }
+
+        [Fact]
+        public void EditAndMatch_RefuseACopyNote()
+        {
+            Start();
+            var form = Open("CHAOSFUNC COPY", Copy);
+            Choose(form, "T", "A01", "K", "B", "BEL");
+            Select(form, "ComboBox_Komponent", "001");
+            Place(form, 1000, 2000, 1010, 2020);
+            Close(form);
+
+            var edit = _addIn.Keyin("CHAOSFUNC EDIT", "XY=1010,2020", "XY=1010,2020", "RESET");
+            var match = _addIn.Keyin("CHAOSFUNC MATCH", "XY=1010,2020", "RESET");
+
+            Assert.Contains("[Info] Endast texter tillhörande en Chaoskomponent är tillåtna", edit);
+            Assert.Contains("[Info] Endast texter tillhörande en Chaoskomponent är tillåtna", match);
+            Assert.Empty(Titles().Where(t => t == Edit || t == Create));
+        }
+
+        // ---- helpers ----
+
+        /// <summary>An empty design file, logged in, read-only off, none of these forms open.</summary>
+        private void Start()
+        {
+            _addIn.Host.NewFile();
+            _addIn.Host.Invoke(() =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Text == Create || f.Text == Copy || f.Text == Edit).ToList())
+                    form.Close();
+            });
+            _addIn.Login();
+            _addIn.Keyin("CHAOSFUNC READONLY OFF");
+        }
+
+        private string[] Titles() => _addIn.Host.Invoke(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.Text).ToArray());
+
+        private Form Open(string keyin, string title)
+        {
+            _addIn.Keyin(keyin);
+            return WaitFor(title);
+        }
+
+        /// <summary>Waits until a form with the title is open and returns it.</summary>
+        private Form WaitFor(string title)
+        {
+            Form form = null;
+            Until(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title)) != null);
+            return form;
+        }
+
+        private void Until(Func<bool> condition)
+        {
+            var until = DateTime.Now.AddSeconds(15);
+            while (!_addIn.Host.Invoke(condition))
+            {
+                if (DateTime.Now > until)
+                    throw new TimeoutException();
+                Thread.Sleep(50);
+            }
+        }
+
+        private string Output(Action action)
+        {
+            int mark = _addIn.Output.Length;
+            action();
+            return _addIn.Output.Substring(mark);
+        }
+
+        private string Text(Form form, string control) => _addIn.Host.Invoke(() => AddInFixture.Control<Control>(form, control).Text);
+
+        /// <summary>Selects the item of a combo box whose text starts with the given text.</summary>
+        private void Select(Form form, string comboBox, string text) => _addIn.Host.Invoke(() =>
+        {
+            var box = AddInFixture.Control<ComboBox>(form, comboBox);
+            box.SelectedIndex = box.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(i => i.StartsWith(text));
+        });
+
+        /// <summary>Area, location, system, sub-system and type, as far as given.</summary>
+        private void Choose(Form form, params string[] codes)
+        {
+            var boxes = new[] { "ComboBox_Omrade", "ComboBox_Placering", "ComboBox_TeknisktSystem", "ComboBox_TeknisktSystemDel", "ComboBox_Komponentbeteckning" };
+            for (int i = 0; i < codes.Length; i++)
+                Select(form, boxes[i], codes[i] + " ");
+        }
+
+        /// <summary>The action button, then the component point and the note point; the tool is reset after.</summary>
+        private string Place(Form form, double x1, double y1, double x2, double y2) => Output(() =>
+        {
+            _addIn.Click(form, "Button_Ok");
+            _addIn.Keyin(FormattableString.Invariant($"XY={x1},{y1}"), FormattableString.Invariant($"XY={x2},{y2}"), "RESET");
+        });
+
+        private void Close(Form form) => _addIn.Host.Invoke(() => form.Close());
+
+        /// <summary>A component T.A02=K.A.CEN with the description and its note, through the create form.</summary>
+        private IComponent CreateNote(double x1, double y1, double x2, double y2, string beskrivning)
+        {
+            var form = Open("CHAOSFUNC CREATE", Create);
+            Choose(form, "T", "A02", "K", "A", "CEN");
+            _addIn.SetText(form, "TextBox_Beskrivning", beskrivning);
+            var output = Place(form, x1, y1, x2, y2);
+            Close(form);
+            return Find(output);
+        }
+
+        /// <summary>
+        /// Inställning flagga: adds the metadata lines through Välj Metadata and, when given, picks
+        /// the id format's radio button, then OK.
+        /// </summary>
+        private void FlagLines(Form form, string format, params string[] names)
+        {
+            var dialog = Task.Run(() => _addIn.Click(form, "Button_Flagga"));
+            var flags = WaitFor("Flaginställningar");
+            Until(() => AddInFixture.Control<Label>(flags, "Label_Justering").Text.Length > 0);
+            foreach (var name in names)
+            {
+                var add = Task.Run(() => _addIn.Click(flags, "Button_Add"));
+                var metadata = WaitFor("Välj Metadata");
+                Until(() => AddInFixture.Control<ListBox>(metadata, "ListBox_Metadata").Items.Contains(name));
+                _addIn.Host.Invoke(() => AddInFixture.Control<ListBox>(metadata, "ListBox_Metadata").SelectedItem = name);
+                _addIn.Click(metadata, "Button_Ok");
+                Assert.True(add.Wait(15000));
+            }
+            if (format != null)
+                _addIn.Host.Invoke(() => AddInFixture.Control<RadioButton>(flags, format).Checked = true);
+            _addIn.Click(flags, "Button_Ok");
+            Assert.True(dialog.Wait(15000));
+        }
+
+        private ChaosClient Registry
+        {
+            get
+            {
+                if (_registry == null)
+                {
+                    var client = new ChaosClient(_addIn.Server.Address, new DirectCredentialProvider("anna", "anna123"));
+                    Task.Run(() => client.InitAsync()).GetAwaiter().GetResult();
+                    _registry = client;
+                }
+                return _registry;
+            }
+        }
+
+        private int Count() => Task.Run(() => Registry.Component.Components.GetAsync(Permission.Read, objectId: 1)).GetAwaiter().GetResult().Count();
+
+        private IComponent Find(int componentId) =>
+            Task.Run(() => Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: componentId)).GetAwaiter().GetResult().Single();
+
+        private IComponent Find(IComponent component) => Find(component.Id);
+
+        /// <summary>The registry component whose id the output's last ChaosInfo names.</summary>
+        private IComponent Find(string output) =>
+            Find(int.Parse(Regex.Matches(output, @"KomponentID=(\d+)").Cast<Match>().Last().Groups[1].Value));
+    }
+}
