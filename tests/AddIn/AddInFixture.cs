@@ -4,10 +4,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using Bratenix.Chaos.WebServices.Service.Api.Authentication;
 using ChaosService;
 using MicroStationStandIn;
 using Xunit;
+using ChaosClient = Bratenix.Chaos.WebServices.Service.Api.Chaos;
 
 namespace Chaosfunc.Tests.AddIn
 {
@@ -19,6 +22,7 @@ namespace Chaosfunc.Tests.AddIn
     public sealed class AddInFixture : IDisposable
     {
         private readonly StringWriter _output = new StringWriter();
+        private readonly Lazy<ChaosClient> _registry;
 
         public AddInFixture()
         {
@@ -35,6 +39,12 @@ namespace Chaosfunc.Tests.AddIn
             Environment.SetEnvironmentVariable("MS_DGNLIBLIST", Path.Combine(dir, "ChaosFunc_settings.dgnlib"));
             Environment.SetEnvironmentVariable("_USTN_HOMEPREFS", prefs + Path.DirectorySeparatorChar);
             Host = Host.Start(Path.Combine(dir, "Chaosfunc.dll"), TextWriter.Synchronized(_output));
+            _registry = new Lazy<ChaosClient>(() =>
+            {
+                var client = new ChaosClient(Server.Address, new DirectCredentialProvider("anna", "anna123"));
+                Task.Run(() => client.InitAsync()).GetAwaiter().GetResult();
+                return client;
+            });
         }
 
         public Server Server { get; }
@@ -100,6 +110,30 @@ namespace Chaosfunc.Tests.AddIn
             Click(form, "Button_Login");
             if (!keyin.Wait(15000)) throw new TimeoutException("login dialog stays open");
             return Output.Substring(mark);
+        }
+
+        /// <summary>A client of the stand-in service, logged in as anna, to check the registry.</summary>
+        public ChaosClient Registry => _registry.Value;
+
+        /// <summary>Waits for a message box, answers it and returns its caption.</summary>
+        public string AnswerMessageBox(DialogResult answer)
+        {
+            var until = DateTime.Now.AddSeconds(15);
+            while (DateTime.Now < until)
+            {
+                var caption = Host.Invoke(() =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
+                    if (box == null)
+                        return null;
+                    box.DialogResult = answer;
+                    return box.Text;
+                });
+                if (caption != null)
+                    return caption;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("no message box");
         }
 
         public void Dispose()

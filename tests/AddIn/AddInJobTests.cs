@@ -258,7 +258,7 @@ namespace Chaosfunc.Tests.AddIn
                 var form = _addIn.WaitForForm<ChaosSettingsForm>();
                 _addIn.SetText(form, "TextBox_ChaosServiceUrl", other);
                 var save = Task.Run(() => _addIn.Click(form, "Button_Save"));
-                Assert.Equal("Information", AnswerMessageBox(DialogResult.Yes));
+                Assert.Equal("Information", _addIn.AnswerMessageBox(DialogResult.Yes));
                 Assert.True(Finished(save));
                 Assert.True(Finished(keyin));
                 Assert.Equal(other, Globals.ChaosServerUrl);
@@ -289,25 +289,5 @@ namespace Chaosfunc.Tests.AddIn
         /// <summary>Waits up to 15 s for a key-in or click that shows a modal dialog to return.</summary>
         private static bool Finished(Task task) => task.Wait(15000);
 
-        /// <summary>Waits for a message box, answers it and returns its caption.</summary>
-        private string AnswerMessageBox(DialogResult answer)
-        {
-            var until = DateTime.Now.AddSeconds(15);
-            while (DateTime.Now < until)
-            {
-                var caption = _addIn.Host.Invoke(() =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
-                    if (box == null)
-                        return null;
-                    box.DialogResult = answer;
-                    return box.Text;
-                });
-                if (caption != null)
-                    return caption;
-                System.Threading.Thread.Sleep(50);
-            }
-            throw new TimeoutException("no message box");
-        }
     }
 }

@@ -26,7 +26,6 @@ namespace Chaosfunc.Tests.AddIn
     public class MaintenanceTests
     {
         private readonly AddInFixture _addIn;
-        private ChaosClient _registry;
 
         public MaintenanceTests(AddInFixture addIn)
         {
@@ -191,7 +190,7 @@ namespace Chaosfunc.Tests.AddIn
             {
                 int mark = _addIn.Output.Length;
                 var save = _addIn.Host.KeyinAsync("FILEDESIGN");
-                Assert.Equal("Warning", AnswerMessageBox(answer));
+                Assert.Equal("Warning", _addIn.AnswerMessageBox(answer));
                 Assert.True(save.Wait(15000));
                 var lines = _addIn.Output.Substring(mark).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                 Assert.Equal(2, lines.Length);
@@ -273,7 +272,7 @@ namespace Chaosfunc.Tests.AddIn
             var form = OpenLoad();
             Fence(140000, 6570000, 150000, 6580000);
             var click = Task.Run(() => _addIn.Click(form, "Button_Ok"));
-            Assert.Equal("Varning", AnswerMessageBox(DialogResult.Cancel));
+            Assert.Equal("Varning", _addIn.AnswerMessageBox(DialogResult.Cancel));
             Assert.True(click.Wait(15000));
             Assert.Empty(_addIn.Host.Elements);
             Assert.True(_addIn.Host.Invoke(() => AddInFixture.Control<Button>(form, "Button_Ok").Enabled));
@@ -434,20 +433,6 @@ namespace Chaosfunc.Tests.AddIn
             _addIn.Login();
         }
 
-        private ChaosClient Registry
-        {
-            get
-            {
-                if (_registry == null)
-                {
-                    var client = new ChaosClient(_addIn.Server.Address, new DirectCredentialProvider("anna", "anna123"));
-                    Run(() => client.InitAsync());
-                    _registry = client;
-                }
-                return _registry;
-            }
-        }
-
         private static void Run(Action action) => Task.Run(action).GetAwaiter().GetResult();
 
         private static void Run(Func<Task> action) => Task.Run(action).GetAwaiter().GetResult();
@@ -457,8 +442,8 @@ namespace Chaosfunc.Tests.AddIn
         /// <summary>A new component AB.123+V.B01=S.N.SW.nnn at the point, with the status.</summary>
         private IComponent Create(double east, double north, int status = 1)
         {
-            var created = Run(() => Registry.Component.Components.CreateAsync(1, "V", "B01", "S", "N", "SW", null, null));
-            var component = Run(() => Registry.Component.Components.GetAsync(Permission.Write, objectId: 1, componentId: created.Id)).Single();
+            var created = Run(() => _addIn.Registry.Component.Components.CreateAsync(1, "V", "B01", "S", "N", "SW", null, null));
+            var component = Run(() => _addIn.Registry.Component.Components.GetAsync(Permission.Write, objectId: 1, componentId: created.Id)).Single();
             component.Metadata.X = north;
             component.Metadata.Y = east;
             component.Metadata.Z = 0;
@@ -469,7 +454,7 @@ namespace Chaosfunc.Tests.AddIn
 
         /// <summary>The component as the registry has it now, or null.</summary>
         private IComponent Find(IComponent component) =>
-            Run(() => Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: component.Id)).SingleOrDefault();
+            Run(() => _addIn.Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: component.Id)).SingleOrDefault();
 
         private static string Name(IComponent component) => component.Metadata.KomponentNamn;
 
@@ -585,30 +570,9 @@ namespace Chaosfunc.Tests.AddIn
             _addIn.Host.Invoke(() => AddInFixture.Control<ComboBox>(form, "ComboBox_CheckMethod").SelectedIndex = method);
             var click = Task.Run(() => _addIn.Click(form, "Button_CheckFile"));
             if (warning != null)
-                Assert.Equal("Varning", AnswerMessageBox(warning.Value));
+                Assert.Equal("Varning", _addIn.AnswerMessageBox(warning.Value));
             Assert.True(click.Wait(15000));
             return Items(form, "ListBox_Flyttade");
-        }
-
-        /// <summary>Waits for a message box, answers it and returns its caption.</summary>
-        private string AnswerMessageBox(DialogResult answer)
-        {
-            var until = DateTime.Now.AddSeconds(15);
-            while (DateTime.Now < until)
-            {
-                var caption = _addIn.Host.Invoke(() =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
-                    if (box == null)
-                        return null;
-                    box.DialogResult = answer;
-                    return box.Text;
-                });
-                if (caption != null)
-                    return caption;
-                Thread.Sleep(50);
-            }
-            throw new TimeoutException("no message box");
         }
     }
 }

@@ -24,7 +24,6 @@ namespace Chaosfunc.Tests.AddIn
     {
         private const string Create = "Skapa Komponenter", Copy = "Skapa komponentkopia", Edit = "Redigera Komponenter";
         private readonly AddInFixture _addIn;
-        private ChaosClient _registry;
 
         public PlacementTests(AddInFixture addIn)
         {
@@ -359,24 +358,10 @@ namespace Chaosfunc.Tests.AddIn
             Assert.True(dialog.Wait(15000));
         }
 
-        private ChaosClient Registry
-        {
-            get
-            {
-                if (_registry == null)
-                {
-                    var client = new ChaosClient(_addIn.Server.Address, new DirectCredentialProvider("anna", "anna123"));
-                    Task.Run(() => client.InitAsync()).GetAwaiter().GetResult();
-                    _registry = client;
-                }
-                return _registry;
-            }
-        }
-
-        private int Count() => Task.Run(() => Registry.Component.Components.GetAsync(Permission.Read, objectId: 1)).GetAwaiter().GetResult().Count();
+        private int Count() => Task.Run(() => _addIn.Registry.Component.Components.GetAsync(Permission.Read, objectId: 1)).GetAwaiter().GetResult().Count();
 
         private IComponent Find(int componentId) =>
-            Task.Run(() => Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: componentId)).GetAwaiter().GetResult().Single();
+            Task.Run(() => _addIn.Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: componentId)).GetAwaiter().GetResult().Single();
 
         private IComponent Find(IComponent component) => Find(component.Id);
 
