@@ -2,10 +2,9 @@
 // levels, styles, text, item types, messages, configuration), written from the add-in's callers.
 // The state lives in MicroStationStandIn.Runtime; nothing here talks to a real MicroStation.
 using System;
-using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
-using System.Text;
 using Bentley.DgnPlatformNET.Elements;
 using Bentley.DgnPlatformNET.XDataTree;
 using Bentley.GeometryNET;
@@ -14,18 +13,18 @@ using MicroStationStandIn;
 namespace Bentley.DgnPlatformNET
 {
     public enum StatusInt { Success = 0, Error = 32768 }
-    public enum BentleyStatus { Success = 0, Error = 32768 }
-    public enum OutputMessagePriority { None, Error, Warning, Info, Information, Debug, TempRight, TempLeft }
+    public enum BentleyStatus { Success = 0 }
+    public enum OutputMessagePriority { Error, Warning, Info, Information, Debug, TempRight, TempLeft }
     public enum OutputMessageAlert { None, Dialog, Balloon, Exclaim }
     public enum NotifyTextAttributes { None }
     public enum MSElementType { CellHeader = 1, Line, Shape, Text, Dimension }
-    public enum TextElementJustification { LeftTop, LeftMiddle, LeftBaseline, CenterTop, CenterMiddle, CenterBaseline, RightTop, RightMiddle, RightBaseline }
+    public enum TextElementJustification { LeftTop, LeftMiddle, CenterTop, CenterMiddle, RightTop, RightMiddle }
     public enum TextStyleProperty { Height }
-    public enum TextReplaceStatus { Success, Fail }
+    public enum TextReplaceStatus { Success }
     public enum DgnModelType { Normal }
-    public enum DgnDrawMode { Normal, TempDraw }
+    public enum DgnDrawMode { TempDraw }
     public enum DrawPurpose { Dynamics }
-    public enum UsesSelection { None, Check }
+    public enum UsesSelection { None }
     public enum ElementSource { Pick, SelectionSet, Locate }
     public enum ColorType { ByLevel, Indexed, Rgb }
 
@@ -49,11 +48,7 @@ namespace Bentley.DgnPlatformNET
             return Environment.GetEnvironmentVariable(name);
         }
 
-        public static StatusInt DefineVariable(string name, string value)
-        {
-            Runtime.Variables[name] = value;
-            return StatusInt.Success;
-        }
+        public static void DefineVariable(string name, string value) => Runtime.Variables[name] = value;
     }
 
     public class NotifyMessageDetails
@@ -104,28 +99,20 @@ namespace Bentley.DgnPlatformNET
         internal readonly List<DimensionStyle> DimensionStyles = new List<DimensionStyle>();
         internal readonly List<ItemTypeLibrary> ItemLibraries = new List<ItemTypeLibrary>();
         internal readonly List<XDataTreeNode> Templates = new List<XDataTreeNode>();
-        internal readonly List<string> LineStyles = new List<string>();
+        internal readonly DgnTextStyle ActiveTextStyle = new DgnTextStyle("", ModelInfo.UorsPerMaster);
         internal DgnModel Model;
         internal uint ActiveLevelId;
-        internal DgnTextStyle ActiveTextStyle;
-        internal DimensionStyle ActiveDimensionStyle;
-        private uint nextLevelId = 1;
 
-        internal DgnFile(string fileName)
-        {
-            FileName = fileName;
-            ActiveTextStyle = new DgnTextStyle("", ModelInfo.UorsPerMaster);
-            ActiveDimensionStyle = new DimensionStyle("", "Left");
-        }
+        internal DgnFile(string fileName) { FileName = fileName; }
 
         public string GetFileName() => FileName;
         public LevelCache GetLevelCache() => new LevelCache(this);
-        public IEnumerable<DgnTextStyle> GetTextStyles() => TextStyles.ToArray();
-        public IEnumerable<DimensionStyle> GetDimensionStyles() => DimensionStyles.ToArray();
+        public IEnumerable<DgnTextStyle> GetTextStyles() => TextStyles;
+        public IEnumerable<DimensionStyle> GetDimensionStyles() => DimensionStyles;
 
-        public DgnModelIndexCollection GetModelIndexCollection() => new DgnModelIndexCollection(Model == null ? new ModelIndex[0] : new[] { new ModelIndex(Model.ModelName) });
+        public DgnModelIndexCollection GetModelIndexCollection() => new DgnModelIndexCollection(new ModelIndex(Model.ModelName));
 
-        public ModelId FindModelIdByName(string name) => new ModelId(Model != null && Model.ModelName.Equals(name, StringComparison.OrdinalIgnoreCase) ? 0 : -1);
+        public ModelId FindModelIdByName(string name) => new ModelId(Model.ModelName.Equals(name, StringComparison.OrdinalIgnoreCase) ? 0 : -1);
 
         public DgnModel FindLoadedModelById(ModelId id) => id == 0 ? Model : null;
 
@@ -133,39 +120,20 @@ namespace Bentley.DgnPlatformNET
 
         internal EditLevelHandle AddLevel(string name)
         {
-            var level = new EditLevelHandle(name, nextLevelId++);
+            var level = new EditLevelHandle(name, (uint)Levels.Count + 1);
             Levels.Add(level);
             return level;
         }
 
         internal string LevelName(uint id) => Levels.Find(l => l.LevelId == id)?.Name;
-
-        /// <summary>The file's copy of an item type, copying its library into the file first if needed.</summary>
-        internal ItemType ImportItemType(ItemType type)
-        {
-            var library = ItemTypeLibrary.FindByName(type.Library.Name, this);
-            if (library == null)
-            {
-                library = type.Library.CopyTo(this);
-                ItemLibraries.Add(library);
-            }
-            return library.GetItemTypeByName(type.Name);
-        }
     }
 
-    public class DgnModelRef
+    /// <summary>A model: the stored elements in id order, kept as copies; callers always get fresh copies.</summary>
+    public class DgnModel
     {
-        internal DgnModelRef() { }
-    }
-
-    /// <summary>A model: the stored elements, kept as copies; callers always get fresh copies.</summary>
-    public class DgnModel : DgnModelRef
-    {
+        internal const string GcsName = "SWEREF 99 TM"; // the coordinate system of the seed design file
         internal readonly DgnFile File;
-        internal string GcsName = "SWEREF 99 TM"; // the coordinate system of the seed design file
-        private readonly ModelInfo info = new ModelInfo();
-        private readonly Dictionary<long, Element> stored = new Dictionary<long, Element>();
-        private readonly List<long> order = new List<long>();
+        private readonly SortedDictionary<long, Element> stored = new SortedDictionary<long, Element>();
         private readonly HashSet<long> deleted = new HashSet<long>();
         private readonly List<DgnAttachment> attachments = new List<DgnAttachment>();
         private long lastId;
@@ -173,14 +141,14 @@ namespace Bentley.DgnPlatformNET
         internal DgnModel(DgnFile file) { File = file; }
 
         public string ModelName => "Default";
-        public ModelInfo GetModelInfo() => info;
+        public ModelInfo GetModelInfo() => new ModelInfo();
         public DgnFile GetDgnFile() => File;
         public ModelElementsCollection GetGraphicElements() => new ModelElementsCollection(LiveElements().ToList());
-        public DgnAttachmentCollection GetDgnAttachments() => new DgnAttachmentCollection(attachments.ToList());
+        public DgnAttachmentCollection GetDgnAttachments() => new DgnAttachmentCollection(attachments);
 
         public DgnAttachment CreateDgnAttachment(DgnDocumentMoniker moniker, string modelName)
         {
-            var attachment = new DgnAttachment(moniker.FileName, modelName);
+            var attachment = new DgnAttachment();
             attachments.Add(attachment);
             return attachment;
         }
@@ -193,18 +161,14 @@ namespace Bentley.DgnPlatformNET
 
         internal void Store(Element element, string verb = "Add")
         {
-            if (element.Id == 0)
-                element.Id = NextId();
             element.Model = this;
             stored[element.Id] = element.StoredForm();
-            if (!order.Contains(element.Id))
-                order.Add(element.Id);
             Runtime.Write("[" + verb + "] " + stored[element.Id].Describe());
         }
 
         internal StatusInt Replace(Element element, Element original)
         {
-            if (original.Model != this || !stored.ContainsKey(original.Id) || deleted.Contains(original.Id))
+            if (!stored.ContainsKey(original.Id) || deleted.Contains(original.Id))
                 return StatusInt.Error;
             element.Id = original.Id;
             Store(element, "Replace");
@@ -213,7 +177,7 @@ namespace Bentley.DgnPlatformNET
 
         internal StatusInt Delete(Element element)
         {
-            if (element.Model != this || !stored.ContainsKey(element.Id) || !deleted.Add(element.Id))
+            if (!stored.ContainsKey(element.Id) || !deleted.Add(element.Id))
                 return StatusInt.Error;
             Runtime.Write("[Delete] " + stored[element.Id].Describe());
             Runtime.Unselect(element.Id);
@@ -227,9 +191,10 @@ namespace Bentley.DgnPlatformNET
 
         internal Element GetLive(long id) => deleted.Contains(id) ? null : Get(id);
 
-        internal IEnumerable<Element> LiveElements() => order.Where(id => !deleted.Contains(id)).Select(Get);
+        internal IEnumerable<Element> LiveElements() => stored.Where(e => !deleted.Contains(e.Key)).Select(e => e.Value.Copy());
     }
 
+    /// <summary>1000 UORs per master unit, the global origin at 0.</summary>
     public class ModelInfo
     {
         internal const double UorsPerMaster = 1000;
@@ -239,12 +204,9 @@ namespace Bentley.DgnPlatformNET
         public double AnnotationScaleFactor => 1.0;
     }
 
-    public class ModelElementsCollection : IEnumerable<Element>
+    public class ModelElementsCollection : ReadOnlyCollection<Element>
     {
-        private readonly List<Element> elements;
-        internal ModelElementsCollection(List<Element> elements) { this.elements = elements; }
-        public IEnumerator<Element> GetEnumerator() => elements.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal ModelElementsCollection(IList<Element> elements) : base(elements) { }
     }
 
     public class ModelIndex
@@ -254,12 +216,9 @@ namespace Bentley.DgnPlatformNET
         public DgnModelType ModelType => DgnModelType.Normal;
     }
 
-    public class DgnModelIndexCollection : IEnumerable<ModelIndex>
+    public class DgnModelIndexCollection : ReadOnlyCollection<ModelIndex>
     {
-        private readonly ModelIndex[] items;
-        internal DgnModelIndexCollection(ModelIndex[] items) { this.items = items; }
-        public IEnumerator<ModelIndex> GetEnumerator() => ((IEnumerable<ModelIndex>)items).GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal DgnModelIndexCollection(params ModelIndex[] items) : base(items) { }
     }
 
     public struct ModelId
@@ -271,8 +230,7 @@ namespace Bentley.DgnPlatformNET
 
     public class DgnDocumentMoniker
     {
-        internal string FileName;
-        public static DgnDocumentMoniker CreateFromFileName(string fileName, string searchPath) => new DgnDocumentMoniker { FileName = fileName };
+        public static DgnDocumentMoniker CreateFromFileName(string fileName, string searchPath) => new DgnDocumentMoniker();
     }
 
     public class DgnAttachmentLoadOptions
@@ -280,27 +238,23 @@ namespace Bentley.DgnPlatformNET
         public DgnAttachmentLoadOptions(bool loadCaches, bool loadRasterRefs, bool loadUndisplayed) { }
     }
 
+    /// <summary>A reference attachment; the stand-in shows no references, so only its names are kept.</summary>
     public class DgnAttachment
     {
-        internal readonly string FileName, ModelName;
-        internal bool LocateLock, SnapLock;
-        internal DgnAttachment(string fileName, string modelName) { FileName = fileName; ModelName = modelName; }
+        internal DgnAttachment() { }
         public string LogicalName { get; set; } = "";
         public string AttachDescription { get; set; }
-        public StatusInt SetLocateLock(bool on) { LocateLock = on; return StatusInt.Success; }
-        public StatusInt SetSnapLock(bool on) { SnapLock = on; return StatusInt.Success; }
-        public StatusInt WriteToModel(bool saveChanges) => StatusInt.Success;
+        public void SetLocateLock(bool on) { }
+        public void SetSnapLock(bool on) { }
+        public void WriteToModel(bool saveChanges) { }
     }
 
-    public class DgnAttachmentCollection : IEnumerable<DgnAttachment>
+    public class DgnAttachmentCollection : ReadOnlyCollection<DgnAttachment>
     {
-        private readonly List<DgnAttachment> items;
-        internal DgnAttachmentCollection(List<DgnAttachment> items) { this.items = items; }
-        public IEnumerator<DgnAttachment> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal DgnAttachmentCollection(IList<DgnAttachment> items) : base(items) { }
     }
 
-    /// <summary>A live view of a file's level table.</summary>
+    /// <summary>A live view of the design file's level table.</summary>
     public class LevelCache
     {
         private readonly DgnFile file;
@@ -309,30 +263,23 @@ namespace Bentley.DgnPlatformNET
         /// <summary>A level of the file; a level that only a workspace library has is copied into the design file.</summary>
         public LevelHandle GetLevelByName(string name)
         {
-            if (name == null)
-                return null;
             var level = file.FindLevel(name);
-            if (level == null && file == Runtime.ActiveFile)
+            var library = level == null ? Runtime.Libraries.FirstOrDefault(l => l.FindLevel(name) != null) : null;
+            if (library != null)
             {
-                var library = Runtime.Libraries.FirstOrDefault(l => l.FindLevel(name) != null);
-                if (library != null)
-                {
-                    level = file.AddLevel(library.FindLevel(name).Name);
-                    Runtime.Write("[Level] " + level.Name + " copied from " + library.FileName);
-                }
+                level = file.AddLevel(library.FindLevel(name).Name);
+                Runtime.Write("[Level] " + level.Name + " copied from " + library.FileName);
             }
             return level;
         }
 
         public EditLevelHandle CreateLevel(string name)
         {
-            if (string.IsNullOrWhiteSpace(name) || file.FindLevel(name) != null)
-                return null;
             Runtime.Write("[Level] " + name + " created");
             return file.AddLevel(name);
         }
 
-        public StatusInt Write() => StatusInt.Success;
+        public void Write() { }
     }
 
     public class LevelHandle
@@ -350,35 +297,25 @@ namespace Bentley.DgnPlatformNET
 
     public class LineStyleParams
     {
-        internal int Style;
     }
 
+    /// <summary>Sets the level of elements; the stand-in keeps no colour, weight or line style.</summary>
     public class ElementPropertiesSetter
     {
-        private uint? level, color, weight;
-        private int? style;
+        private uint level;
 
         public void SetChangeEntireElement(bool changeEntireElement) { }
         public void SetLevel(uint levelId) => level = levelId;
-        public void SetColor(uint value) => color = value;
-        public void SetWeight(uint value) => weight = value;
-        public void SetLinestyle(int value, LineStyleParams parameters) => style = value;
-
-        public bool Apply(Element element)
-        {
-            if (level.HasValue) element.LevelId = level.Value;
-            if (color.HasValue) element.Color = color.Value;
-            if (weight.HasValue) element.Weight = weight.Value;
-            if (style.HasValue) element.Style = style.Value;
-            return true;
-        }
+        public void SetColor(uint value) { }
+        public void SetWeight(uint value) { }
+        public void SetLinestyle(int value, LineStyleParams parameters) { }
+        public void Apply(Element element) => element.LevelId = level;
     }
 
     public class ElementPropertiesGetter
     {
-        private readonly Element element;
-        public ElementPropertiesGetter(Element element) { this.element = element; }
-        public LineStyleParams LineStyle => new LineStyleParams { Style = element.Style };
+        public ElementPropertiesGetter(Element element) { }
+        public LineStyleParams LineStyle => new LineStyleParams();
     }
 
     /// <summary>Raw colours: 0-255 are colour-table indexes, 0x1RRGGBB is an RGB colour.</summary>
@@ -400,36 +337,33 @@ namespace Bentley.DgnPlatformNET
         }
     }
 
-    /// <summary>The line styles named in the workspace libraries.</summary>
+    /// <summary>The line styles; the stand-in has none.</summary>
     public class LsSystemMap
     {
         public static LsSystemMap GetSystemMap() => new LsSystemMap();
-        public IEnumerable<LsMapEntry> GetLsMapEntries() => Runtime.Libraries.SelectMany(l => l.LineStyles).Select(n => new LsMapEntry(n)).ToList();
+        public IEnumerable<LsMapEntry> GetLsMapEntries() => new LsMapEntry[0];
     }
 
     public class LsMapEntry
     {
-        internal LsMapEntry(string name) { StyleName = name; }
         public string StyleName { get; }
     }
 
     public class DgnTextStyle
     {
         private static uint lastId;
-        internal readonly uint Id;
+        internal readonly uint Id = ++lastId;
         internal readonly double Height; // UORs
 
-        internal DgnTextStyle(string name, double heightUors) : this(name, heightUors, ++lastId) { }
-        private DgnTextStyle(string name, double heightUors, uint id) { Name = name; Height = heightUors; Id = id; }
+        internal DgnTextStyle(string name, double heightUors) { Name = name; Height = heightUors; }
 
         public string Name { get; }
 
-        /// <summary>Copies the style into the file (replacing one of the same name), keeping its id.</summary>
-        public StatusInt Add(DgnFile file)
+        /// <summary>Puts the style into the file, in place of one of the same name.</summary>
+        public void Add(DgnFile file)
         {
             file.TextStyles.RemoveAll(s => s.Name.Equals(Name, StringComparison.OrdinalIgnoreCase));
-            file.TextStyles.Add(new DgnTextStyle(Name, Height, Id));
-            return StatusInt.Success;
+            file.TextStyles.Add(this);
         }
 
         public static DgnTextStyle GetById(uint id, DgnFile file) =>
@@ -438,11 +372,7 @@ namespace Bentley.DgnPlatformNET
 
         public static DgnTextStyle GetSettings(DgnFile file) => file.ActiveTextStyle;
 
-        public StatusInt GetProperty(TextStyleProperty property, out double value)
-        {
-            value = Height;
-            return StatusInt.Success;
-        }
+        public void GetProperty(TextStyleProperty property, out double value) => value = Height;
     }
 
     public class DimensionStyle
@@ -453,14 +383,13 @@ namespace Bentley.DgnPlatformNET
 
         public string Name { get; }
 
-        public StatusInt Add(DgnFile file)
+        public void Add(DgnFile file)
         {
             file.DimensionStyles.RemoveAll(s => s.Name.Equals(Name, StringComparison.OrdinalIgnoreCase));
-            file.DimensionStyles.Add(new DimensionStyle(Name, Justification));
-            return StatusInt.Success;
+            file.DimensionStyles.Add(this);
         }
 
-        public static DimensionStyle GetSettings(DgnFile file) => file.ActiveDimensionStyle;
+        public static DimensionStyle GetSettings(DgnFile file) => new DimensionStyle("", "Left");
     }
 
     public class TextBlockProperties
@@ -483,27 +412,25 @@ namespace Bentley.DgnPlatformNET
     /// <summary>Text with its style; lines are separated by "\n".</summary>
     public class TextBlock
     {
-        private readonly StringBuilder text = new StringBuilder();
+        private string text = "";
         internal readonly DgnTextStyle Style;
         internal DPoint3d UserOrigin;
 
         public TextBlock(TextBlockProperties textBlockProperties, ParagraphProperties paragraphProperties, RunProperties runProperties, DgnModel model)
         {
-            Style = runProperties?.Style;
+            Style = runProperties.Style;
         }
 
         internal TextBlock(string text, DgnTextStyle style)
         {
-            this.text.Append(text);
+            this.text = text;
             Style = style;
         }
 
-        public void AppendText(string value) => text.Append(value);
+        public void AppendText(string value) => text += value;
         public TextBlockProperties GetProperties() => new TextBlockProperties(null) { TextStyleId = Style?.Id ?? 0 };
         public void SetUserOrigin(DPoint3d origin) => UserOrigin = origin;
-        public override string ToString() => text.ToString();
-
-        internal double Height => Style != null && Style.Height > 0 ? Style.Height : ModelInfo.UorsPerMaster;
+        public override string ToString() => text;
     }
 
     public class TextQueryOptions
@@ -514,18 +441,13 @@ namespace Bentley.DgnPlatformNET
 
     public class TextPartId
     {
-        internal readonly int Index;
-        internal TextPartId(int index) { Index = index; }
+        internal TextPartId() { }
     }
 
-    public class TextPartIdCollection : IEnumerable<TextPartId>
+    /// <summary>The text parts of a note: it has one.</summary>
+    public class TextPartIdCollection : ReadOnlyCollection<TextPartId>
     {
-        private readonly List<TextPartId> ids;
-        internal TextPartIdCollection(int count) { ids = Enumerable.Range(0, count).Select(i => new TextPartId(i)).ToList(); }
-        public int Count => ids.Count;
-        public TextPartId this[int index] => ids[index];
-        public IEnumerator<TextPartId> GetEnumerator() => ids.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal TextPartIdCollection() : base(new[] { new TextPartId() }) { }
     }
 
     public class ItemTypeLibrary : IDisposable
@@ -563,23 +485,6 @@ namespace Bentley.DgnPlatformNET
         }
 
         public void Dispose() { }
-
-        internal ItemTypeLibrary CopyTo(DgnFile file)
-        {
-            var copy = new ItemTypeLibrary(Name, file);
-            foreach (var type in ItemTypes)
-            {
-                var t = copy.AddItemType(type.Name);
-                foreach (var p in type.Properties)
-                {
-                    var cp = t.AddProperty(p.PropertyName);
-                    cp.Type = p.Type;
-                    cp.IsArray = p.IsArray;
-                    cp.DefaultValue = p.DefaultValue;
-                }
-            }
-            return copy;
-        }
     }
 
     public class ItemType : Bentley.ECObjects.Schema.IECClass
@@ -594,22 +499,20 @@ namespace Bentley.DgnPlatformNET
 
         public CustomProperty AddProperty(string name)
         {
-            if (FindProperty(name) != null)
+            if (Properties.Exists(p => p.PropertyName == name))
                 return null;
             var property = new CustomProperty(name);
             Properties.Add(property);
             return property;
         }
 
-        internal CustomProperty FindProperty(string name) => Properties.Find(p => p.PropertyName == name);
-
         string Bentley.ECObjects.Schema.IECClass.DisplayLabel => Name;
-        IEnumerable<Bentley.ECObjects.Schema.IECProperty> Bentley.ECObjects.Schema.IECClass.Properties(bool includeInherited) => Properties.ToList();
+        IEnumerable<Bentley.ECObjects.Schema.IECProperty> Bentley.ECObjects.Schema.IECClass.Properties(bool includeInherited) => Properties;
     }
 
     public class CustomProperty : Bentley.ECObjects.Schema.IECProperty, Bentley.ECObjects.Schema.IECType
     {
-        public enum TypeKind { String, Integer, Double, Boolean }
+        public enum TypeKind { String, Integer }
 
         internal readonly string PropertyName;
         internal CustomProperty(string name) { PropertyName = name; }
@@ -621,20 +524,20 @@ namespace Bentley.DgnPlatformNET
         string Bentley.ECObjects.Schema.IECProperty.Name => PropertyName;
         string Bentley.ECObjects.Schema.IECProperty.DisplayLabel => PropertyName;
         Bentley.ECObjects.Schema.IECType Bentley.ECObjects.Schema.IECProperty.Type => this;
-        string Bentley.ECObjects.Schema.IECType.Name => Type == TypeKind.Integer ? "int" : Type.ToString().ToLowerInvariant();
+        string Bentley.ECObjects.Schema.IECType.Name => Type.ToString();
     }
 
     /// <summary>
-    /// Copies elements (a stored element as it is stored now); with WriteElements the copy is added
-    /// to the target model.
+    /// Copies an element as it is stored now. The add-in's copies are not written (WriteElements =
+    /// false) and get new ids (PreserveElementIds = false).
     /// </summary>
     public class ElementCopyContext : IDisposable
     {
         private readonly DgnModel target;
 
-        public ElementCopyContext(DgnModelRef target) { this.target = (DgnModel)target; }
+        public ElementCopyContext(DgnModel target) { this.target = target; }
 
-        public bool WriteElements { get; set; } = true;
+        public bool WriteElements { get; set; }
         public bool DisableAnnotationScaling { get; set; }
         public bool PreserveElementIds { get; set; }
         public bool AssignNewGraphicGroups { get; set; }
@@ -642,12 +545,9 @@ namespace Bentley.DgnPlatformNET
 
         public Element DoCopy(Element element)
         {
-            var copy = (element.Id != 0 ? element.Model?.GetLive(element.Id) : null) ?? element.Copy();
+            var copy = element.Model.GetLive(element.Id) ?? element.Copy();
             copy.Model = target;
-            if (!PreserveElementIds)
-                copy.Id = 0;
-            if (WriteElements)
-                target.Store(copy);
+            copy.Id = 0;
             return copy;
         }
 
@@ -656,28 +556,15 @@ namespace Bentley.DgnPlatformNET
 
     public class TransformInfo
     {
-        internal readonly DTransform3d Transform;
-        public TransformInfo(DTransform3d transform) { Transform = transform; }
+        public TransformInfo(DTransform3d transform) { }
     }
 
+    /// <summary>A bit mask for element scans; nothing in the stand-in reads it.</summary>
     public class BitMask
     {
-        private readonly List<bool> bits = new List<bool>();
-        private readonly bool defaultValue;
-
-        public BitMask(bool defaultBitValue) { defaultValue = defaultBitValue; }
-
-        public void EnsureCapacity(uint numBits)
-        {
-            while (bits.Count < numBits)
-                bits.Add(defaultValue);
-        }
-
-        public void SetBit(uint index, bool value)
-        {
-            EnsureCapacity(index + 1);
-            bits[(int)index] = value;
-        }
+        public BitMask(bool defaultBitValue) { }
+        public void EnsureCapacity(uint numBits) { }
+        public void SetBit(uint index, bool value) { }
     }
 }
 

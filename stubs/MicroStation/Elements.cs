@@ -15,17 +15,15 @@ namespace Bentley.DgnPlatformNET.Elements
     {
         internal long Id;
         internal DgnModel Model;
-        internal uint LevelId, Color, Weight;
-        internal int Style;
+        internal uint LevelId;
         internal DPoint3d[] Points = new DPoint3d[0]; // UORs
         internal List<ItemInstance> Items = new List<ItemInstance>();
-        internal long PartnerId;   // note <-> leader, once stored
-        internal Element Partner;  // note <-> leader, before they are stored
+        internal long PartnerId; // note <-> leader
 
-        internal Element(DgnModel model, Element template = null)
+        internal Element(DgnModel model)
         {
             Model = model;
-            LevelId = template?.LevelId ?? model?.File.ActiveLevelId ?? 0;
+            LevelId = model.File.ActiveLevelId;
         }
 
         public static Element GetFromElementRef(IntPtr elementRef) => Runtime.ActiveModel.Get(elementRef.ToInt64());
@@ -36,7 +34,7 @@ namespace Bentley.DgnPlatformNET.Elements
         public abstract string TypeName { get; }
         public string Description => TypeName;
         public bool IsInvisible => false;
-        public bool IsDeleted => Id != 0 && Model != null && Model.IsDeleted(Id);
+        public bool IsDeleted => Model.IsDeleted(Id);
         public DgnModel DgnModel => Model;
 
         public bool HasItemTypeAttached(string itemTypeName) => Items.Exists(i => i.Type.Name.Equals(itemTypeName, StringComparison.OrdinalIgnoreCase));
@@ -44,23 +42,19 @@ namespace Bentley.DgnPlatformNET.Elements
         public List<Element> GetDependants()
         {
             var list = new List<Element>();
-            var partner = PartnerId != 0 ? Model?.GetLive(PartnerId) : Partner;
+            var partner = Model.GetLive(PartnerId);
             if (partner != null)
                 list.Add(partner);
             return list;
         }
 
-        public StatusInt DeleteFromModel() => Model == null ? StatusInt.Error : Model.Delete(this);
+        public StatusInt DeleteFromModel() => Model.Delete(this);
 
-        public StatusInt ReplaceInModel(Element original) => original?.Model == null ? StatusInt.Error : original.Model.Replace(this, original);
+        public StatusInt ReplaceInModel(Element original) => original.Model.Replace(this, original);
 
-        public StatusInt ApplyTransform(TransformInfo transform)
-        {
-            Points = Points.Select(transform.Transform.Multiply).ToArray();
-            return StatusInt.Success;
-        }
+        public StatusInt ApplyTransform(TransformInfo transform) => throw new NotSupportedException();
 
-        public string GetLevelName() => Model?.File.LevelName(LevelId);
+        public string GetLevelName() => Model.File.LevelName(LevelId);
 
         internal Element Copy()
         {
@@ -110,9 +104,9 @@ namespace Bentley.DgnPlatformNET.Elements
 
     public abstract class DisplayableElement : Element
     {
-        internal DisplayableElement(DgnModel model, Element template = null) : base(model, template) { }
+        internal DisplayableElement(DgnModel model) : base(model) { }
 
-        public void GetSnapOrigin(out DPoint3d origin) => origin = Points.Length > 0 ? Points[Points.Length - 1] : new DPoint3d();
+        public void GetSnapOrigin(out DPoint3d origin) => origin = Points[0];
 
         public void CalcElementRange(out DRange3d range) => range = Range;
     }
@@ -123,18 +117,15 @@ namespace Bentley.DgnPlatformNET.Elements
         internal string Content;
         internal DgnTextStyle TextStyle;
         internal string Justification;
+        private readonly DimensionElement leader;
 
         public NoteCellHeaderElement(out Element leaderElement, TextBlock text, DimensionStyle dimStyle, DgnModel model, DPoint3d[] leaderPoints) : base(model)
         {
-            if (leaderPoints == null || leaderPoints.Length < 2)
-                throw new ArgumentException("A note needs at least two leader points", nameof(leaderPoints));
             Content = text.ToString();
             TextStyle = text.Style;
             Justification = dimStyle?.Justification ?? "Left";
             Points = new[] { leaderPoints[leaderPoints.Length - 1] };
-            var leader = new DimensionElement(model, leaderPoints) { Partner = this };
-            Partner = leader;
-            leaderElement = leader;
+            leaderElement = leader = new DimensionElement(model, leaderPoints);
         }
 
         public override MSElementType ElementType => MSElementType.CellHeader;
@@ -144,15 +135,11 @@ namespace Bentley.DgnPlatformNET.Elements
         /// <summary>Adds the note and its leader to the model.</summary>
         public StatusInt AddToModel(out Element leaderElement, DgnModel model)
         {
-            var leader = (Element)Partner ?? Model?.GetLive(PartnerId);
             leaderElement = leader;
-            if (Id != 0 || leader == null)
-                return StatusInt.Error;
             Id = model.NextId();
             leader.Id = model.NextId();
             PartnerId = leader.Id;
             leader.PartnerId = Id;
-            Partner = leader.Partner = null;
             model.Store(this);
             model.Store(leader);
             return StatusInt.Success;
@@ -160,7 +147,7 @@ namespace Bentley.DgnPlatformNET.Elements
 
         public TextEdit AsTextEdit() => new TextEdit(this);
 
-        public TextPartIdCollection GetTextPartIds(TextQueryOptions options) => new TextPartIdCollection(1);
+        public TextPartIdCollection GetTextPartIds(TextQueryOptions options) => new TextPartIdCollection();
 
         public TextBlock GetTextPart(TextPartId id) => new TextBlock(Content, TextStyle);
 
@@ -170,7 +157,7 @@ namespace Bentley.DgnPlatformNET.Elements
             get
             {
                 var lines = Content.Split('\n');
-                double h = TextStyle != null && TextStyle.Height > 0 ? TextStyle.Height : ModelInfo.UorsPerMaster;
+                double h = TextStyle?.Height ?? ModelInfo.UorsPerMaster;
                 double width = lines.Max(l => l.Length) * h * 0.6, height = lines.Length * h * 1.5;
                 var o = Points[0];
                 double x0 = Justification == "Right" ? o.X - width : Justification == "Center" ? o.X - width / 2 : o.X;
@@ -187,7 +174,7 @@ namespace Bentley.DgnPlatformNET.Elements
         }
     }
 
-    /// <summary>An edit of a note's text; replacing it in the model stores the note with the new text.</summary>
+    /// <summary>An edit of a note's text and items; replacing it in the model stores the note with the new text.</summary>
     public class TextEdit : Element
     {
         private readonly NoteCellHeaderElement note;
@@ -196,14 +183,11 @@ namespace Bentley.DgnPlatformNET.Elements
         {
             this.note = (NoteCellHeaderElement)note.Copy();
             Id = note.Id;
-            LevelId = note.LevelId;
-            Points = this.note.Points;
             Items = this.note.Items;
         }
 
         public override MSElementType ElementType => MSElementType.CellHeader;
         public override string TypeName => "Note";
-        internal override string Text => note.Content;
 
         public TextPartIdCollection GetTextPartIds(TextQueryOptions options) => note.GetTextPartIds(options);
 
@@ -211,8 +195,6 @@ namespace Bentley.DgnPlatformNET.Elements
 
         public TextReplaceStatus ReplaceTextPart(TextPartId id, TextBlock text)
         {
-            if (id == null || id.Index != 0 || text == null)
-                return TextReplaceStatus.Fail;
             note.Content = text.ToString();
             note.TextStyle = text.Style ?? note.TextStyle;
             return TextReplaceStatus.Success;
@@ -220,14 +202,8 @@ namespace Bentley.DgnPlatformNET.Elements
 
         internal override Element StoredForm()
         {
-            var stored = (NoteCellHeaderElement)note.Copy();
+            var stored = note.Copy();
             stored.Id = Id;
-            stored.Model = Model;
-            stored.LevelId = LevelId;
-            stored.Color = Color;
-            stored.Weight = Weight;
-            stored.Points = (DPoint3d[])Points.Clone();
-            stored.Items = Items.ConvertAll(i => i.Copy());
             return stored;
         }
     }
@@ -242,8 +218,6 @@ namespace Bentley.DgnPlatformNET.Elements
 
         public BentleyStatus ExtractPoint(ref DPoint3d point, int index)
         {
-            if (index < 0 || index >= Points.Length)
-                return BentleyStatus.Error;
             point = Points[index];
             return BentleyStatus.Success;
         }
@@ -251,7 +225,7 @@ namespace Bentley.DgnPlatformNET.Elements
 
     public class LineElement : DisplayableElement
     {
-        public LineElement(DgnModel model, Element template, DSegment3d segment) : base(model, template)
+        public LineElement(DgnModel model, Element template, DSegment3d segment) : base(model)
         {
             Points = new[] { segment.StartPoint, segment.EndPoint };
         }
@@ -262,74 +236,40 @@ namespace Bentley.DgnPlatformNET.Elements
 
     public class ShapeElement : DisplayableElement
     {
-        internal uint? FillColor;
-
-        public ShapeElement(DgnModel model, Element template, DPoint3d[] points) : base(model, template) { Points = (DPoint3d[])points.Clone(); }
+        public ShapeElement(DgnModel model, Element template, DPoint3d[] points) : base(model) { Points = (DPoint3d[])points.Clone(); }
 
         public override MSElementType ElementType => MSElementType.Shape;
         public override string TypeName => "Shape";
 
-        public StatusInt AddSolidFill(uint fillColor, bool alwaysUseFillColor)
-        {
-            FillColor = fillColor;
-            return StatusInt.Success;
-        }
+        public void AddSolidFill(uint fillColor, bool alwaysUseFillColor) { }
     }
 
     public class CellHeaderElement : DisplayableElement
     {
-        internal readonly string CellName;
-        internal readonly List<Element> Children;
-
         public CellHeaderElement(DgnModel model, string cellName, DPoint3d origin, DMatrix3d rotation, IList<Element> children) : base(model)
         {
-            CellName = cellName;
-            Children = children.ToList();
             Points = new[] { origin };
         }
 
         public override MSElementType ElementType => MSElementType.CellHeader;
         public override string TypeName => "Cell";
-        internal override string Text => CellName;
     }
 
     internal class TextElement : DisplayableElement
     {
-        private readonly TextBlock text;
-
-        internal TextElement(DgnModel model, Element template, TextBlock text) : base(model, template)
-        {
-            this.text = text;
-            Points = new[] { text.UserOrigin };
-        }
+        internal TextElement(DgnModel model, TextBlock text) : base(model) { Points = new[] { text.UserOrigin }; }
 
         public override MSElementType ElementType => MSElementType.Text;
         public override string TypeName => "Text";
-        internal override string Text => text.ToString();
-
-        internal override DRange3d Range
-        {
-            get
-            {
-                var lines = text.ToString().Split('\n');
-                var o = Points[0];
-                return new DRange3d { Low = o, High = new DPoint3d(o.X + lines.Max(l => l.Length) * text.Height * 0.6, o.Y + lines.Length * text.Height * 1.5, o.Z) };
-            }
-        }
     }
 
     public static class TextHandlerBase
     {
-        public static Element CreateElement(Element template, TextBlock text) => new TextElement(Runtime.ActiveModel, template, text);
+        public static Element CreateElement(Element template, TextBlock text) => new TextElement(Runtime.ActiveModel, text);
     }
 
     public static class CurvePathQuery
     {
-        public static CurveVector ElementToCurveVector(Element element)
-        {
-            var curves = new CurveVector();
-            curves.Primitives.Add(new CurvePrimitive(element.Points));
-            return curves;
-        }
+        public static CurveVector ElementToCurveVector(Element element) => new CurveVector(new CurvePrimitive(element.Points));
     }
 }

@@ -31,32 +31,20 @@ namespace MicroStationStandIn
     /// <summary>The session state.</summary>
     internal static class Runtime
     {
-        internal static TextWriter Out = Console.Out;
+        internal static TextWriter Out;
         internal static readonly Dictionary<string, string> Variables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         internal static readonly List<long> Selection = new List<long>();
-        internal static List<DgnFile> Libraries = new List<DgnFile>();
+        internal static List<DgnFile> Libraries;
         internal static DPoint3d[] Fence;
-        internal static Viewport View = new Viewport();
+        internal static Viewport View;
         internal static AddIn AddIn;
         internal static ITool ActiveTool;
         internal static Action<string> KeyinHandler;
         private static readonly object gate = new object();
-        private static DgnFile file;
 
-        internal static DgnFile ActiveFile
-        {
-            get
-            {
-                if (file == null)
-                    NewFile();
-                return file;
-            }
-        }
+        internal static DgnFile ActiveFile { get; private set; }
 
         internal static DgnModel ActiveModel => ActiveFile.Model;
-
-        /// <summary>The locate tolerance: one master unit.</summary>
-        internal static double Tolerance => ModelInfo.UorsPerMaster;
 
         internal static void Write(string line)
         {
@@ -72,21 +60,16 @@ namespace MicroStationStandIn
         {
             if (ActiveTool != null)
                 Uninstall(ActiveTool);
-            file = new DgnFile(Path.Combine(Environment.CurrentDirectory, "Untitled.dgn"));
+            var file = new DgnFile(Path.Combine(Environment.CurrentDirectory, "Untitled.dgn"));
             file.Model = new DgnModel(file);
             file.ActiveLevelId = file.AddLevel("Default").LevelId;
+            ActiveFile = file;
             Fence = null;
             View = new Viewport();
             if (Selection.Count > 0)
             {
                 Selection.Clear();
                 SelectionChanged();
-            }
-            if (ConfigurationManager.GetVariable("_USTN_HOMEPREFS") == null)
-            {
-                var prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MicroStationStandIn", "prefs");
-                Directory.CreateDirectory(prefs);
-                Variables["_USTN_HOMEPREFS"] = prefs + Path.DirectorySeparatorChar;
             }
             Libraries = WorkspaceLibrary.LoadAll();
         }
@@ -107,9 +90,9 @@ namespace MicroStationStandIn
             tool.Cleanup();
         }
 
-        /// <summary>The live elements within the locate tolerance of the point, nearest (then newest) first.</summary>
+        /// <summary>The live elements within the locate tolerance (one master unit) of the point, nearest (then newest) first.</summary>
         internal static List<Element> ElementsAt(DPoint3d point) =>
-            ActiveModel.LiveElements().Select(e => new { e, d = e.DistanceTo(point) }).Where(x => x.d <= Tolerance)
+            ActiveModel.LiveElements().Select(e => new { e, d = e.DistanceTo(point) }).Where(x => x.d <= ModelInfo.UorsPerMaster)
                 .OrderBy(x => x.d).ThenByDescending(x => x.e.Id).Select(x => x.e).ToList();
 
         internal static List<Element> SelectedElements() => Selection.Select(ActiveModel.GetLive).Where(e => e != null).ToList();
@@ -129,27 +112,9 @@ namespace MicroStationStandIn
         internal static void ElementChanged(AddIn.ChangeTrackKind change, string function, Element newElement, long oldId) =>
             AddIn?.RaiseElementChanged(new AddIn.ElementChangedEventArgs(change, function, newElement, new IntPtr(oldId)));
 
-        internal static DPoint3d ToMaster(DPoint3d uor)
-        {
-            var info = ActiveModel.GetModelInfo();
-            var o = info.GlobalOrigin;
-            return new DPoint3d((uor.X - o.X) / info.UorPerMaster, (uor.Y - o.Y) / info.UorPerMaster, (uor.Z - o.Z) / info.UorPerMaster);
-        }
+        internal static DPoint3d ToMaster(DPoint3d uor) => new DPoint3d(uor.X / ModelInfo.UorsPerMaster, uor.Y / ModelInfo.UorsPerMaster, uor.Z / ModelInfo.UorsPerMaster);
 
-        internal static DPoint3d ToUor(DPoint3d master)
-        {
-            var info = ActiveModel.GetModelInfo();
-            var o = info.GlobalOrigin;
-            return new DPoint3d(master.X * info.UorPerMaster + o.X, master.Y * info.UorPerMaster + o.Y, master.Z * info.UorPerMaster + o.Z);
-        }
-
-        internal static void Keyin(string text)
-        {
-            if (KeyinHandler != null)
-                KeyinHandler(text);
-            else
-                Write("[Keyin] " + text + " (no host)");
-        }
+        internal static DPoint3d ToUor(DPoint3d master) => new DPoint3d(master.X * ModelInfo.UorsPerMaster, master.Y * ModelInfo.UorsPerMaster, master.Z * ModelInfo.UorsPerMaster);
     }
 
     /// <summary>CHOOSE ELEMENT: a data point selects the element there; a point on nothing empties the selection.</summary>
@@ -219,9 +184,8 @@ namespace MicroStationStandIn
             if (element == null)
             {
                 element = Runtime.ElementsAt(point).FirstOrDefault();
-                if (element == null || element.Points.Length == 0)
+                if (element == null)
                 {
-                    element = null;
                     Runtime.Write("[Info] No element found");
                     return;
                 }
@@ -244,7 +208,6 @@ namespace MicroStationStandIn
     /// <summary>The host: a UI thread with a message loop, the loaded add-in and the key-in dispatch.</summary>
     public sealed class Host
     {
-        private static Host current;
         private static string addInFolder;
         private readonly Thread thread;
         private readonly List<KeyValuePair<string[], MethodInfo>> keyins = new List<KeyValuePair<string[], MethodInfo>>();
@@ -257,9 +220,9 @@ namespace MicroStationStandIn
             AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
             {
                 var name = new AssemblyName(e.Name).Name;
-                var file = Path.Combine(addInFolder ?? "", name + ".dll");
+                var file = Path.Combine(addInFolder, name + ".dll");
                 return AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name)
-                    ?? (addInFolder != null && File.Exists(file) ? Assembly.LoadFrom(file) : null);
+                    ?? (File.Exists(file) ? Assembly.LoadFrom(file) : null);
             };
             var ready = new ManualResetEvent(false);
             thread = new Thread(() =>
@@ -279,9 +242,6 @@ namespace MicroStationStandIn
             ready.WaitOne();
         }
 
-        /// <summary>The loaded add-in.</summary>
-        public AddIn AddIn { get; private set; }
-
         /// <summary>True after the EXIT key-in.</summary>
         public bool Exited { get; private set; }
 
@@ -290,20 +250,15 @@ namespace MicroStationStandIn
 
         /// <summary>
         /// Starts the host (one per process): an empty design file, the add-in loaded, created through its
-        /// (IntPtr) constructor and run, its key-in table read. Everything shown goes to output. A second
-        /// call returns the same host, writing to the new output from then on.
+        /// (IntPtr) constructor and run, its key-in table read. Everything shown goes to output.
         /// </summary>
         public static Host Start(string addInPath, TextWriter output)
         {
             Runtime.Out = output;
-            if (current == null)
-            {
-                addInFolder = Path.GetDirectoryName(Path.GetFullPath(addInPath));
-                var host = new Host();
-                host.Invoke(() => host.Load(addInPath));
-                current = host;
-            }
-            return current;
+            addInFolder = Path.GetDirectoryName(Path.GetFullPath(addInPath));
+            var host = new Host();
+            host.Invoke(() => host.Load(addInPath));
+            return host;
         }
 
         /// <summary>Runs a key-in (the add-in's or the host's) on the UI thread and waits; exceptions propagate.</summary>
@@ -342,43 +297,28 @@ namespace MicroStationStandIn
             var path = Path.GetFullPath(addInPath);
             var name = AssemblyName.GetAssemblyName(path).Name;
             var assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name) ?? Assembly.LoadFrom(path);
-            Type[] types;
-            try { types = assembly.GetTypes(); }
-            catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-            var type = types.FirstOrDefault(t => typeof(AddIn).IsAssignableFrom(t) && !t.IsAbstract)
+            var type = assembly.GetTypes().FirstOrDefault(t => typeof(AddIn).IsAssignableFrom(t) && !t.IsAbstract)
                        ?? throw new InvalidOperationException("No AddIn class in " + path);
             var constructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(IntPtr) }, null)
                               ?? throw new InvalidOperationException(type.FullName + " has no (IntPtr) constructor");
-            AddIn = (AddIn)Unwrap(() => constructor.Invoke(new object[] { IntPtr.Zero }));
-            Runtime.AddIn = AddIn;
+            var addIn = (AddIn)Unwrap(() => constructor.Invoke(new object[] { IntPtr.Zero }));
             Runtime.Write("[Host] Loaded " + type.FullName + " from " + path);
-            AddIn.InvokeRun(new string[0]);
-            ReadKeyinTable(assembly, type.GetCustomAttribute<AddInAttribute>()?.KeyinTree);
+            addIn.InvokeRun(new string[0]);
+            ReadKeyinTable(assembly, type.GetCustomAttribute<AddInAttribute>().KeyinTree);
         }
 
         /// <summary>Reads the KeyinHandlers of a MicroStation key-in tree (Keyin = words, Function = Namespace.Class.Method).</summary>
         private void ReadKeyinTable(Assembly assembly, string resource)
         {
-            using (var stream = resource == null ? null : assembly.GetManifestResourceStream(resource))
-            {
-                if (stream == null)
-                {
-                    Runtime.Write("[Host] No key-in table: resource " + (resource ?? "(AddIn KeyinTree not set)") + " not found");
-                    return;
-                }
+            using (var stream = assembly.GetManifestResourceStream(resource))
                 foreach (var handler in XDocument.Load(stream).Descendants().Where(e => e.Name.LocalName == "KeyinHandler"))
                 {
                     string keyin = (string)handler.Attribute("Keyin"), function = (string)handler.Attribute("Function");
-                    int dot = function?.LastIndexOf('.') ?? -1;
-                    var method = keyin == null || dot < 0 ? null
-                        : assembly.GetType(function.Substring(0, dot))?.GetMethod(function.Substring(dot + 1),
-                            BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(string) }, null);
-                    if (method == null)
-                        Runtime.Write("[Host] Key-in handler not found: " + keyin + " -> " + function);
-                    else
-                        keyins.Add(new KeyValuePair<string[], MethodInfo>(Words(keyin), method));
+                    int dot = function.LastIndexOf('.');
+                    var method = assembly.GetType(function.Substring(0, dot)).GetMethod(function.Substring(dot + 1),
+                        BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(string) }, null);
+                    keyins.Add(new KeyValuePair<string[], MethodInfo>(Words(keyin), method));
                 }
-            }
             Runtime.Write("[Host] " + keyins.Count + " key-ins read from " + resource);
         }
 
@@ -480,13 +420,7 @@ namespace MicroStationStandIn
                 Console.Error.WriteLine("Usage: MicroStation.exe <add-in assembly>");
                 return 2;
             }
-            Host host;
-            try { host = Host.Start(args[0], Console.Out); }
-            catch (Exception e)
-            {
-                Console.Error.WriteLine(e);
-                return 1;
-            }
+            var host = Host.Start(args[0], Console.Out);
             while (!host.Exited)
             {
                 if (!Console.IsInputRedirected)

@@ -56,7 +56,7 @@ namespace Bentley.DgnPlatformNET.DgnEC
         void SetInteger(string accessString, int value);
         IECArrayValue GetOrCreateArray(string accessString);
         IECPropertyValue GetPropertyValue(string accessString);
-        StatusInt ScheduleChanges(Element element);
+        void ScheduleChanges(Element element);
     }
 
     public class CustomItemHost
@@ -71,71 +71,46 @@ namespace Bentley.DgnPlatformNET.DgnEC
             element.Items.Find(i => i.Type.Library.Name.Equals(libraryName, StringComparison.OrdinalIgnoreCase)
                                  && i.Type.Name.Equals(itemTypeName, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>Attaches an instance of the item type (copying its library into the element's file if needed).</summary>
+        /// <summary>Attaches a new instance of the item type to the element.</summary>
         public IDgnECInstance ApplyCustomItem(ItemType itemType, bool scheduleChanges)
         {
-            var existing = GetCustomItem(itemType.Library.Name, itemType.Name);
-            if (existing != null)
-                return existing;
-            var type = element.Model != null ? element.Model.File.ImportItemType(itemType) : itemType;
-            var instance = new ItemInstance(type);
+            var instance = new ItemInstance(itemType);
             element.Items.Add(instance);
             return instance;
         }
     }
 
+    /// <summary>Item values by property name; an instance is already on its element, so ScheduleChanges has nothing to do.</summary>
     internal class ItemInstance : IDgnECInstance
     {
         internal readonly ItemType Type;
         private Dictionary<string, object> values = new Dictionary<string, object>();
 
-        internal ItemInstance(ItemType type)
-        {
-            Type = type;
-            foreach (var p in type.Properties.Where(p => p.DefaultValue != null && !p.IsArray))
-                values[p.PropertyName] = p.DefaultValue;
-        }
+        internal ItemInstance(ItemType type) { Type = type; }
 
         public IECClass ClassDefinition => Type;
 
-        public void SetString(string accessString, string value) => values[Property(accessString, false).PropertyName] = value;
+        public void SetString(string accessString, string value) => values[accessString] = value;
 
-        public void SetInteger(string accessString, int value) => values[Property(accessString, false).PropertyName] = value;
+        public void SetInteger(string accessString, int value) => values[accessString] = value;
 
         public IECArrayValue GetOrCreateArray(string accessString)
         {
-            var name = Property(accessString, true).PropertyName;
-            if (!(values.TryGetValue(name, out var value) && value is ArrayValue array))
-                values[name] = array = new ArrayValue();
+            if (!(values.TryGetValue(accessString, out var value) && value is ArrayValue array))
+                values[accessString] = array = new ArrayValue();
             return array;
         }
 
         public IECPropertyValue GetPropertyValue(string accessString) =>
             values.TryGetValue(accessString, out var value) ? new PropertyValue(value) : null;
 
-        public StatusInt ScheduleChanges(Element element)
-        {
-            if (!element.Items.Contains(this))
-            {
-                element.Items.RemoveAll(i => i.Type.Name == Type.Name);
-                element.Items.Add(this);
-            }
-            return StatusInt.Success;
-        }
+        public void ScheduleChanges(Element element) { }
 
         internal ItemInstance Copy()
         {
             var copy = (ItemInstance)MemberwiseClone();
             copy.values = values.ToDictionary(v => v.Key, v => v.Value is ArrayValue a ? new ArrayValue(a.Items) : v.Value);
             return copy;
-        }
-
-        private CustomProperty Property(string name, bool array)
-        {
-            var property = Type.FindProperty(name);
-            if (property == null || property.IsArray != array)
-                throw new ArgumentException("Item type " + Type.Name + " has no " + (array ? "array " : "") + "property " + name);
-            return property;
         }
 
         public override string ToString() =>
@@ -151,7 +126,7 @@ namespace Bentley.DgnPlatformNET.DgnEC
         private readonly object value;
         internal PropertyValue(object value) { this.value = value; }
 
-        public string StringValue => value is ArrayValue ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
+        public string StringValue => Convert.ToString(value, CultureInfo.InvariantCulture);
         public int IntValue => Convert.ToInt32(value, CultureInfo.InvariantCulture);
         public IECArrayValue ContainedValues => value as ArrayValue;
     }

@@ -2,8 +2,7 @@
 // class with its events, workspace library iterator, forms adapter, element templates, COM bridge),
 // written from the add-in's callers.
 using System;
-using System.Collections;
-using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -24,10 +23,10 @@ namespace Bentley.MstnPlatformNET
 
         public DgnFile GetActiveDgnFile() => Runtime.ActiveFile;
         public DgnModel GetActiveDgnModel() => Runtime.ActiveModel;
-        public DgnModelRef GetActiveDgnModelRef() => Runtime.ActiveModel;
+        public DgnModel GetActiveDgnModelRef() => Runtime.ActiveModel;
 
         /// <summary>Runs the key-in as if typed in the key-in field.</summary>
-        public void Keyin(string keyin) => Runtime.Keyin(keyin);
+        public void Keyin(string keyin) => Runtime.KeyinHandler(keyin);
 
         public static Viewport GetActiveViewport() => Runtime.View;
 
@@ -44,11 +43,9 @@ namespace Bentley.MstnPlatformNET
     public enum DgnLibSelector { System }
 
     /// <summary>The workspace libraries named by MS_DGNLIBLIST.</summary>
-    public class DgnLibIterator : IEnumerable<DgnFile>
+    public class DgnLibIterator : ReadOnlyCollection<DgnFile>
     {
-        public DgnLibIterator(DgnLibSelector selector) { }
-        public IEnumerator<DgnFile> GetEnumerator() => Runtime.Libraries.ToList().GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        public DgnLibIterator(DgnLibSelector selector) : base(Runtime.Libraries) { }
     }
 
     /// <summary>Names the add-in's task and the embedded resource holding its key-in table.</summary>
@@ -94,28 +91,27 @@ namespace Bentley.MstnPlatformNET
 
         public class SelectionChangedEventArgs : EventArgs { }
 
+        /// <summary>A plain save (the only reason the host has), before or after it.</summary>
         public class FileSaveEventArgs : EventArgs
         {
             public enum Reason { Save }
             public enum When { Before, After }
 
-            internal FileSaveEventArgs(Reason reason, When when) { ReasonCode = reason; WhenCode = when; }
+            internal FileSaveEventArgs(When when) { WhenCode = when; }
 
-            public Reason ReasonCode { get; }
+            public Reason ReasonCode => Reason.Save;
             public When WhenCode { get; }
         }
 
-        public delegate void ElementChangedEventHandler(AddIn sender, ElementChangedEventArgs eventArgs);
-        public delegate void SelectionChangedEventHandler(AddIn sender, SelectionChangedEventArgs eventArgs);
-        public delegate void FileSaveEventHandler(AddIn sender, FileSaveEventArgs eventArgs);
+        public delegate void AddInEventHandler<T>(AddIn sender, T eventArgs);
 
-        public event ElementChangedEventHandler ElementChangedEvent;
-        public event SelectionChangedEventHandler SelectionChangedEvent;
-        public event FileSaveEventHandler FileSaveEvent;
+        public event AddInEventHandler<ElementChangedEventArgs> ElementChangedEvent;
+        public event AddInEventHandler<SelectionChangedEventArgs> SelectionChangedEvent;
+        public event AddInEventHandler<FileSaveEventArgs> FileSaveEvent;
 
         internal void RaiseElementChanged(ElementChangedEventArgs args) => ElementChangedEvent?.Invoke(this, args);
         internal void RaiseSelectionChanged() => SelectionChangedEvent?.Invoke(this, new SelectionChangedEventArgs());
-        internal void RaiseFileSave(FileSaveEventArgs.When when) => FileSaveEvent?.Invoke(this, new FileSaveEventArgs(FileSaveEventArgs.Reason.Save, when));
+        internal void RaiseFileSave(FileSaveEventArgs.When when) => FileSaveEvent?.Invoke(this, new FileSaveEventArgs(when));
     }
 }
 
@@ -124,15 +120,9 @@ namespace Bentley.MstnPlatformNET.WinForms
     /// <summary>Base of the add-in's forms: a plain Form, shown top-level or as the tool settings window.</summary>
     public class Adapter : Form
     {
-        public Adapter() { }
+        public void AttachAsTopLevelForm(AddIn addIn, bool topLevel) { }
 
-        public bool AttachAsTopLevelForm(AddIn addIn, bool topLevel) => true;
-
-        public bool AttachToToolSettings(AddIn addIn)
-        {
-            Show();
-            return true;
-        }
+        public void AttachToToolSettings(AddIn addIn) => Show();
 
         public void DetachFromMicroStation()
         {
@@ -146,23 +136,17 @@ namespace Bentley.MstnPlatformNET.XDataTree
 {
     public static class ElementTemplateMgr
     {
-        /// <summary>The template with this path in the design file or a workspace library, or null.</summary>
+        /// <summary>The template with this path in a workspace library, or null.</summary>
         public static XDataTreeNode FindTemplateByPath(string path) =>
-            new[] { Runtime.ActiveFile }.Concat(Runtime.Libraries).SelectMany(f => f.Templates)
-                .FirstOrDefault(t => t.Path.Equals(path, StringComparison.OrdinalIgnoreCase));
+            Runtime.Libraries.SelectMany(f => f.Templates).FirstOrDefault(t => t.Path.Equals(path, StringComparison.OrdinalIgnoreCase));
 
         /// <summary>Sets the template's level on the element.</summary>
         public static bool ApplyTemplateDefaultsToElement(ref Element element, XDataTreeNode template, bool addTemplateReference)
         {
-            if (element == null || template == null)
+            var level = Runtime.ActiveFile.GetLevelCache().GetLevelByName(template.LevelName);
+            if (level == null)
                 return false;
-            if (template.LevelName != null)
-            {
-                var level = Runtime.ActiveFile.GetLevelCache().GetLevelByName(template.LevelName);
-                if (level == null)
-                    return false;
-                element.LevelId = level.LevelId;
-            }
+            element.LevelId = level.LevelId;
             return true;
         }
     }
@@ -177,7 +161,7 @@ namespace Bentley.MstnPlatformNET.InteropServices
         /// (Bentley.Interop.MicroStationDGN), so the object is a type made at run time that implements
         /// the add-in's own Application / ModelReference / GeographicCoordinateSystem interfaces.
         /// </summary>
-        public static dynamic ComApp => ComBridge.Create(Runtime.ActiveModel.GcsName);
+        public static dynamic ComApp => ComBridge.Create(DgnModel.GcsName);
     }
 
     internal static class ComBridge
@@ -194,7 +178,7 @@ namespace Bentley.MstnPlatformNET.InteropServices
 
         private static ConstructorInfo Build()
         {
-            var assemblies = new[] { Runtime.AddIn?.GetType().Assembly }.Concat(AppDomain.CurrentDomain.GetAssemblies()).Where(a => a != null && !a.IsDynamic);
+            var assemblies = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic);
             Type Find(string name) => assemblies.Select(a => a.GetType(Ns + name)).FirstOrDefault(t => t != null)
                                       ?? throw new InvalidOperationException(Ns + name + " is not loaded");
             var application = Find("Application");

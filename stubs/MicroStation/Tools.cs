@@ -30,8 +30,9 @@ namespace Bentley.DgnPlatformNET
 
     /// <summary>
     /// A tool that works on a set of elements: locate (or take the selection set), optionally wait for
-    /// an accept point (or, with dynamics, for the point where the element goes), then modify each
-    /// element of the agenda and restart.
+    /// an accept point (or, with dynamics, for the point where the element goes), then call
+    /// OnElementModify for each element of the agenda and restart. The add-in's tools modify nothing
+    /// through the agenda (OnElementModify returns Error), so nothing is written back.
     /// </summary>
     public abstract class DgnElementSetTool : ITool
     {
@@ -41,50 +42,35 @@ namespace Bentley.DgnPlatformNET
         private bool dynamics;
         private HitPath located;
         private DgnButtonEvent locatedFor;
-        private DPoint3d lastPoint;
 
         protected DgnElementSetTool() { }
 
         protected ElementAgenda ElementAgenda => agenda;
 
-        protected virtual string GetToolName() => GetType().Name;
+        protected abstract string GetToolName();
+        protected abstract void SetupAndPromptForNextAction();
+        protected abstract bool OnResetButton(DgnButtonEvent ev);
+        protected abstract void OnRestartTool();
+        public abstract StatusInt OnElementModify(Element element);
         protected virtual bool IsModifyOriginal() => true;
         protected virtual bool NeedAcceptPoint() => true;
         protected virtual bool WantDynamics() => false;
+        protected virtual bool OnInstall() => true;
         protected virtual UsesSelection AllowSelection() => UsesSelection.None;
         protected virtual bool DoGroups() => false;
         protected virtual bool NeedPointForSelection() => true;
-        protected virtual bool OnInstall() => true;
         protected virtual void OnPostInstall() { }
         protected virtual void OnCleanup() { }
-        protected virtual void SetupAndPromptForNextAction() { }
         protected virtual void OnDynamicFrame(DgnButtonEvent ev) { }
-        protected abstract void OnRestartTool();
-        public abstract StatusInt OnElementModify(Element element);
+        protected virtual Element BuildLocateAgenda(HitPath path, DgnButtonEvent ev) => path.GetHeadElement();
+        protected virtual void ExitTool() => Runtime.Uninstall(this);
 
         protected virtual bool OnPostLocate(HitPath path, out string cantAcceptReason)
         {
             cantAcceptReason = string.Empty;
             return true;
         }
-
-        protected virtual Element BuildLocateAgenda(HitPath path, DgnButtonEvent ev) => path.GetHeadElement();
-
-        protected virtual void ExitTool() => Runtime.Uninstall(this);
-
-        protected virtual bool OnResetButton(DgnButtonEvent ev)
-        {
-            OnReinitialize();
-            return true;
-        }
-
-        protected virtual void OnReinitialize()
-        {
-            agenda.Entries.Clear();
-            anchor = null;
-            dynamics = false;
-            OnRestartTool();
-        }
+        protected virtual void OnReinitialize() => OnRestartTool();
 
         protected virtual bool OnDataButton(DgnButtonEvent ev)
         {
@@ -95,11 +81,6 @@ namespace Bentley.DgnPlatformNET
                     agenda.Entries.AddRange(Runtime.SelectedElements().Where(e => OnPostLocate(new HitPath(e), out _)));
                     if (agenda.GetCount() == 0)
                         return false;
-                    if (NeedAcceptPoint())
-                    {
-                        SetupAndPromptForNextAction();
-                        return true;
-                    }
                 }
                 else
                 {
@@ -120,24 +101,12 @@ namespace Bentley.DgnPlatformNET
             return true;
         }
 
-        /// <summary>Calls OnElementModify for each agenda entry; a successful modify is written back.</summary>
         protected virtual StatusInt ProcessAgenda(DgnButtonEvent ev)
         {
             var status = StatusInt.Error;
             foreach (var element in agenda.Entries.ToList())
-            {
-                if (OnElementModify(element) != StatusInt.Success)
-                    continue;
-                status = StatusInt.Success;
-                if (IsModifyOriginal())
-                {
-                    element.ReplaceInModel(element);
-                    continue;
-                }
-                var copy = element.Copy();
-                copy.Id = 0;
-                element.Model.Store(copy);
-            }
+                if (OnElementModify(element) == StatusInt.Success)
+                    status = StatusInt.Success;
             return status;
         }
 
@@ -192,14 +161,13 @@ namespace Bentley.DgnPlatformNET
 
         void ITool.Data(DPoint3d point)
         {
-            lastPoint = point;
             var ev = new DgnButtonEvent(point);
             if (dynamics)
                 OnDynamicFrame(ev);
             OnDataButton(ev);
         }
 
-        void ITool.Reset() => OnResetButton(new DgnButtonEvent(lastPoint));
+        void ITool.Reset() => OnResetButton(new DgnButtonEvent(new DPoint3d()));
 
         void ITool.Cleanup() => OnCleanup();
     }
@@ -210,14 +178,13 @@ namespace Bentley.DgnPlatformNET
         public static bool LocateEnabled { get; set; }
     }
 
-    /// <summary>Temporary drawing (dynamics); the stand-in has no graphics, so it only keeps what it was asked to draw.</summary>
+    /// <summary>Temporary drawing (dynamics); the stand-in has no graphics, so it draws nothing.</summary>
     public class RedrawElems
     {
-        internal Element Drawn;
         public DgnDrawMode DrawMode { get; set; }
         public DrawPurpose DrawPurpose { get; set; }
         public void SetDynamicsViewsFromActiveViewSet(Viewport viewport) { }
-        public void DoRedraw(Element element) => Drawn = element;
+        public void DoRedraw(Element element) { }
     }
 
     public static class SelectionSetManager
@@ -232,16 +199,12 @@ namespace Bentley.DgnPlatformNET
             Runtime.SelectionChanged();
         }
 
-        public static StatusInt AddElement(Element element, DgnModelRef model)
+        public static void AddElement(Element element, DgnModel model)
         {
-            if (element == null || element.Id == 0 || element.IsDeleted)
-                return StatusInt.Error;
-            if (!Runtime.Selection.Contains(element.Id))
-            {
-                Runtime.Selection.Add(element.Id);
-                Runtime.SelectionChanged();
-            }
-            return StatusInt.Success;
+            if (Runtime.Selection.Contains(element.Id))
+                return;
+            Runtime.Selection.Add(element.Id);
+            Runtime.SelectionChanged();
         }
     }
 
@@ -250,8 +213,8 @@ namespace Bentley.DgnPlatformNET
     {
         public static bool IsFenceActive => Runtime.Fence != null;
         public static bool IsDefinedByElem => false;
-        public static Element GetFenceElement() => Runtime.Fence == null ? null : new ShapeElement(Runtime.ActiveModel, null, Runtime.Fence);
-        public static DPoint3d[] GetFencePoints() => Runtime.Fence == null ? new DPoint3d[0] : (DPoint3d[])Runtime.Fence.Clone();
+        public static Element GetFenceElement() => new ShapeElement(Runtime.ActiveModel, null, Runtime.Fence);
+        public static DPoint3d[] GetFencePoints() => Runtime.Fence;
     }
 
     /// <summary>View 0, the active view.</summary>
@@ -260,31 +223,27 @@ namespace Bentley.DgnPlatformNET
         private readonly ViewInformation information = new ViewInformation();
         public int ViewNumber => 0;
         public ViewInformation GetViewInformation() => information;
-        public DMatrix3d GetRotation() => information.Rotation;
+        public DMatrix3d GetRotation() => DMatrix3d.Identity;
 
         /// <summary>Centres the view on the point, scaling its size by the factor.</summary>
         public void Zoom(DPoint3d center, double factor, bool animate)
         {
-            var d = information.Delta;
-            var delta = new DPoint3d(d.X * factor, d.Y * factor, d.Z * factor);
-            information.SetGeometry(new DPoint3d(center.X - delta.X / 2, center.Y - delta.Y / 2, center.Z), delta, information.Rotation);
+            var delta = new DPoint3d(information.Delta.X * factor, information.Delta.Y * factor, information.Delta.Z * factor);
+            information.SetGeometry(new DPoint3d(center.X - delta.X / 2, center.Y - delta.Y / 2, center.Z), delta, DMatrix3d.Identity);
         }
     }
 
     public class ViewInformation
     {
-        internal DMatrix3d Rotation = DMatrix3d.Identity;
-
         public int ViewNumber => 0;
         public DPoint3d Origin { get; private set; } = new DPoint3d(0, 0, 0);
-        public DVector3d Delta { get; private set; } = new DVector3d(1000 * ModelInfo.UorsPerMaster, 1000 * ModelInfo.UorsPerMaster, 0);
+        public DPoint3d Delta { get; private set; } = new DPoint3d(1000 * ModelInfo.UorsPerMaster, 1000 * ModelInfo.UorsPerMaster, 0);
 
         public void SetGeometry(DPoint3d origin, DPoint3d delta, DMatrix3d rotation)
         {
             Origin = origin;
-            Delta = new DVector3d(delta.X, delta.Y, delta.Z);
-            Rotation = rotation;
-            Runtime.Write("[View] " + Runtime.ToMaster(origin) + " - " + Runtime.ToMaster(new DPoint3d(origin.X + delta.X, origin.Y + delta.Y, origin.Z + delta.Z)));
+            Delta = delta;
+            Runtime.Write("[View] " + Runtime.ToMaster(origin) + " - " + Runtime.ToMaster(DPoint3d.Add(origin, delta)));
         }
     }
 }

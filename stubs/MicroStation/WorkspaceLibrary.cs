@@ -8,10 +8,8 @@
 //                                                            ends at the note origin; default Left)
 //   ItemTypeLibrary <name>
 //   ItemType <name>                                          (belongs to the last ItemTypeLibrary)
-//   Property <name> <string|int|double|bool>[[]] [Default=<value>]
-//                                                            (belongs to the last ItemType; [] = array)
-//   ElementTemplate <path> [Level=<name>]                     (path as in Chaosfunc\Component_Left)
-//   LineStyle <name>
+//   Property <name> <string|int>[[]]                         (belongs to the last ItemType; [] = array)
+//   ElementTemplate <path> Level=<name>                      (path as in Chaosfunc\Component_Left)
 // Example:
 //   ItemTypeLibrary ChaosFunc
 //     ItemType ChaosInfo
@@ -65,8 +63,8 @@ namespace MicroStationStandIn
                 if (words.Count == 0 || words[0].StartsWith("#"))
                     continue;
                 var values = words.Skip(2).Where(w => w.Contains('=')).Select(w => w.Split(new[] { '=' }, 2)).ToList();
-                string Value(string key, string fallback = null) =>
-                    values.Where(v => v[0].Equals(key, StringComparison.OrdinalIgnoreCase)).Select(v => v[1]).LastOrDefault() ?? fallback;
+                string Value(string key) =>
+                    values.Where(v => v[0].Equals(key, StringComparison.OrdinalIgnoreCase)).Select(v => v[1]).LastOrDefault();
                 try
                 {
                     string name = words.Count > 1 ? words[1] : throw new FormatException("name missing");
@@ -80,7 +78,7 @@ namespace MicroStationStandIn
                             file.TextStyles.Add(new DgnTextStyle(name, height * ModelInfo.UorsPerMaster));
                             break;
                         case "dimensionstyle":
-                            var justification = Value("Justification", "Left");
+                            var justification = Value("Justification") ?? "Left";
                             if (!new[] { "Left", "Center", "Right" }.Contains(justification))
                                 throw new FormatException("Justification must be Left, Center or Right");
                             file.DimensionStyles.Add(new DimensionStyle(name, justification));
@@ -98,32 +96,21 @@ namespace MicroStationStandIn
                             if (itemType == null)
                                 throw new FormatException("Property before ItemType");
                             var kind = words.Count > 2 ? words[2] : throw new FormatException("type missing");
+                            var scalar = kind.TrimEnd('[', ']').ToLowerInvariant();
+                            if (scalar != "string" && scalar != "int")
+                                throw new FormatException("unknown type " + kind);
                             var property = itemType.AddProperty(name) ?? throw new FormatException("property defined twice");
                             property.IsArray = kind.EndsWith("[]");
-                            switch (kind.TrimEnd('[', ']').ToLowerInvariant())
-                            {
-                                case "string": property.Type = CustomProperty.TypeKind.String; break;
-                                case "int": property.Type = CustomProperty.TypeKind.Integer; break;
-                                case "double": property.Type = CustomProperty.TypeKind.Double; break;
-                                case "bool": property.Type = CustomProperty.TypeKind.Boolean; break;
-                                default: throw new FormatException("unknown type " + kind);
-                            }
-                            var value = Value("Default");
-                            if (value != null)
-                                property.DefaultValue = property.Type == CustomProperty.TypeKind.String ? value
-                                    : Convert.ChangeType(value, property.Type == CustomProperty.TypeKind.Integer ? typeof(int) : property.Type == CustomProperty.TypeKind.Double ? typeof(double) : typeof(bool), CultureInfo.InvariantCulture);
+                            property.Type = scalar == "int" ? CustomProperty.TypeKind.Integer : CustomProperty.TypeKind.String;
                             break;
                         case "elementtemplate":
-                            file.Templates.Add(new XDataTreeNode(name, Value("Level")));
-                            break;
-                        case "linestyle":
-                            file.LineStyles.Add(name);
+                            file.Templates.Add(new XDataTreeNode(name, Value("Level") ?? throw new FormatException("Level missing")));
                             break;
                         default:
                             throw new FormatException("unknown entry " + words[0]);
                     }
                 }
-                catch (Exception e) when (e is FormatException || e is InvalidCastException)
+                catch (FormatException e)
                 {
                     Runtime.Write("[Host] " + path + ":" + number + ": " + e.Message);
                 }
