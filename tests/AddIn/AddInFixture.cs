@@ -1,13 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Bratenix.Chaos.WebServices.Service.Api.Authentication;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
+using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
 using ChaosService;
+using Chaosfunc.Tests.Client;
 using MicroStationStandIn;
 using Xunit;
 using ChaosClient = Bratenix.Chaos.WebServices.Service.Api.Chaos;
@@ -22,16 +22,11 @@ namespace Chaosfunc.Tests.AddIn
     public sealed class AddInFixture : IDisposable
     {
         private readonly StringWriter _output = new StringWriter();
-        private readonly Lazy<ChaosClient> _registry;
+        private readonly ChaosServiceFixture _service = new ChaosServiceFixture();
 
         public AddInFixture()
         {
             var dir = Path.GetDirectoryName(typeof(AddInFixture).Assembly.Location);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server = Server.Start(port, Path.Combine(dir, "data.json"));
             var prefs = Path.Combine(Path.GetTempPath(), "chaosfunc-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(prefs);
             Environment.SetEnvironmentVariable("CHAOS_SERVER", Server.Address);
@@ -39,15 +34,9 @@ namespace Chaosfunc.Tests.AddIn
             Environment.SetEnvironmentVariable("MS_DGNLIBLIST", Path.Combine(dir, "ChaosFunc_settings.dgnlib"));
             Environment.SetEnvironmentVariable("_USTN_HOMEPREFS", prefs + Path.DirectorySeparatorChar);
             Host = Host.Start(Path.Combine(dir, "Chaosfunc.dll"), TextWriter.Synchronized(_output));
-            _registry = new Lazy<ChaosClient>(() =>
-            {
-                var client = new ChaosClient(Server.Address, new DirectCredentialProvider("anna", "anna123"));
-                Task.Run(() => client.InitAsync()).GetAwaiter().GetResult();
-                return client;
-            });
         }
 
-        public Server Server { get; }
+        public Server Server => _service.Server;
 
         public Host Host { get; }
 
@@ -65,17 +54,24 @@ namespace Chaosfunc.Tests.AddIn
             return Output.Substring(mark);
         }
 
-        /// <summary>Waits until a form of type T is open and returns it.</summary>
-        public T WaitForForm<T>(int timeoutMs = 15000) where T : Form
+        /// <summary>Waits up to 15 s until the condition, tested on the UI thread, holds.</summary>
+        public void Until(Func<bool> condition)
         {
-            var until = DateTime.Now.AddMilliseconds(timeoutMs);
-            while (DateTime.Now < until)
+            var until = DateTime.Now.AddSeconds(15);
+            while (!Host.Invoke(condition))
             {
-                var form = Host.Invoke(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible));
-                if (form != null) return form;
+                if (DateTime.Now > until)
+                    throw new TimeoutException();
                 Thread.Sleep(50);
             }
-            throw new TimeoutException(typeof(T).Name + " did not open");
+        }
+
+        /// <summary>Waits until a form of type T (with the title, when given) is open and returns it.</summary>
+        public T WaitForForm<T>(string title = null) where T : Form
+        {
+            T form = null;
+            Until(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (title == null || f.Text == title))) != null);
+            return form;
         }
 
         /// <summary>The control of the given name on a form, searched through all its children.</summary>
@@ -89,6 +85,24 @@ namespace Chaosfunc.Tests.AddIn
         {
             Host.Invoke(() => Control<Control>(form, name).Text = text);
         }
+
+        /// <summary>A control's text, read on the UI thread.</summary>
+        public string Text(Form form, string name) => Host.Invoke(() => Control<Control>(form, name).Text);
+
+        /// <summary>Checks or clears a check box on the UI thread.</summary>
+        public void Set(Form form, string checkBox, bool value) => Host.Invoke(() => Control<CheckBox>(form, checkBox).Checked = value);
+
+        /// <summary>Selects the item of a combo box whose text starts with the given text.</summary>
+        public void Select(Form form, string comboBox, string text) => Host.Invoke(() =>
+        {
+            var box = Control<ComboBox>(form, comboBox);
+            box.SelectedIndex = box.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(i => i.StartsWith(text));
+        });
+
+        public void Close(Form form) => Host.Invoke(() => form.Close());
+
+        /// <summary>The host's data-point key-in.</summary>
+        public static string Xy(double x, double y) => FormattableString.Invariant($"XY={x},{y}");
 
         /// <summary>Clicks a button on the UI thread.</summary>
         public void Click(Form form, string name)
@@ -113,32 +127,27 @@ namespace Chaosfunc.Tests.AddIn
         }
 
         /// <summary>A client of the stand-in service, logged in as anna, to check the registry.</summary>
-        public ChaosClient Registry => _registry.Value;
+        public ChaosClient Registry => _service.Chaos;
+
+        /// <summary>The component of object 1 as the registry has it now, or null.</summary>
+        public IComponent Find(int componentId) =>
+            Task.Run(() => Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: componentId)).GetAwaiter().GetResult().SingleOrDefault();
 
         /// <summary>Waits for a message box, answers it and returns its caption.</summary>
         public string AnswerMessageBox(DialogResult answer)
         {
-            var until = DateTime.Now.AddSeconds(15);
-            while (DateTime.Now < until)
+            Form box = null;
+            Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"))) != null);
+            return Host.Invoke(() =>
             {
-                var caption = Host.Invoke(() =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox"));
-                    if (box == null)
-                        return null;
-                    box.DialogResult = answer;
-                    return box.Text;
-                });
-                if (caption != null)
-                    return caption;
-                Thread.Sleep(50);
-            }
-            throw new TimeoutException("no message box");
+                box.DialogResult = answer;
+                return box.Text;
+            });
         }
 
         public void Dispose()
         {
-            Server.Stop();
+            _service.Dispose();
         }
     }
 

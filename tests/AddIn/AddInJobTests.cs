@@ -50,14 +50,14 @@ namespace Chaosfunc.Tests.AddIn
             int mark = _addIn.Output.Length;
             var keyin = _addIn.Host.KeyinAsync("CHAOSFUNC LOGIN");
             var form = _addIn.WaitForForm<LoginForm>();
-            Assert.Equal(_addIn.Server.Address, _addIn.Host.Invoke(() => AddInFixture.Control<Label>(form, "Label_ServerValue").Text));
+            Assert.Equal(_addIn.Server.Address, _addIn.Text(form, "Label_ServerValue"));
             _addIn.SetText(form, "TextBox_User", "anna");
             _addIn.SetText(form, "TextBox_Password", "fel");
             _addIn.Click(form, "Button_Login");
 
             Assert.False(keyin.IsCompleted);
             Assert.True(_addIn.Host.Invoke(() => form.Visible && AddInFixture.Control<TextBox>(form, "TextBox_Error").Visible));
-            Assert.StartsWith("Inte inloggad i Chaos.", _addIn.Host.Invoke(() => AddInFixture.Control<TextBox>(form, "TextBox_Error").Text));
+            Assert.StartsWith("Inte inloggad i Chaos.", _addIn.Text(form, "TextBox_Error"));
             Assert.Contains("[Warning] Inloggningen i Chaos misslyckades", _addIn.Output.Substring(mark));
             Assert.DoesNotContain("Inloggad i Chaos", _addIn.Output.Substring(mark));
 
@@ -104,8 +104,8 @@ namespace Chaosfunc.Tests.AddIn
             var keyin = _addIn.Host.KeyinAsync("CHAOSFUNC SETTINGS");
             var form = _addIn.WaitForForm<ChaosSettingsForm>();
             Assert.True(_addIn.Host.Invoke(() => form.Modal));
-            Assert.Equal(_addIn.Server.Address, _addIn.Host.Invoke(() => AddInFixture.Control<TextBox>(form, "TextBox_ChaosServiceUrl").Text));
-            Assert.Equal("SWEREF 99 TM", _addIn.Host.Invoke(() => AddInFixture.Control<Label>(form, "Label_GCS").Text));
+            Assert.Equal(_addIn.Server.Address, _addIn.Text(form, "TextBox_ChaosServiceUrl"));
+            Assert.Equal("SWEREF 99 TM", _addIn.Text(form, "Label_GCS"));
             _addIn.Click(form, "Button_Cancel");
             Assert.True(Finished(keyin));
         }
@@ -116,9 +116,9 @@ namespace Chaosfunc.Tests.AddIn
             var keyin = _addIn.Host.KeyinAsync("CHAOSFUNC ABOUT");
             var form = _addIn.WaitForForm<AboutBox>();
             Assert.True(_addIn.Host.Invoke(() => form.Modal));
-            Assert.Equal("Chaosfunc", _addIn.Host.Invoke(() => AddInFixture.Control<Label>(form, "Label_Product").Text));
-            Assert.Equal("Version 1.0.0.0", _addIn.Host.Invoke(() => AddInFixture.Control<Label>(form, "Label_Version").Text));
-            Assert.Equal("Copyright © Bratenix", _addIn.Host.Invoke(() => AddInFixture.Control<Label>(form, "Label_Copyright").Text));
+            Assert.Equal("Chaosfunc", _addIn.Text(form, "Label_Product"));
+            Assert.Equal("Version 1.0.0.0", _addIn.Text(form, "Label_Version"));
+            Assert.Equal("Copyright © Bratenix", _addIn.Text(form, "Label_Copyright"));
             Assert.NotNull(_addIn.Host.Invoke(() => AddInFixture.Control<PictureBox>(form, "PictureBox_Logo").Image));
             _addIn.Click(form, "Button_Ok");
             Assert.True(Finished(keyin));

@@ -1,17 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Bentley.DgnPlatformNET;
 using Bentley.DgnPlatformNET.Elements;
 using Bentley.GeometryNET;
-using Bratenix.Chaos.WebServices.Service.Api.Authentication;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
 using Xunit;
-using ChaosClient = Bratenix.Chaos.WebServices.Service.Api.Chaos;
+using static Chaosfunc.Tests.AddIn.AddInFixture;
 
 namespace Chaosfunc.Tests.AddIn
 {
@@ -48,10 +46,10 @@ namespace Chaosfunc.Tests.AddIn
             Assert.Empty(Notes());
 
             Fence(399990, 6699990, 400100, 6700100);
-            Set(form, "CheckBox_SkapaOriginalKomponenter", true);
-            Set(form, "CheckBox_Planerad", true);
+            _addIn.Set(form, "CheckBox_SkapaOriginalKomponenter", true);
+            _addIn.Set(form, "CheckBox_Planerad", true);
             _addIn.Click(form, "Button_Ok");
-            Close(form);
+            _addIn.Close(form);
 
             var notes = Notes();
             Assert.Equal(new[] { Name(inDrift), Name(planned) }, notes.Select(n => n.Name).OrderBy(n => n));
@@ -69,7 +67,7 @@ namespace Chaosfunc.Tests.AddIn
             var form = _addIn.WaitForForm<ListComponentsForm>();
             var list = AddInFixture.Control<ListBox>(form, "ListBox_Komponenter");
             Assert.Equal(new[] { "AAAA=BBBBB0001", "AAAA=BBBBB0002" }, _addIn.Host.Invoke(() => list.Items.Cast<object>().Select(i => i.ToString()).ToArray()));
-            Assert.Equal("(2)", _addIn.Host.Invoke(() => AddInFixture.Control<Label>(form, "Label_Antal").Text));
+            Assert.Equal("(2)", _addIn.Text(form, "Label_Antal"));
 
             _addIn.Host.Invoke(() => list.SelectedIndex = 1);
             var note = Notes()[1];
@@ -77,7 +75,7 @@ namespace Chaosfunc.Tests.AddIn
             Assert.True(view.Low.X < note.Origin.X && note.Origin.X < view.High.X && view.Low.Y < note.Origin.Y && note.Origin.Y < view.High.Y);
             Assert.True(view.High.X - view.Low.X < 200);
             Assert.Equal(1, _addIn.Host.Invoke(() => SelectionSetManager.NumSelected()));
-            Close(form);
+            _addIn.Close(form);
         }
 
         [Fact]
@@ -101,13 +99,13 @@ namespace Chaosfunc.Tests.AddIn
             Assert.Equal(new[] { Name(moved) }, CheckFile(form, 2, DialogResult.OK));
             Assert.Equal(new[] { Name(gone) }, Items(form, "ListBox_Borttagna"));
 
-            Set(form, "CheckBox_UtforFlyttade", true);
-            Set(form, "CheckBox_UtforBorttagna", true);
+            _addIn.Set(form, "CheckBox_UtforFlyttade", true);
+            _addIn.Set(form, "CheckBox_UtforBorttagna", true);
             int mark = _addIn.Output.Length;
             _addIn.Click(form, "Button_Synkronisera");
-            Close(form);
+            _addIn.Close(form);
 
-            var back = Find(moved);
+            var back = _addIn.Find(moved.Id);
             Assert.Equal((6700000d, 401000d, 0d), (back.Metadata.X, back.Metadata.Y, back.Metadata.Z));
             Assert.Equal(new[] { Name(moved), Name(kept) }, Notes().Select(n => n.Name));
             Assert.Equal(2, _addIn.Output.Substring(mark).Split('\n').Count(l => l.StartsWith("[Delete] ")));
@@ -126,7 +124,7 @@ namespace Chaosfunc.Tests.AddIn
             _addIn.Keyin("CHAOSFUNC DELETE");
             DeleteSettings(inModel: true, inChaos: false);
             _addIn.Keyin(Pick(Note(inModel)), Pick(Note(inModel)));
-            Assert.NotNull(Find(inModel));
+            Assert.NotNull(_addIn.Find(inModel.Id));
             Assert.DoesNotContain(Name(inModel), Notes().Select(n => n.Name));
 
             // The tool starts over after each component; its new settings window shows the kept settings.
@@ -134,12 +132,12 @@ namespace Chaosfunc.Tests.AddIn
             Assert.False(_addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_DeleteInChaos").Checked));
             DeleteSettings(inModel: false, inChaos: true);
             _addIn.Keyin(Pick(Note(inChaos)), Pick(Note(inChaos)));
-            Assert.Null(Find(inChaos));
+            Assert.Null(_addIn.Find(inChaos.Id));
             Assert.Contains(Name(inChaos), Notes().Select(n => n.Name));
 
             DeleteSettings(inModel: true, inChaos: true);
             _addIn.Keyin(Pick(Note(both)), Pick(Note(both)));
-            Assert.Null(Find(both));
+            Assert.Null(_addIn.Find(both.Id));
             Assert.Equal(new[] { Name(inChaos) }, Notes().Select(n => n.Name));
             Assert.Single(_addIn.Host.Elements.Where(e => e.TypeName == "Dimension"));
             _addIn.Host.NewFile();
@@ -160,7 +158,7 @@ namespace Chaosfunc.Tests.AddIn
             Assert.Equal(before.Origin, after.Origin);
             Assert.True(after.HasChaosInfo);
             Assert.Single(Notes());
-            var back = Find(component);
+            var back = _addIn.Find(component.Id);
             Assert.Equal((6699900d, 402950d), (back.Metadata.X, back.Metadata.Y));
             _addIn.Host.NewFile();
         }
@@ -174,11 +172,11 @@ namespace Chaosfunc.Tests.AddIn
             LoadOriginals(403990, 6699990, 404110, 6700010);
 
             Assert.Contains("[Info] Komponenten uppdaterad...", _addIn.Keyin("MODIFY ELEMENT", Xy(404000, 6700000), Xy(404003, 6700004)));
-            var back = Find(moved);
+            var back = _addIn.Find(moved.Id);
             Assert.Equal((6700004d, 404003d), (back.Metadata.X, back.Metadata.Y));
 
             Assert.Contains("[Info] Komponenten " + Name(deleted) + " raderad i Chaos", _addIn.Keyin("DELETE ELEMENT", Pick(Note(deleted))));
-            Assert.Null(Find(deleted));
+            Assert.Null(_addIn.Find(deleted.Id));
             _addIn.Keyin("RESET");
         }
 
@@ -207,9 +205,9 @@ namespace Chaosfunc.Tests.AddIn
             var component = Create(405000, 6700000);
             var form = OpenLoad();
             Fence(404990, 6699990, 405010, 6700010);
-            Set(form, "CheckBox_MarkeraNyaKomponenter", true);
+            _addIn.Set(form, "CheckBox_MarkeraNyaKomponenter", true);
             _addIn.Click(form, "Button_Ok");
-            Close(form);
+            _addIn.Close(form);
 
             var note = Assert.Single(Notes());
             Assert.Equal((Name(component), "Komponentkopia", false), (note.Name, note.Level, note.HasChaosInfo));
@@ -227,40 +225,40 @@ namespace Chaosfunc.Tests.AddIn
             const string one = "AB.123+T.A01=K.B.BEL.001", two = "AB.123+T.A01=K.B.BEL.002", three = "AB.123+T.A02=K.A.CEN.001", four = "AB.123+V.B01=S.N.SW.001";
             var loaded = LoadData(form =>
             {
-                Set(form, "CheckBox_Planerad", true);
-                Set(form, "CheckBox_includeTunnel", true);
+                _addIn.Set(form, "CheckBox_Planerad", true);
+                _addIn.Set(form, "CheckBox_includeTunnel", true);
             });
             Assert.Contains(one, loaded);
             Assert.Contains(two, loaded);
             Assert.Contains(three, loaded);
             Assert.DoesNotContain(four, loaded);
 
-            loaded = LoadData(form => Set(form, "CheckBox_Planerad", true));
+            loaded = LoadData(form => _addIn.Set(form, "CheckBox_Planerad", true));
             Assert.Contains(one, loaded);
             Assert.DoesNotContain(three, loaded);
 
             loaded = LoadData(form =>
             {
-                Set(form, "CheckBox_Planerad", true);
-                Set(form, "CheckBox_includeTunnel", true);
-                Select(form, "ComboBox_TeknisktSystem", "K ");
-                Select(form, "ComboBox_TeknisktSystemDel", "A ");
+                _addIn.Set(form, "CheckBox_Planerad", true);
+                _addIn.Set(form, "CheckBox_includeTunnel", true);
+                _addIn.Select(form, "ComboBox_TeknisktSystem", "K ");
+                _addIn.Select(form, "ComboBox_TeknisktSystemDel", "A ");
             });
             Assert.Contains(three, loaded);
             Assert.DoesNotContain(one, loaded);
 
             loaded = LoadData(form =>
             {
-                Set(form, "CheckBox_Planerad", true);
-                Select(form, "ComboBox_Agare", "PROJ,");
+                _addIn.Set(form, "CheckBox_Planerad", true);
+                _addIn.Select(form, "ComboBox_Agare", "PROJ,");
             });
             Assert.Contains(two, loaded);
             Assert.DoesNotContain(one, loaded);
 
             loaded = LoadData(form =>
             {
-                Set(form, "CheckBox_IDrift", false);
-                Set(form, "CheckBox_Skrotad", true);
+                _addIn.Set(form, "CheckBox_IDrift", false);
+                _addIn.Set(form, "CheckBox_Skrotad", true);
             });
             Assert.Equal(new[] { four }, loaded);
         }
@@ -276,7 +274,7 @@ namespace Chaosfunc.Tests.AddIn
             Assert.True(click.Wait(15000));
             Assert.Empty(_addIn.Host.Elements);
             Assert.True(_addIn.Host.Invoke(() => AddInFixture.Control<Button>(form, "Button_Ok").Enabled));
-            Close(form);
+            _addIn.Close(form);
         }
 
         // ---- Synchronize: method, warnings and failures ----
@@ -294,7 +292,7 @@ namespace Chaosfunc.Tests.AddIn
 
             Assert.Empty(CheckFile(form, 2, DialogResult.Cancel));
             Assert.Empty(Items(form, "ListBox_Borttagna"));
-            Close(form);
+            _addIn.Close(form);
         }
 
         [Fact]
@@ -304,14 +302,14 @@ namespace Chaosfunc.Tests.AddIn
             Start();
             LoadData(form =>
             {
-                Set(form, "CheckBox_Planerad", true);
-                Set(form, "CheckBox_includeTunnel", true);
+                _addIn.Set(form, "CheckBox_Planerad", true);
+                _addIn.Set(form, "CheckBox_includeTunnel", true);
             }, keep: true);
             _addIn.Keyin("CHAOSFUNC SYNCHRONIZE");
             var form = _addIn.WaitForForm<SynchronizeForm>();
             Assert.Empty(CheckFile(form, 2, DialogResult.OK));
             Assert.Empty(Items(form, "ListBox_Borttagna"));
-            Close(form);
+            _addIn.Close(form);
             _addIn.Host.NewFile();
         }
 
@@ -323,7 +321,7 @@ namespace Chaosfunc.Tests.AddIn
             const string refused = "AB.123+T.A02=K.A.CEN.001"; // owned by EL, where anna may not write
             Start();
             var gone = Create(407000, 6700000);
-            LoadOriginals(144190, 6577090, 144210, 6577110, form => Set(form, "CheckBox_includeTunnel", true));
+            LoadOriginals(144190, 6577090, 144210, 6577110, form => _addIn.Set(form, "CheckBox_includeTunnel", true));
             LoadOriginals(406990, 6699990, 407010, 6700010);
             Run(() => gone.Delete());
 
@@ -353,7 +351,7 @@ namespace Chaosfunc.Tests.AddIn
             _addIn.Keyin("CHOOSE ELEMENT", Pick(Note(selected)), "CHAOSFUNC DELETE");
             DeleteSettings(inModel: true, inChaos: true);
             _addIn.Keyin(Xy(0, 0));
-            Assert.Null(Find(selected));
+            Assert.Null(_addIn.Find(selected.Id));
             Assert.Equal(new[] { Name(readOnly) }, Notes().Select(n => n.Name));
 
             try
@@ -361,7 +359,7 @@ namespace Chaosfunc.Tests.AddIn
                 _addIn.Keyin("CHAOSFUNC READONLY ON");
                 _addIn.Keyin(Pick(Note(readOnly)), Pick(Note(readOnly)));
                 Assert.Empty(Notes());
-                Assert.NotNull(Find(readOnly));
+                Assert.NotNull(_addIn.Find(readOnly.Id));
             }
             finally
             {
@@ -402,7 +400,7 @@ namespace Chaosfunc.Tests.AddIn
 
             var output = _addIn.Keyin("MODIFY ELEMENT", Xy(410100, 6700000), Xy(410103, 6700004), "DELETE ELEMENT", Pick(Note(component)));
             Assert.Equal(2, output.Split('\n').Count(l => l.StartsWith("[Warning] Chaosoperationer utförs inte när ett selection set är aktivt. (Balloon)")));
-            var back = Find(component);
+            var back = _addIn.Find(component.Id);
             Assert.Equal((6700000d, 410100d), (back.Metadata.X, back.Metadata.Y));
             _addIn.Host.NewFile();
             Assert.False(Globals.IsSelectionSet);
@@ -417,7 +415,7 @@ namespace Chaosfunc.Tests.AddIn
             LoadOriginals(410990, 6699990, 411110, 6700010);
 
             _addIn.Keyin("DELETE ELEMENT", Xy(411000, 6700000));
-            Assert.NotNull(Find(leaderDeleted));
+            Assert.NotNull(_addIn.Find(leaderDeleted.Id));
 
             Run(() => gone.Delete());
             Assert.Contains("[Error] Kunde inte radera komponenten " + Name(gone) + " i databasen", _addIn.Keyin(Pick(Note(gone))));
@@ -452,27 +450,9 @@ namespace Chaosfunc.Tests.AddIn
             return component;
         }
 
-        /// <summary>The component as the registry has it now, or null.</summary>
-        private IComponent Find(IComponent component) =>
-            Run(() => _addIn.Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: component.Id)).SingleOrDefault();
-
         private static string Name(IComponent component) => component.Metadata.KomponentNamn;
 
-        private static string Xy(double x, double y) => FormattableString.Invariant($"XY={x},{y}");
-
         private void Fence(double x1, double y1, double x2, double y2) => _addIn.Keyin("PLACE FENCE BLOCK", Xy(x1, y1), Xy(x2, y2));
-
-        private void Set(Form form, string checkBox, bool value) =>
-            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, checkBox).Checked = value);
-
-        /// <summary>Selects the item of a combo box whose text starts with the given text.</summary>
-        private void Select(Form form, string comboBox, string text) => _addIn.Host.Invoke(() =>
-        {
-            var box = AddInFixture.Control<ComboBox>(form, comboBox);
-            box.SelectedIndex = box.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(i => i.StartsWith(text));
-        });
-
-        private void Close(Form form) => _addIn.Host.Invoke(() => form.Close());
 
         /// <summary>CHAOSFUNC LOAD's form, its lists on the first object and no filter (they are kept between runs).</summary>
         private LoadComponentsForm OpenLoad()
@@ -494,10 +474,10 @@ namespace Chaosfunc.Tests.AddIn
         {
             var form = OpenLoad();
             Fence(x1, y1, x2, y2);
-            Set(form, "CheckBox_SkapaOriginalKomponenter", true);
+            _addIn.Set(form, "CheckBox_SkapaOriginalKomponenter", true);
             setUp?.Invoke(form);
             _addIn.Click(form, "Button_Ok");
-            Close(form);
+            _addIn.Close(form);
         }
 
         /// <summary>Loads the register data's components of object 1 into an empty file; returns the note names.</summary>
@@ -506,10 +486,10 @@ namespace Chaosfunc.Tests.AddIn
             _addIn.Host.NewFile();
             var form = OpenLoad();
             Fence(143700, 6576400, 145100, 6578100);
-            Set(form, "CheckBox_SkapaOriginalKomponenter", true);
+            _addIn.Set(form, "CheckBox_SkapaOriginalKomponenter", true);
             setUp(form);
             _addIn.Click(form, "Button_Ok");
-            Close(form);
+            _addIn.Close(form);
             var names = Notes().Select(n => n.Name).ToArray();
             if (!keep)
                 _addIn.Host.NewFile();
@@ -549,8 +529,8 @@ namespace Chaosfunc.Tests.AddIn
         private void DeleteSettings(bool inModel, bool inChaos)
         {
             var form = _addIn.WaitForForm<DeleteComponentForm>();
-            Set(form, "CheckBox_DeleteInModel", inModel);
-            Set(form, "CheckBox_DeleteInChaos", inChaos);
+            _addIn.Set(form, "CheckBox_DeleteInModel", inModel);
+            _addIn.Set(form, "CheckBox_DeleteInChaos", inChaos);
         }
 
         /// <summary>The active view's range in master units.</summary>

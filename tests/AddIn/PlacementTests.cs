@@ -2,14 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Bratenix.Chaos.WebServices.Service.Api.Authentication;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
 using Xunit;
-using ChaosClient = Bratenix.Chaos.WebServices.Service.Api.Chaos;
+using static Chaosfunc.Tests.AddIn.AddInFixture;
 
 namespace Chaosfunc.Tests.AddIn
 {
@@ -39,7 +37,7 @@ namespace Chaosfunc.Tests.AddIn
             var form = Open("CHAOSFUNC CREATE", Create);
             Choose(form, "T", "A02", "K", "A", "CEN");
             _addIn.SetText(form, "TextBox_Beskrivning", "Central norr");
-            Assert.Equal("AB.123+T.A02=K.A.CEN.XXX", Text(form, "Label_Komponentnamn"));
+            Assert.Equal("AB.123+T.A02=K.A.CEN.XXX", _addIn.Text(form, "Label_Komponentnamn"));
 
             var output = Place(form, 1000, 2000, 1010, 2020);
 
@@ -61,8 +59,8 @@ namespace Chaosfunc.Tests.AddIn
             int components = Count();
             var form = Open("CHAOSFUNC COPY", Copy);
             Choose(form, "T", "A01", "K", "B", "BEL");
-            Select(form, "ComboBox_Komponent", "002");
-            Assert.Equal("AB.123+T.A01=K.B.BEL.002", Text(form, "Label_Komponentnamn"));
+            _addIn.Select(form, "ComboBox_Komponent", "002");
+            Assert.Equal("AB.123+T.A01=K.B.BEL.002", _addIn.Text(form, "Label_Komponentnamn"));
 
             var output = Place(form, 1000, 2000, 1010, 2020);
 
@@ -79,8 +77,8 @@ namespace Chaosfunc.Tests.AddIn
             var created = CreateNote(1000, 2000, 1010, 2020, "Före");
             var name = created.Metadata.KomponentNamn;
             _addIn.Keyin("CHAOSFUNC EDIT", "XY=1010,2020", "XY=1010,2020");
-            var form = WaitFor(Edit);
-            Assert.Equal("Före", Text(form, "TextBox_Beskrivning"));
+            var form = _addIn.WaitForForm<Form>(Edit);
+            Assert.Equal("Före", _addIn.Text(form, "TextBox_Beskrivning"));
             _addIn.SetText(form, "TextBox_Beskrivning", "Efter");
             FlagLines(form, null, "Beskrivning");
 
@@ -89,7 +87,7 @@ namespace Chaosfunc.Tests.AddIn
 
             Assert.Contains($"Note level=Komponent text=\"{name}\\nEfter\" points=(1010,2020,0) ChaosInfo{{Komponentnamn={name}, ObjektID=1, KomponentID={created.Id}, Justering=Left, Format=All, Metadata=[Beskrivning]}}", output);
             Assert.Contains($"[Info] Komponenten {name} uppdaterad", output);
-            Assert.Equal("Efter", Find(created).Metadata.Beskrivning);
+            Assert.Equal("Efter", _addIn.Find(created.Id).Metadata.Beskrivning);
         }
 
         [Fact]
@@ -99,22 +97,22 @@ namespace Chaosfunc.Tests.AddIn
             var form = Open("CHAOSFUNC CREATE", Create);
             Choose(form, "T", "A02", "K", "B", "BEL");
             _addIn.SetText(form, "TextBox_Underlittra", "b");
-            Select(form, "ComboBox_Kommun", "Nacka");
+            _addIn.Select(form, "ComboBox_Kommun", "Nacka");
             _addIn.SetText(form, "TextBox_Beskrivning", "Förlaga");
             Place(form, 1000, 2000, 1010, 2020);
-            Close(form);
+            _addIn.Close(form);
 
             var output = _addIn.Keyin("CHAOSFUNC MATCH", "XY=1010,2020", "RESET");
 
             Assert.Contains("[Info] Värden hämtade från komponenten AB.123+T.A02=K.B.BEL.", output);
-            form = WaitFor(Create);
+            form = _addIn.WaitForForm<Form>(Create);
             foreach (var selected in new[] { "ComboBox_Omrade=T ", "ComboBox_Placering=A02 ", "ComboBox_TeknisktSystem=K ", "ComboBox_TeknisktSystemDel=B ", "ComboBox_Komponentbeteckning=BEL ", "ComboBox_Kommun=Nacka" })
-                Assert.StartsWith(selected.Split('=')[1], Text(form, selected.Split('=')[0]));
-            Assert.Equal("b", Text(form, "TextBox_Underlittra"));
-            Assert.Equal("Förlaga", Text(form, "TextBox_Beskrivning"));
+                Assert.StartsWith(selected.Split('=')[1], _addIn.Text(form, selected.Split('=')[0]));
+            Assert.Equal("b", _addIn.Text(form, "TextBox_Underlittra"));
+            Assert.Equal("Förlaga", _addIn.Text(form, "TextBox_Beskrivning"));
             Assert.True(_addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked));
-            Assert.Equal("AB.123+T.A02=K.B.BEL.XXX.b", Text(form, "Label_Komponentnamn"));
-            Close(form);
+            Assert.Equal("AB.123+T.A02=K.B.BEL.XXX.b", _addIn.Text(form, "Label_Komponentnamn"));
+            _addIn.Close(form);
         }
 
         // ---- Rules and error paths ----
@@ -131,11 +129,11 @@ namespace Chaosfunc.Tests.AddIn
             Assert.Contains("[Host] No active tool", _addIn.Keyin("XY=1000,2000"));
 
             Choose(form, "T", "A02", "K", "A", "CEN");
-            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = false);
+            _addIn.Set(form, "CheckBox_AutoNummer", false);
             output = Output(() => _addIn.Click(form, "Button_Ok"));
             Assert.Contains("[Warning] Välj nummer. Ingen komponent skapas.", output);
 
-            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = true);
+            _addIn.Set(form, "CheckBox_AutoNummer", true);
             try
             {
                 _addIn.Keyin("CHAOSFUNC READONLY ON");
@@ -154,11 +152,11 @@ namespace Chaosfunc.Tests.AddIn
             {
                 _addIn.Keyin("CHAOSFUNC READONLY OFF");
             }
-            Close(form);
+            _addIn.Close(form);
 
             form = Open("CHAOSFUNC COPY", Copy);
             output = Output(() => _addIn.Click(form, "Button_Ok"));
-            Close(form);
+            _addIn.Close(form);
             Assert.Contains("[Warning] Välj komponent att kopiera. Ingen komponent skapas.", output);
             Assert.Empty(_addIn.Host.Elements);
             Assert.Equal(components, Count());
@@ -170,9 +168,9 @@ namespace Chaosfunc.Tests.AddIn
             Start();
             var form = Open("CHAOSFUNC CREATE", Create);
             Choose(form, "T", "A02", "K", "A", "CEN");
-            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = false);
+            _addIn.Set(form, "CheckBox_AutoNummer", false);
             _addIn.SetText(form, "TextBox_Nummer", "090");
-            Assert.Equal("AB.123+T.A02=K.A.CEN.090", Text(form, "Label_Komponentnamn"));
+            Assert.Equal("AB.123+T.A02=K.A.CEN.090", _addIn.Text(form, "Label_Komponentnamn"));
             var output = Place(form, 1000, 2000, 1010, 2020);
             Assert.Contains("Note level=Komponent text=\"AB.123+T.A02=K.A.CEN.090\"", output);
             Assert.Equal("090", Find(output).Metadata.Nr);
@@ -185,10 +183,10 @@ namespace Chaosfunc.Tests.AddIn
             Assert.DoesNotContain("[Add]", output);
 
             // Location B01 allows only system S; the form offers all systems.
-            _addIn.Host.Invoke(() => AddInFixture.Control<CheckBox>(form, "CheckBox_AutoNummer").Checked = true);
+            _addIn.Set(form, "CheckBox_AutoNummer", true);
             Choose(form, "V", "B01", "K", "B", "BEL");
             output = Place(form, 1200, 2000, 1210, 2020);
-            Close(form);
+            _addIn.Close(form);
             Assert.Contains("(fnc CreateAsync)", output);
             Assert.DoesNotContain("[Add]", output);
             Assert.Equal(components, Count());
@@ -205,7 +203,7 @@ namespace Chaosfunc.Tests.AddIn
                 var form = Open("CHAOSFUNC CREATE", Create);
                 Choose(form, "T", "A02", "K", "B", "BEL");
                 _addIn.SetText(form, "TextBox_Underlittra", "a");
-                Select(form, "ComboBox_Kommun", "Stockholm");
+                _addIn.Select(form, "ComboBox_Kommun", "Stockholm");
                 _addIn.SetText(form, "TextBox_Beskrivning", "Rad ett");
                 FlagLines(form, "RadioButton_System", "Beskrivning", "Kommun", "Underlittra");
 
@@ -216,10 +214,10 @@ namespace Chaosfunc.Tests.AddIn
 
                 // The next component has none of the values: its lines stay blank.
                 _addIn.SetText(form, "TextBox_Underlittra", "");
-                Select(form, "ComboBox_Kommun", "*");
+                _addIn.Select(form, "ComboBox_Kommun", "*");
                 _addIn.SetText(form, "TextBox_Beskrivning", "");
                 output = Place(form, 1100, 2000, 1110, 2020);
-                Close(form);
+                _addIn.Close(form);
                 name = Regex.Match(output, @"Komponenten (\S+) skapad i Chaos").Groups[1].Value;
                 Assert.Contains($"text=\"{name.Substring(name.IndexOf('='))}\\n \\n \\n \"", output);
                 Assert.Null(Find(output).Metadata.Kommun);
@@ -236,9 +234,9 @@ namespace Chaosfunc.Tests.AddIn
             Start();
             var form = Open("CHAOSFUNC COPY", Copy);
             Choose(form, "T", "A01", "K", "B", "BEL");
-            Select(form, "ComboBox_Komponent", "001");
+            _addIn.Select(form, "ComboBox_Komponent", "001");
             Place(form, 1000, 2000, 1010, 2020);
-            Close(form);
+            _addIn.Close(form);
 
             var edit = _addIn.Keyin("CHAOSFUNC EDIT", "XY=1010,2020", "XY=1010,2020", "RESET");
             var match = _addIn.Keyin("CHAOSFUNC MATCH", "XY=1010,2020", "RESET");
@@ -268,26 +266,7 @@ namespace Chaosfunc.Tests.AddIn
         private Form Open(string keyin, string title)
         {
             _addIn.Keyin(keyin);
-            return WaitFor(title);
-        }
-
-        /// <summary>Waits until a form with the title is open and returns it.</summary>
-        private Form WaitFor(string title)
-        {
-            Form form = null;
-            Until(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title)) != null);
-            return form;
-        }
-
-        private void Until(Func<bool> condition)
-        {
-            var until = DateTime.Now.AddSeconds(15);
-            while (!_addIn.Host.Invoke(condition))
-            {
-                if (DateTime.Now > until)
-                    throw new TimeoutException();
-                Thread.Sleep(50);
-            }
+            return _addIn.WaitForForm<Form>(title);
         }
 
         private string Output(Action action)
@@ -297,31 +276,20 @@ namespace Chaosfunc.Tests.AddIn
             return _addIn.Output.Substring(mark);
         }
 
-        private string Text(Form form, string control) => _addIn.Host.Invoke(() => AddInFixture.Control<Control>(form, control).Text);
-
-        /// <summary>Selects the item of a combo box whose text starts with the given text.</summary>
-        private void Select(Form form, string comboBox, string text) => _addIn.Host.Invoke(() =>
-        {
-            var box = AddInFixture.Control<ComboBox>(form, comboBox);
-            box.SelectedIndex = box.Items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(i => i.StartsWith(text));
-        });
-
         /// <summary>Area, location, system, sub-system and type, as far as given.</summary>
         private void Choose(Form form, params string[] codes)
         {
             var boxes = new[] { "ComboBox_Omrade", "ComboBox_Placering", "ComboBox_TeknisktSystem", "ComboBox_TeknisktSystemDel", "ComboBox_Komponentbeteckning" };
             for (int i = 0; i < codes.Length; i++)
-                Select(form, boxes[i], codes[i] + " ");
+                _addIn.Select(form, boxes[i], codes[i] + " ");
         }
 
         /// <summary>The action button, then the component point and the note point; the tool is reset after.</summary>
         private string Place(Form form, double x1, double y1, double x2, double y2) => Output(() =>
         {
             _addIn.Click(form, "Button_Ok");
-            _addIn.Keyin(FormattableString.Invariant($"XY={x1},{y1}"), FormattableString.Invariant($"XY={x2},{y2}"), "RESET");
+            _addIn.Keyin(Xy(x1, y1), Xy(x2, y2), "RESET");
         });
-
-        private void Close(Form form) => _addIn.Host.Invoke(() => form.Close());
 
         /// <summary>A component T.A02=K.A.CEN with the description and its note, through the create form.</summary>
         private IComponent CreateNote(double x1, double y1, double x2, double y2, string beskrivning)
@@ -330,7 +298,7 @@ namespace Chaosfunc.Tests.AddIn
             Choose(form, "T", "A02", "K", "A", "CEN");
             _addIn.SetText(form, "TextBox_Beskrivning", beskrivning);
             var output = Place(form, x1, y1, x2, y2);
-            Close(form);
+            _addIn.Close(form);
             return Find(output);
         }
 
@@ -341,13 +309,13 @@ namespace Chaosfunc.Tests.AddIn
         private void FlagLines(Form form, string format, params string[] names)
         {
             var dialog = Task.Run(() => _addIn.Click(form, "Button_Flagga"));
-            var flags = WaitFor("Flaginställningar");
-            Until(() => AddInFixture.Control<Label>(flags, "Label_Justering").Text.Length > 0);
+            var flags = _addIn.WaitForForm<Form>("Flaginställningar");
+            _addIn.Until(() => AddInFixture.Control<Label>(flags, "Label_Justering").Text.Length > 0);
             foreach (var name in names)
             {
                 var add = Task.Run(() => _addIn.Click(flags, "Button_Add"));
-                var metadata = WaitFor("Välj Metadata");
-                Until(() => AddInFixture.Control<ListBox>(metadata, "ListBox_Metadata").Items.Contains(name));
+                var metadata = _addIn.WaitForForm<Form>("Välj Metadata");
+                _addIn.Until(() => AddInFixture.Control<ListBox>(metadata, "ListBox_Metadata").Items.Contains(name));
                 _addIn.Host.Invoke(() => AddInFixture.Control<ListBox>(metadata, "ListBox_Metadata").SelectedItem = name);
                 _addIn.Click(metadata, "Button_Ok");
                 Assert.True(add.Wait(15000));
@@ -360,13 +328,8 @@ namespace Chaosfunc.Tests.AddIn
 
         private int Count() => Task.Run(() => _addIn.Registry.Component.Components.GetAsync(Permission.Read, objectId: 1)).GetAwaiter().GetResult().Count();
 
-        private IComponent Find(int componentId) =>
-            Task.Run(() => _addIn.Registry.Component.Components.GetAsync(Permission.Read, objectId: 1, componentId: componentId)).GetAwaiter().GetResult().Single();
-
-        private IComponent Find(IComponent component) => Find(component.Id);
-
         /// <summary>The registry component whose id the output's last ChaosInfo names.</summary>
         private IComponent Find(string output) =>
-            Find(int.Parse(Regex.Matches(output, @"KomponentID=(\d+)").Cast<Match>().Last().Groups[1].Value));
+            _addIn.Find(int.Parse(Regex.Matches(output, @"KomponentID=(\d+)").Cast<Match>().Last().Groups[1].Value));
     }
 }

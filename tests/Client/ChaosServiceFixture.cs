@@ -23,12 +23,18 @@ namespace Chaosfunc.Tests.Client
 
         public ChaosServiceFixture()
         {
+            Server = Server.Start(FreePort(), Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "data.json"));
+            _chaos = new Lazy<ChaosClient>(() => Connect().GetAwaiter().GetResult());
+        }
+
+        /// <summary>A loopback port that nothing listens on.</summary>
+        public static int FreePort()
+        {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Server = Server.Start(port, Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "data.json"));
-            _chaos = new Lazy<ChaosClient>(() => Connect().GetAwaiter().GetResult());
+            return port;
         }
 
         public Server Server { get; }

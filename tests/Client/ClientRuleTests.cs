@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Bratenix.Chaos.Common.Enums;
 using Bratenix.Chaos.WebServices.Service.Api.Authentication;
@@ -99,11 +98,7 @@ namespace Chaosfunc.Tests.Client
         [Fact]
         public Task InitAsync_AgainstAnUnreachableService_FailsAfterItsRetries() => ChaosServiceFixture.Run(async () =>
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var chaos = new ChaosClient("http://127.0.0.1:" + port + "/", new DirectCredentialProvider("anna", "anna123"), 3);
+            var chaos = new ChaosClient("http://127.0.0.1:" + ChaosServiceFixture.FreePort() + "/", new DirectCredentialProvider("anna", "anna123"), 3);
 
             var ex = await Assert.ThrowsAsync<ClientInitializationException>(() => chaos.InitAsync());
             Assert.IsType<CircuitBreakerException>(ex.InnerException);

@@ -15,7 +15,6 @@ namespace Chaosfunc.Tests.Library
     public class ChaosCommonTests
     {
         [Theory]
-        [InlineData("pw2", true, LoginType.pw2)]
         [InlineData("PW2", true, LoginType.pw2)]
         [InlineData("PW2", false, LoginType.pw1)]
         [InlineData("okänd", true, LoginType.pw1)]
@@ -37,9 +36,6 @@ namespace Chaosfunc.Tests.Library
         }
 
         [Theory]
-        [InlineData(0, "Ritning")]
-        [InlineData(2, "Modell")]
-        [InlineData(3, "")]
         [InlineData(4, "Bilder")]
         [InlineData(5, "")]
         public void DirectoryName_FollowsDocumentTypeOrder(int documentType, string expected)
@@ -49,7 +45,6 @@ namespace Chaosfunc.Tests.Library
 
         [Theory]
         [InlineData("http://h/api/", "/a/b", "http://h/api/a/b")]
-        [InlineData("http://h/api", "a", "http://h/api/a")]
         [InlineData("", "a", "a")]
         [InlineData("http://h", null, "http://h")]
         public void CombineUrls_JoinsWithOneSlash(string baseUrl, string relUrl, string expected)

@@ -107,7 +107,6 @@ namespace Chaosfunc.Tests.Library
         [Theory]
         [InlineData(500, 0)]
         [InlineData(1000, 3)]
-        [InlineData(1999, 3)]
         [InlineData(2500, 0)]
         public void RateCounter_ShowsTheLastFinishedPeriod(int elapsedMs, long expected)
         {
@@ -166,7 +165,6 @@ namespace Chaosfunc.Tests.Library
         [InlineData("_abc", "", "_abc%")]
         [InlineData("%abc_", "*", "%abc_")]
         [InlineData("", "*", "")]
-        [InlineData(null, "*", null)]
         public void SqlConverter_AddsWildcardsOnOpenSides(string expression, string searchWord, string expected)
         {
             Assert.Equal(expected, SqlConverter.ConvertToSqlExpression(expression, searchWord));

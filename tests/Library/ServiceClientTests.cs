@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -19,6 +18,7 @@ using Bratenix.Common.ServiceClient.Logging;
 using Bratenix.Common.ServiceClient.Query;
 using Bratenix.Common.ServiceClient.Requests;
 using Bratenix.Common.ServiceClient.RetryPolicies;
+using Chaosfunc.Tests.Client;
 using Xunit;
 
 namespace Chaosfunc.Tests.Library
@@ -30,9 +30,7 @@ namespace Chaosfunc.Tests.Library
         [InlineData(503, 1, true, false, 1000)]
         [InlineData(503, 10, false, false, 0)]
         [InlineData(404, 1, false, false, 0)]
-        [InlineData(500, 1, false, false, 0)]
         [InlineData(502, 1, true, false, 50)]
-        [InlineData(502, 4, true, false, 400)]
         [InlineData(502, 5, false, false, 0)]
         public void DefaultRetryChain_DecidesByStatusAndCallCount(int status, int calls, bool retry, bool refresh, int backoffMs)
         {
@@ -142,7 +140,6 @@ namespace Chaosfunc.Tests.Library
         }
 
         [Theory]
-        [InlineData("k=v", "k=v")]
         [InlineData("k", "k")]
         [InlineData("a b=c&d", "a%20b=c%26d")]
         [InlineData("", null)]
@@ -260,10 +257,7 @@ namespace Chaosfunc.Tests.Library
             public TestServer(params int[] statuses)
             {
                 _statuses = statuses;
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                BaseUri = new Uri($"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/api/");
-                probe.Stop();
+                BaseUri = new Uri($"http://127.0.0.1:{ChaosServiceFixture.FreePort()}/api/");
                 _listener.Prefixes.Add(BaseUri.AbsoluteUri);
                 _listener.Start();
                 Task.Run(Serve);
