@@ -202,8 +202,7 @@ namespace MSCommon64
         /// </summary>
         public static bool IsWithinTolerance(this DPoint3d p, DPoint3d other, double tolerance)
         {
-            double dx = p.X - other.X, dy = p.Y - other.Y, dz = p.Z - other.Z;
-            return Math.Sqrt(dx * dx + dy * dy + dz * dz) <= tolerance;
+            return DistanceBetweenPoints(p, other) <= tolerance;
         }
 
         /// <summary>
@@ -211,8 +210,7 @@ namespace MSCommon64
         /// </summary>
         public static bool IsWithinToleranceXY(this DPoint3d p, DPoint3d other, double tolerance)
         {
-            double dx = p.X - other.X, dy = p.Y - other.Y;
-            return Math.Sqrt(dx * dx + dy * dy) <= tolerance;
+            return DistanceBetweenPoints(new DPoint3d(p.X, p.Y, 0), new DPoint3d(other.X, other.Y, 0)) <= tolerance;
         }
 
         /// <summary>
