@@ -133,6 +133,9 @@ namespace Chaosfunc.Tests.AddIn
                             "MainSystem: K SubSystem: B KomponentBeteckning: BEL No: 001 Underlittera:  LenBeteckning: 3 " +
                             "ObjectId: 1 ComponentId: 1 ", output);
             Assert.Contains("KomponentId: " + ComponentName + " (Dialog)", output);
+
+            // A malformed id: the registry refuses it, and the message names the id.
+            Assert.Contains("[Info] Kan inte hämta delarna för id: AB.123+T", _addIn.Keyin("CHAOSFUNC PARSEID AB.123+T"));
         }
 
         [Fact]

@@ -131,11 +131,16 @@ namespace Chaosfunc.Tests.Client
                 Lan = "AB", Object = "123", Placering = "TA01", MainSystem = "K", SubSystem = "B", KType = "BEL", No = "001"
             });
             Assert.Equal("AB.123+T.A01=K.B.BEL.001", id);
+            await Assert.ThrowsAsync<ClientException>(() => components.GetComponentIdStringAsync(new ComponentIdPartsParameters
+            {
+                Lan = "A.B", Object = "123", Placering = "TA01", MainSystem = "K", SubSystem = "B", KType = "BEL", No = "001"
+            }));
 
             var parts = await components.GetComponentIdPartsAsync(id);
             Assert.Equal(("AB", "123", "T", "A01", "K", "B", "BEL", "001"),
                 (parts.Lan, parts.Anlaggning, parts.Delomr, parts.AnlDel, parts.MainSystem, parts.SubSystem, parts.KomponentBeteckning, parts.No));
             Assert.Equal((1, 1, id), (parts.ObjectId, parts.ComponentId, parts.KomponentId));
+            await Assert.ThrowsAsync<ClientException>(() => components.GetComponentIdPartsAsync("AB.123+T"));
         });
 
         [Fact]

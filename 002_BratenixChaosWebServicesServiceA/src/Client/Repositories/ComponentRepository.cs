@@ -292,6 +292,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     ComponentIdStringRequest request = _requestFactory.CreateGetComponentIdStringRequest(parameters);
 
                     var response = await Context.ServiceClient.SendAsync(request, System.Threading.CancellationToken.None);
+                    if (!response.IsSuccessStatusCode) throw new ClientException(response.StatusCode, response.ReasonPhrase, response.Content);
 
                     // Read the data from response
                     using (Stream dtosstream = await response.Content.ReadAsStreamAsync())
@@ -321,6 +322,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     ComponentIdPartsRequest request = _requestFactory.CreateGetComponentIdPartsRequest(componentIdString);
 
                     var response = await Context.ServiceClient.SendAsync(request, System.Threading.CancellationToken.None);
+                    if (!response.IsSuccessStatusCode) throw new ClientException(response.StatusCode, response.ReasonPhrase, response.Content);
 
                     // Read the data from response
                     using (Stream dtosstream = await response.Content.ReadAsStreamAsync())
