@@ -58,6 +58,8 @@ namespace Chaosfunc.Tests.Library
             var paths = new List<string> { "content/styles/site.css", "content/Scripts/Jquery/myscript.js", "content/styles/views/home.less" };
             Assert.Equal("content", UrlHelper.FindCommonPath("/", paths));
             Assert.Equal("content/styles", UrlHelper.FindCommonPath("/", new List<string> { "content/styles/a.css", "content/styles/b.css" }));
+            Assert.Equal("", UrlHelper.FindCommonPath("/", new List<string> { "con/a/bb/c.css", "content/a.css" }));
+            Assert.Equal("content", UrlHelper.FindCommonPath("/", new List<string> { "content/style/abc.css", "content/styles/b.css" }));
             Assert.Equal("Växjö?a=1", UrlHelper.Base64DecodeString(UrlHelper.Base64EncodeString("Växjö?a=1")));
         }
 
@@ -90,6 +92,24 @@ namespace Chaosfunc.Tests.Library
 
             Assert.Equal(new[] { (4L, 10L), (8L, 10L), (10L, 10L), (10L, 10L), (5L, 10L) }, reported);
             Assert.Equal(5, stream.Position);
+        }
+
+        [Fact]
+        public void ProgressChunkStream_SeeksAndReadsWithinItsChunk()
+        {
+            var data = new byte[25];
+            for (int i = 0; i < data.Length; i++) data[i] = (byte)i;
+            var chunk = new ProgressChunkStream(new MemoryStream(data), 10, 5);
+            var buffer = new byte[20];
+
+            Assert.Equal(10, chunk.Read(buffer, 5, 20));
+            Assert.Equal(14, buffer[14]);
+            chunk.Next();
+            Assert.Equal(17, chunk.Seek(2, SeekOrigin.Begin));
+            Assert.Equal(20, chunk.Seek(3, SeekOrigin.Current));
+            Assert.Equal(5, chunk.Position);
+            Assert.Equal(5, chunk.Read(buffer, 0, 20));
+            Assert.Equal(20, buffer[0]);
         }
 
         [Fact]

@@ -187,21 +187,19 @@ namespace Bratenix.Chaos.Common
             switch (origin)
             {
                 case SeekOrigin.Begin:
-                    // These offsets assume chunk N starts at N * chunkSize in the inner stream,
-                    // e.g. chunk 2 of size 1000 with offset 10 seeks to 2010.
-                    chunkoffset = _chunk * _chunkSize + offset;
+                    // These offsets are relative to where the chunk starts in the inner stream,
+                    // e.g. a chunk starting at 2000 with offset 10 seeks to 2010.
+                    chunkoffset = _chunkStartPosition + offset;
                     break;
                 case SeekOrigin.Current:
-                    chunkoffset = _chunk * _chunkSize + _position + offset;
+                    chunkoffset = _chunkStartPosition + _position + offset;
                     break;
                 case SeekOrigin.End:
-                    chunkoffset = _chunk * _chunkSize + _chunkSize - offset;
+                    chunkoffset = _chunkStartPosition + _chunkSize + offset;
                     break;
             }
             long retVal = _innerStream.Seek(chunkoffset, SeekOrigin.Begin);
-            // The chunk position is set to the raw offset argument for every origin, not to the
-            // computed location.
-            _position = (int)offset;
+            _position = (int)(chunkoffset - _chunkStartPosition);
             return retVal;
         }
 
@@ -212,9 +210,9 @@ namespace Bratenix.Chaos.Common
 
         public override int Read(byte[] buffer, int offset, int count)
         {
-            // The buffer offset is subtracted from the remaining room, e.g. chunk 100, position
-            // 40, offset 10 allows at most 50 bytes.
-            int charsToHit = _chunkSize - _position - offset;
+            // At most the room left in the chunk is read, e.g. chunk 100, position 40 allows at
+            // most 60 bytes.
+            int charsToHit = _chunkSize - _position;
             int charsToRead = charsToHit < count ? charsToHit : count;
             int retVal = _innerStream.Read(buffer, offset, charsToRead);
             _position += retVal;
@@ -249,9 +247,9 @@ namespace Bratenix.Chaos.Common
         {
             get
             {
-                // Length is what remains from the inner stream's current position, capped at the
-                // chunk size, so it shrinks as the chunk is read.
-                long lengthleft = (_innerStream.Length - _innerStream.Position);
+                // Length is what remains from the chunk start, capped at the chunk size, so it
+                // stays the same as the chunk is read.
+                long lengthleft = (_innerStream.Length - _chunkStartPosition);
                 long chunklength = lengthleft > _chunkSize ? _chunkSize : lengthleft;
                 return chunklength;
             }

@@ -40,13 +40,13 @@ namespace Bratenix.Chaos.Common
 
             foreach (string PathSegment in SeperatedPath.AsEnumerable())
             {
-                // StartsWith is a plain prefix test, so "con" matches both "content" and
-                // "contact"; the comparison is culture-sensitive.
-                if (CommonPath.Length == 0 && Paths.All(str => str.StartsWith(PathSegment)))
+                // A separator is appended on both sides so only whole segments match ("con" does not
+                // match "content"); the comparison is culture-sensitive.
+                if (CommonPath.Length == 0 && Paths.All(str => (str + Separator).StartsWith(PathSegment + Separator)))
                 {
                     CommonPath = PathSegment;
                 }
-                else if (Paths.All(str => str.StartsWith(CommonPath + Separator + PathSegment)))
+                else if (Paths.All(str => (str + Separator).StartsWith(CommonPath + Separator + PathSegment + Separator)))
                 {
                     CommonPath = CommonPath + Separator + PathSegment;
                 }
