@@ -12,7 +12,6 @@ using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Common;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace ChaosService
 {
@@ -334,14 +333,8 @@ namespace ChaosService
                 .Where(e => e.Lan == null || Eq(e.Lan, c.Q("lan")))
                 .Select(e => new ValueListEntryDto(e.Name, e.Description)).ToList();
 
-        /// <summary>DataType is written under "datatyp" too: the client binds it by that constructor parameter name.</summary>
-        JArray MetadataDefinitions(Call c) =>
-            new JArray(data.MetadataDefinitions.Where(d => Eq(d.Tag, c.Q("tag"))).Select(d =>
-            {
-                var json = JObject.FromObject(d, ContractSerializer.DefaultSerializer);
-                json["datatyp"] = (int)d.DataType;
-                return json;
-            }));
+        List<ComponentMetadataDefinitionDto> MetadataDefinitions(Call c) =>
+            data.MetadataDefinitions.Where(d => Eq(d.Tag, c.Q("tag"))).ToList();
 
         List<ValueListEntryDto> MetadataValues(Call c) =>
             data.MetadataValueLists.Where(p => Eq(p.Key, c.Q("tag"))).SelectMany(p => p.Value)

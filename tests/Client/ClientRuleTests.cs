@@ -1,5 +1,7 @@
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using Bratenix.Chaos.Common.Enums;
 using Bratenix.Chaos.WebServices.Service.Api.Authentication;
@@ -8,7 +10,11 @@ using Bratenix.Chaos.WebServices.Service.Api.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Common.Result;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
+using Bratenix.Chaos.WebServices.Service.Contract.Serialization;
+using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
+using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data;
 using Bratenix.Common.CircuitBreakers;
+using Newtonsoft.Json.Converters;
 using Xunit;
 using ChaosClient = Bratenix.Chaos.WebServices.Service.Api.Chaos;
 
@@ -82,6 +88,31 @@ namespace Chaosfunc.Tests.Client
             ex = Assert.Throws<ClientException>(() => c.Save());
             Assert.Equal(ResultReason.ValueNotInForcedValueList, ex.Error.Reason);
         });
+
+        [Fact]
+        public void ContractDtos_PassTheDataContractSerializer_AndCreateAppliesTheGivenConverters()
+        {
+            T RoundTrip<T>(T dto)
+            {
+                var serializer = new DataContractSerializer(typeof(T));
+                var stream = new MemoryStream();
+                serializer.WriteObject(stream, dto);
+                stream.Position = 0;
+                return (T)serializer.ReadObject(stream);
+            }
+
+            var obj = RoundTrip(new ComponentObjectDto(1) { Flags = ComponentObjectFlagsDto.AlfaNo | ComponentObjectFlagsDto.ConstructionId });
+            Assert.Equal(ComponentObjectFlagsDto.AlfaNo | ComponentObjectFlagsDto.ConstructionId, obj.Flags);
+            var def = RoundTrip(new ComponentMetadataDefinitionDto("Driftomrade", "Driftområde", ComponentMetadataDataTypeDto.String, 20, 0, ComponentMetadataFlagsDto.ForcedValueList));
+            Assert.Equal(("Driftomrade", ComponentMetadataDataTypeDto.String, ComponentMetadataFlagsDto.ForcedValueList), (def.Tag, def.DataType, def.Flags));
+            var c = RoundTrip(new ComponentDto(1, 1, null, null, new[] { new ProjectDocumentDto(null, "dok", "P1", "belysning.dgn", "dgn") },
+                new[] { new ComponentAttributeDto(null, "Effekt", "W", "150") }, new[] { new ComponentLinkDto(null, "Manual", "https://docs.example/bel.pdf") }));
+            Assert.Equal(("belysning.dgn", "150", "Manual"), (Assert.Single(c.Documents).Name, Assert.Single(c.Attributes).Value, Assert.Single(c.Links).LinkName));
+
+            var json = new StringWriter();
+            ContractSerializer.Create(new StringEnumConverter()).Serialize(json, ComponentMetadataDataTypeDto.Date);
+            Assert.Equal("\"Date\"", json.ToString());
+        }
 
         [Fact]
         public Task Unauthorized_OnTheLastAttemptIsReturned_AndTheRenewedTokenServesTheNextCall() => ChaosServiceFixture.Run(async () =>

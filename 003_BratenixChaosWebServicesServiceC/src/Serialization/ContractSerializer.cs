@@ -23,6 +23,8 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Serialization
         public static JsonSerializer Create(params JsonConverter[] converters)
         {
             JsonSerializerSettings settings = NJson.CreateDefaultSettings();
+            foreach (JsonConverter converter in converters ?? new JsonConverter[0])
+                settings.Converters.Add(converter);
 
             JsonSerializer serializer = JsonSerializer.Create(settings);
             return serializer;

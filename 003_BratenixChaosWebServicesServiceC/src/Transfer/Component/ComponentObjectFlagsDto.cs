@@ -10,8 +10,8 @@
     [Flags]
     public enum ComponentObjectFlagsDto
     {
-      AlfaNo         = 0b001,
-      SubComponents  = 0b010,
-      ConstructionId = 0b100
+      [EnumMember] AlfaNo         = 0b001,
+      [EnumMember] SubComponents  = 0b010,
+      [EnumMember] ConstructionId = 0b100
     }
   }

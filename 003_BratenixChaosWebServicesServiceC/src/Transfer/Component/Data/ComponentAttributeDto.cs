@@ -19,10 +19,10 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
         /// <param name="value"></param>
         public ComponentAttributeDto(ComponentDto parent, string attributeName, string unit, string value)
         {
-            // These properties are get-only and only this constructor sets them; there is no
-            // parameterless constructor. Parent points back to the owning component, whose
-            // Attributes list can hold this object, so serializing one from the other can form a
-            // reference cycle.
+            // These properties have private setters (for the data-contract serializer) and only
+            // this constructor sets them in code; there is no parameterless constructor. Parent
+            // points back to the owning component, whose Attributes list can hold this object, so
+            // serializing one from the other can form a reference cycle.
             this.Parent = parent;
             this.AttributeName = attributeName;
             this.Unit = unit;
@@ -34,27 +34,27 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
         /// </summary>
         [DataMember]
         [JsonProperty]
-        public ComponentDto Parent { get; }
+        public ComponentDto Parent { get; private set; }
 
         /// <summary>
         /// Gets the atribute name
         /// </summary>
         [DataMember]
         [JsonProperty]
-        public string AttributeName { get; }
+        public string AttributeName { get; private set; }
 
         /// <summary>
         /// Gets the unit
         /// </summary>
         [DataMember]
         [JsonProperty]
-        public string Unit { get; }
+        public string Unit { get; private set; }
         
         /// <summary>
         /// Gets the value
         /// </summary>
         [DataMember]
         [JsonProperty]
-        public string Value { get; }
+        public string Value { get; private set; }
     }
 }

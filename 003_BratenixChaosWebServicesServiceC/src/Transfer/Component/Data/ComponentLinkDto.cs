@@ -5,7 +5,8 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
 {
 	/// <summary>
 	/// Only members marked with both attributes are written, because the JSON side is opt-in. All
-	/// properties are get-only and set once by the constructor.
+	/// properties have private setters, for the data-contract serializer, and are set once by the
+	/// constructor.
 	/// </summary>
 	[DataContract]
 	[JsonObject(MemberSerialization = MemberSerialization.OptIn)]
@@ -24,14 +25,14 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
 
 		[DataMember]
 		[JsonProperty]
-		public ComponentDto Parent { get; }
+		public ComponentDto Parent { get; private set; }
 
 		[DataMember]
 		[JsonProperty]
-		public string LinkName { get; }
+		public string LinkName { get; private set; }
 
 		[DataMember]
 	    [JsonProperty]
-		public string Url { get; }
+		public string Url { get; private set; }
 	}
 }

@@ -9,11 +9,11 @@
     [DataContract]
     public enum ComponentMetadataDataTypeDto
     {
-      Integer  = 0,
-      Double   = 1,
-      String   = 2,
-      DateTime = 3,
-      Date     = 4,
-      Time     = 5
+      [EnumMember] Integer  = 0,
+      [EnumMember] Double   = 1,
+      [EnumMember] String   = 2,
+      [EnumMember] DateTime = 3,
+      [EnumMember] Date     = 4,
+      [EnumMember] Time     = 5
     }
   }

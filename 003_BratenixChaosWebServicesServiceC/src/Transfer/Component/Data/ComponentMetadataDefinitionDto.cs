@@ -11,15 +11,15 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
 	public class ComponentMetadataDefinitionDto
 	{
 		/// <summary>
-		/// The datatyp and maxlen parameters land in DataType and MaxLen. Keep the names in step if
+		/// The dataType and maxlen parameters land in DataType and MaxLen. Keep the names in step if
 		/// deserialization goes through this constructor.
 		/// </summary>
-		public ComponentMetadataDefinitionDto(string tag, string displayName, ComponentMetadataDataTypeDto datatyp,
+		public ComponentMetadataDefinitionDto(string tag, string displayName, ComponentMetadataDataTypeDto dataType,
 			int? maxlen, int readOnly, ComponentMetadataFlagsDto flags)
 		{
 			Tag = tag;
 			DisplayName = displayName;
-			DataType = datatyp;
+			DataType = dataType;
 			MaxLen = maxlen;
 			ReadOnly = readOnly;
 			Flags = flags;
@@ -27,33 +27,33 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
 
 		[DataMember]
 		[JsonProperty]
-		public string Tag { get; }
+		public string Tag { get; private set; }
 
 		[DataMember]
 		[JsonProperty]
-		public string DisplayName { get; }
+		public string DisplayName { get; private set; }
 
 		[DataMember]
 		[JsonProperty]
-		public ComponentMetadataDataTypeDto DataType { get; }
+		public ComponentMetadataDataTypeDto DataType { get; private set; }
 
 		/// <summary>
 		/// Nullable, so a definition can carry no length at all rather than zero.
 		/// </summary>
 		[DataMember]
 		[JsonProperty]
-		public int? MaxLen { get; }
+		public int? MaxLen { get; private set; }
 
 		/// <summary>
 		/// An int, not a bool, so any integer value passes through unchanged.
 		/// </summary>
 		[DataMember]
 		[JsonProperty]
-		public int ReadOnly { get; }
+		public int ReadOnly { get; private set; }
 
 		[DataMember]
 		[JsonProperty]
-		public ComponentMetadataFlagsDto Flags { get; }
+		public ComponentMetadataFlagsDto Flags { get; private set; }
 
 	}
 }

@@ -8,8 +8,8 @@
     [DataContract]
     public enum ComponentMetadataFlagsDto
     {
-      NoValueList        = 0,
-      NonForcedValueList = 0b001,
-      ForcedValueList    = 0b010
+      [EnumMember] NoValueList        = 0,
+      [EnumMember] NonForcedValueList = 0b001,
+      [EnumMember] ForcedValueList    = 0b010
     }
   }

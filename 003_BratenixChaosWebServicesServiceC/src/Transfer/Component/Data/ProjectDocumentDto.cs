@@ -4,21 +4,21 @@ using Newtonsoft.Json;
 namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
 {
     /// <summary>
-    /// Mixes a get-only Parent with settable string properties.
+    /// Mixes a privately set Parent with settable string properties.
     /// </summary>
     [DataContract]
     [JsonObject(MemberSerialization = MemberSerialization.OptIn)]
     public class ProjectDocumentDto
     {
         /// <summary>
-        /// Used when deserializing. Parent then stays null because it has no setter.
+        /// Used when deserializing. Parent then stays null unless the data carries one.
         /// </summary>
         public ProjectDocumentDto()
         {
         }
 
         /// <summary>
-        /// This is the only path that assigns Parent.
+        /// This is the only path in code that assigns Parent.
         /// </summary>
         public ProjectDocumentDto(ComponentDto parent, string databaseName, string project, string name, string fileType)
         {
@@ -31,7 +31,7 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data
 
         [DataMember]
         [JsonProperty]
-        public ComponentDto Parent { get; }
+        public ComponentDto Parent { get; private set; }
 
         [DataMember]
         [JsonProperty]
