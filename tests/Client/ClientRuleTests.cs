@@ -11,6 +11,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Model.Common.Result;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
 using Bratenix.Chaos.WebServices.Service.Contract.Serialization;
+using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Common;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component.Data;
 using Bratenix.Common.CircuitBreakers;
@@ -108,6 +109,8 @@ namespace Chaosfunc.Tests.Client
             var c = RoundTrip(new ComponentDto(1, 1, null, null, new[] { new ProjectDocumentDto(null, "dok", "P1", "belysning.dgn", "dgn") },
                 new[] { new ComponentAttributeDto(null, "Effekt", "W", "150") }, new[] { new ComponentLinkDto(null, "Manual", "https://docs.example/bel.pdf") }));
             Assert.Equal(("belysning.dgn", "150", "Manual"), (Assert.Single(c.Documents).Name, Assert.Single(c.Attributes).Value, Assert.Single(c.Links).LinkName));
+            var error = RoundTrip(new ErrorDto(Bratenix.Chaos.Common.Result.ResultReason.ValueNotInForcedValueList, "Värdet finns inte i listan"));
+            Assert.Equal(Bratenix.Chaos.Common.Result.ResultReason.ValueNotInForcedValueList, error.Reason);
 
             var json = new StringWriter();
             ContractSerializer.Create(new StringEnumConverter()).Serialize(json, ComponentMetadataDataTypeDto.Date);

@@ -10,26 +10,26 @@ namespace Bratenix.Chaos.Common.Result
     [DefaultValue(Unknown)]
     public enum ResultReason : ushort
     {
-        Unknown = 0,
+        [EnumMember] Unknown = 0,
 
-        Connection = 1,
+        [EnumMember] Connection = 1,
 
-        BadRequest = 2,
+        [EnumMember] BadRequest = 2,
 
-        ComponentNumberEmpty = 3,
+        [EnumMember] ComponentNumberEmpty = 3,
 
-        ComponentNumberInvalidLength = 4,
+        [EnumMember] ComponentNumberInvalidLength = 4,
 
-        MissingRequiredParameter = 5,
+        [EnumMember] MissingRequiredParameter = 5,
 
-        InvalidResolver = 6,
+        [EnumMember] InvalidResolver = 6,
 
-        InvalidMetadataDataType = 7,
+        [EnumMember] InvalidMetadataDataType = 7,
 
-        ValueNotInForcedValueList = 8,
+        [EnumMember] ValueNotInForcedValueList = 8,
 
-        MetadataValueExceedsMaxLen = 9,
+        [EnumMember] MetadataValueExceedsMaxLen = 9,
 
-        MetadataValueIsReadonly = 10
+        [EnumMember] MetadataValueIsReadonly = 10
     }
 }
