@@ -171,8 +171,8 @@ namespace ChaosService
             string access = Guid.NewGuid().ToString("N"), refresh = Guid.NewGuid().ToString("N");
             tokens[access] = new Session { User = user, Expires = DateTime.UtcNow.AddMinutes(data.TokenMinutes) };
             refreshTokens[refresh] = user;
-            // expires_in is in minutes: that is how the client reads it.
-            var body = new JObject { ["access_token"] = access, ["token_type"] = "Bearer", ["expires_in"] = data.TokenMinutes, ["refresh_token"] = refresh };
+            // expires_in is in seconds, as OAuth2 gives it.
+            var body = new JObject { ["access_token"] = access, ["token_type"] = "Bearer", ["expires_in"] = data.TokenMinutes * 60, ["refresh_token"] = refresh };
             return new Reply(200, body.ToString(Formatting.None));
         }
 

@@ -12,6 +12,7 @@ using Bratenix.Common.Counters;
 using Bratenix.Common.Logging;
 using Bratenix.Common.Logging.Dispatchers;
 using Bratenix.Common.ServiceClient.Authentication;
+using Bratenix.Common.ServiceClient.Authentication.OAuth2;
 using Bratenix.Common.ServiceClient.CircuitBreakers;
 using Bratenix.Common.ServiceClient.Clients;
 using Bratenix.Common.ServiceClient.Logging;
@@ -53,7 +54,7 @@ namespace Chaosfunc.Tests.Library
         }
 
         [Fact]
-        public async Task HttpServiceClient_RetriesThroughTheBreakerUntilTheServiceAnswers()
+        public async Task HttpServiceClient_RetriesThroughTheBreakerUntilTheServiceAnswers_AndGetReportsAnErrorStatus()
         {
             using (var server = new TestServer(503, 200))
             using (var client = new HttpServiceClient(server.BaseUri, new NoAuthentication(), NewBreaker(), null))
@@ -66,6 +67,28 @@ namespace Chaosfunc.Tests.Library
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 Assert.Equal("GET /api/items/7?take=5", await response.Content.ReadAsStringAsync());
                 Assert.Equal(2, server.Requests);
+            }
+
+            using (var server = new TestServer(404))
+            using (var client = new HttpServiceClient(server.BaseUri, new NoAuthentication(), NewBreaker(), null))
+            {
+                await Assert.ThrowsAsync<HttpRequestException>(() => client.GetAsync<object>(new Uri("items/8", UriKind.Relative)));
+            }
+        }
+
+        [Theory]
+        [InlineData(60, 2)]
+        [InlineData(3600, 1)]
+        public async Task OAuth2Authentication_KeepsATokenForItsLifetimeInSeconds(int expiresIn, int tokenRequests)
+        {
+            // A one-minute token is inside the two-minute margin, so the next call fetches a new one.
+            using (var server = new TestServer(200) { Body = "{\"access_token\":\"a\",\"expires_in\":" + expiresIn + "}" })
+            {
+                var authentication = new OAuth2Authentication(new Uri(server.BaseUri, "token"), new NetworkCredential("anna", "anna123"), null);
+
+                Assert.Equal("a", (await authentication.GetTokenAsync()).Parameter);
+                Assert.Equal("a", (await authentication.GetTokenAsync()).Parameter);
+                Assert.Equal(tokenRequests, server.Requests);
             }
         }
 
@@ -141,6 +164,7 @@ namespace Chaosfunc.Tests.Library
 
         [Theory]
         [InlineData("k", "k")]
+        [InlineData("k=", "k")]
         [InlineData("a b=c&d", "a%20b=c%26d")]
         [InlineData("", null)]
         [InlineData("a=b=c", "fel")]
@@ -246,13 +270,14 @@ namespace Chaosfunc.Tests.Library
 
         /// <summary>
         /// HttpListener on a free loopback port; answers with the given statuses in turn (the last
-        /// repeats), 503 with Retry-After 0, and echoes method and path as the body.
+        /// repeats), 503 with Retry-After 0, and Body, or else method and path, as the body.
         /// </summary>
         private class TestServer : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
             private readonly int[] _statuses;
             public int Requests;
+            public string Body;
 
             public TestServer(params int[] statuses)
             {
@@ -275,7 +300,7 @@ namespace Chaosfunc.Tests.Library
                     var status = _statuses[Math.Min(Interlocked.Increment(ref Requests), _statuses.Length) - 1];
                     context.Response.StatusCode = status;
                     if (status == 503) context.Response.AddHeader("Retry-After", "0");
-                    var body = Encoding.UTF8.GetBytes(context.Request.HttpMethod + " " + context.Request.RawUrl);
+                    var body = Encoding.UTF8.GetBytes(Body ?? context.Request.HttpMethod + " " + context.Request.RawUrl);
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 }

@@ -244,6 +244,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                 else
                 {
                     Trip();
+                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
             }
 
@@ -350,6 +351,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                 else
                 {
                     Trip();
+                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
             }
 

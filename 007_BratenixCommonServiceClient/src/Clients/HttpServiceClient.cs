@@ -92,9 +92,9 @@ namespace Bratenix.Common.ServiceClient.Clients
         {
             var requestUri = uri.IsAbsoluteUri ? uri : new Uri(BaseUri, uri);
             var response = await CircuitBreaker.SendAsync(this, () => new HttpRequestMessage(HttpMethod.Get, requestUri), CancellationToken.None, _log);
-            // The status is not checked here; a non-success response returned after retries are
-            // exhausted is still read as T, and reading fails if the body is not a supported
-            // format.
+            // A non-success response returned after retries are exhausted throws
+            // HttpRequestException instead of being read as T.
+            response.EnsureSuccessStatusCode();
             return await response.Content.ReadAsAsync<T>();
         }
 

@@ -73,11 +73,11 @@ namespace Bratenix.Common.ServiceClient.Logging
         }
         public ServiceClientLogContext ForSource(string source)
         {
-            // The child uses a null user name, so its requests are logged without UserName.
+            // The child keeps the user name, so its requests are logged with UserName.
             return new ServiceClientLogContext(
                 Log,
                 string.IsNullOrEmpty(Source) ? source : Source + "->" + source,
-                null);
+                _userName);
         }
         public ServiceClientLogContext ForSource<TSource>(TSource source)
         {

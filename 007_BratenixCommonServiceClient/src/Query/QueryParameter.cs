@@ -28,11 +28,11 @@ namespace Bratenix.Common.ServiceClient.Query
             // With no '=', the whole string is a key-only parameter.
             if (!paramString.Contains("="))
                 return new QueryParameter(paramString, null);
-            // Empty entries are dropped, so "a=" and "=a" both become a key-only parameter named
-            // by the full string, '=' included.
+            // Empty entries are dropped, so "a=" becomes the key-only parameter "a", while "=a"
+            // stays a key-only parameter named by the full string, '=' included.
             var parts = paramString.Split(new[]{'='}, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length == 1)
-                return new QueryParameter(paramString, null);
+                return new QueryParameter(paramString.TrimEnd('='), null);
             if (parts.Length == 2)
                 return new QueryParameter(parts[0], parts[1]);
 

@@ -36,7 +36,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 
 		/// <summary>
 		/// Minutes before the stored expiry at which a token already counts as expired. With
-		/// ExpiresIn 60, the token is renewed on the first request after 58 minutes.
+		/// ExpiresIn 3600, the token is renewed on the first request after 58 minutes.
 		/// </summary>
 		private const int ExpiryMargin = 2;
 
@@ -252,10 +252,10 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 						AccessToken = tokenResponse.AccessToken;
 						RefreshToken = tokenResponse.RefreshToken;
 
-						// ExpiresIn is taken as minutes from local time, the same clock
-						// GetTokenAsync compares against. For example, ExpiresIn 30 at 10:00 gives
+						// ExpiresIn is taken as seconds from local time, the same clock
+						// GetTokenAsync compares against. For example, ExpiresIn 1800 at 10:00 gives
 						// an expiry of 10:30.
-						var expiry = DateTime.Now.AddMinutes(tokenResponse.ExpiresIn);
+						var expiry = DateTime.Now.AddSeconds(tokenResponse.ExpiresIn);
 						TokenExpiry = expiry;
 						_log?.Verbose(1206,
 							"Storing tokens. TokenExpires={TokenExpires},AccessToken={AccessToken},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
