@@ -213,6 +213,42 @@ namespace Chaosfunc.Tests.Library
             Assert.Equal(190, sum);
             Assert.InRange(threads.Count, 1, 2);
             Assert.False(threads.ContainsKey(Thread.CurrentThread.ManagedThreadId));
+
+            // Rounds in which a second thread queues at the same moment as this one on a fresh
+            // one-worker pool: every item runs on that single worker and no call fails.
+            FixedSizeThreadPool fresh = null;
+            int go = 0, waiting = 0, doubled = 0;
+            var workers = new ConcurrentDictionary<int, bool>();
+            var errors = new ConcurrentQueue<Exception>();
+            Action queue = () =>
+            {
+                try { fresh.QueueUserWorkItem(o => { workers[Thread.CurrentThread.ManagedThreadId] = true; Thread.Sleep(2); }, null); }
+                catch (Exception e) { errors.Enqueue(e); }
+            };
+            using (var ready = new SemaphoreSlim(0))
+            using (var queued = new SemaphoreSlim(0))
+            {
+                var other = new Thread(() =>
+                {
+                    for (int r = 1; r <= 100; r++) { ready.Wait(); Volatile.Write(ref waiting, r); while (Volatile.Read(ref go) != r) { } queue(); queued.Release(); }
+                });
+                other.Start();
+                for (int r = 1; r <= 100; r++)
+                {
+                    workers.Clear();
+                    fresh = new FixedSizeThreadPool(1, TimeSpan.FromMilliseconds(1));
+                    ready.Release();
+                    while (Volatile.Read(ref waiting) != r) { }
+                    Volatile.Write(ref go, r);
+                    queue();
+                    queued.Wait();
+                    try { fresh.Dispose(); } catch (Exception e) { errors.Enqueue(e); }
+                    if (workers.Count > 1) doubled++;
+                }
+                other.Join();
+            }
+            Assert.Empty(errors);
+            Assert.Equal(0, doubled);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace Bratenix.Common.Cache
         public TObject AddOrUpdate(TId id, Func<TObject> objectFactory)
         {
             // Removes an expired entry first, though AddOrUpdate below replaces it either way.
-            if (_cache.ContainsKey(id)) ValidateCachedItem(id, _cache[id]);
+            if (_cache.TryGetValue(id, out var old)) ValidateCachedItem(id, old);
 
             var res = _cache.AddOrUpdate(
                 id,
@@ -91,12 +91,12 @@ namespace Bratenix.Common.Cache
 
         public TObject Get(TId id)
         {
-            return ValidateCachedItem(id, _cache.ContainsKey(id) ? _cache[id] : null);
+            return ValidateCachedItem(id, _cache.TryGetValue(id, out var item) ? item : null);
         }
 
         public TObject GetOrAdd(TId id, Func<TObject> objectFactory)
         {
-            TObject item = _cache.ContainsKey(id) ? ValidateCachedItem(id, _cache[id]) : default(TObject);
+            TObject item = _cache.TryGetValue(id, out var cached) ? ValidateCachedItem(id, cached) : default(TObject);
             var res = item;
             // A cached null value counts as missing, so the factory runs again for it.
             if (item == null)

@@ -51,15 +51,14 @@ namespace Bratenix.Common.Cache
 
         public int Count<TObject>() where TObject : class
         {
-            return _lookup.ContainsKey(typeof(TObject)) ? _lookup[typeof(TObject)].Count : 0;
+            return _lookup.TryGetValue(typeof(TObject), out var dict) ? dict.Count : 0;
         }
 
         public TObject Get<TObject>(object id) where TObject : class
         {
-            if (!_lookup.ContainsKey(typeof(TObject))) return null;
-            if (!_lookup[typeof(TObject)].ContainsKey(id)) return null;
-            // Another thread may clear between these checks, which would make this indexer throw.
-            return (TObject)_lookup[typeof(TObject)][id];
+            if (!_lookup.TryGetValue(typeof(TObject), out var dict)) return null;
+            if (!dict.TryGetValue(id, out var obj)) return null;
+            return (TObject)obj;
         }
 
         public TObject GetOrAdd<TObject>(object id, Func<TObject> objectFactory) where TObject : class

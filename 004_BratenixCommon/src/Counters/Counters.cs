@@ -181,8 +181,7 @@ namespace Bratenix.Common.Counters
 		{
 			base.DoAdjustPeriod(now);
 			// Must run after the base rollover so the count matches the total just published.
-			Interlocked.Exchange(ref _count, _nextCount);
-			Interlocked.Exchange(ref _nextCount, 0);
+			Interlocked.Exchange(ref _count, Interlocked.Exchange(ref _nextCount, 0));
 		}
 	}
 
@@ -278,10 +277,12 @@ namespace Bratenix.Common.Counters
 		protected virtual void DoAdjustPeriod(DateTime now)
 		{
 			// If more than a whole period passed with no call, the missed period had nothing, so
-			// it publishes 0 and restarts at now.
+			// it publishes 0 and restarts at now. The pending value is taken and reset in one step,
+			// so updates landing meanwhile count in the new period.
+			var value = Interlocked.Exchange(ref _nextValue, 0);
 			if (now < _nextPeriod + _period)
 			{
-				base.Set(_nextValue);
+				base.Set(value);
 				_valuePeriod = _nextPeriod;
 				_nextPeriod += _period;
 			}
@@ -291,8 +292,6 @@ namespace Bratenix.Common.Counters
 				_valuePeriod = now;
 				_nextPeriod = now + _period;
 			}
-			// Updates landing between the publish and this reset are lost.
-			Interlocked.Exchange(ref _nextValue, 0);
 		}
 	}
 

@@ -14,6 +14,7 @@ namespace Bratenix.Common.Threading.Pool
 		private readonly int _concurrencyLevel;
 		private readonly ConcurrentQueue<WorkItem> _queue = new ConcurrentQueue<WorkItem>();
 		private Thread[] _threads;
+		private readonly object _startLock = new object();
 		private bool _shutdown;
 		private readonly TimeSpan _dispatchRest;
 
@@ -35,19 +36,22 @@ namespace Bratenix.Common.Threading.Pool
 		{
 			var item = new WorkItem(work, obj);
 			_queue.Enqueue(item);
-			// Not synchronized: two first callers at once can each create a thread array.
 			EnsureStarted();
 		}
 
 		private void EnsureStarted()
 		{
-			if (_threads == null)
+			// Under the lock, so two first callers at once start one thread array between them.
+			lock (_startLock)
 			{
-				_threads = new Thread[_concurrencyLevel];
-				for (int i = 0; i < _threads.Length; i++)
+				if (_threads == null)
 				{
-					_threads[i] = new Thread(DispatchLoop);
-					_threads[i].Start();
+					_threads = new Thread[_concurrencyLevel];
+					for (int i = 0; i < _threads.Length; i++)
+					{
+						_threads[i] = new Thread(DispatchLoop);
+						_threads[i].Start();
+					}
 				}
 			}
 		}
