@@ -11,7 +11,7 @@ namespace Bratenix.Common.Logging.Serilog {
         private readonly global::Serilog.Core.Logger _logger;
 
         /// <summary>
-        /// When level is Off, _logger stays null and every member treats that as "log nothing", so
+        /// When level is None, _logger stays null and every member treats that as "log nothing", so
         /// no file is ever opened.
         /// </summary>
         public RollingFileLogger(string path, string logFileName, LogLevel level) {
@@ -22,15 +22,16 @@ namespace Bratenix.Common.Logging.Serilog {
             string fullName = Path.Combine(path, logFileName);
 
             // Events go through a background queue; entries still queued are flushed only when
-            // this logger is disposed.
+            // this logger is disposed. At the size limit the log goes on in a new file, and the
+            // last 31 files are kept.
             _logger = new LoggerConfiguration()
                 .Level(level).WriteTo
-                .Async(a => a.File(fullName, rollingInterval: RollingInterval.Infinite, retainedFileCountLimit: 31, outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}", fileSizeLimitBytes: 1024 * 1024 * 1024))
+                .Async(a => a.File(fullName, rollingInterval: RollingInterval.Infinite, retainedFileCountLimit: 31, rollOnFileSizeLimit: true, outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}", fileSizeLimitBytes: 1024 * 1024 * 1024))
                 .CreateLogger();
         }
 
         public bool IsEnabled(LogLevel level) {
-            // Null-safe so a logger created with Off always reports disabled.
+            // Null-safe so a logger created with None always reports disabled.
             return _logger?.IsEnabled(level.AsSerilogLevel()) == true;
         }
 
@@ -39,7 +40,7 @@ namespace Bratenix.Common.Logging.Serilog {
                 return;
             }
 
-            // Levels without a case, such as Off, are dropped silently.
+            // Levels without a case, such as None, are dropped silently.
             switch (logEvent.LogLevel) {
                 case LogLevel.Debug:
                     _logger.DebugEvent(logEvent);

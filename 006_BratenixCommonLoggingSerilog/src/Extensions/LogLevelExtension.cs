@@ -5,7 +5,7 @@ namespace Bratenix.Common.Logging.Serilog.Extensions {
     public static class LogLevelExtension {
 
         /// <summary>
-        /// Fatal, Off and any unlisted value all map to Fatal.
+        /// Fatal, None and any unlisted value all map to Fatal.
         /// </summary>
         public static LogEventLevel AsSerilogLevel(this LogLevel level) {
             switch (level) {
@@ -25,8 +25,8 @@ namespace Bratenix.Common.Logging.Serilog.Extensions {
                     return LogEventLevel.Warning;
 
                 default:
-                    // For Off this means IsEnabled(Off) would ask about Fatal, but a logger built
-                    // with Off has no Serilog logger and returns false first.
+                    // For None this means IsEnabled(None) would ask about Fatal, but a logger built
+                    // with None has no Serilog logger and returns false first.
                     return LogEventLevel.Fatal;
             }
         }

@@ -5,7 +5,7 @@ namespace Bratenix.Common.Logging.Serilog.Extensions {
     public static class LoggerConfigurationExtension {
 
         /// <summary>
-        /// Maps the application level to Serilog's minimum level; Off or an unknown value leaves
+        /// Maps the application level to Serilog's minimum level; None or an unknown value leaves
         /// Serilog's default minimum.
         /// </summary>
         public static LoggerConfiguration Level(this LoggerConfiguration config, LogLevel level) {
@@ -28,7 +28,7 @@ namespace Bratenix.Common.Logging.Serilog.Extensions {
                 case LogLevel.Warning:
                     return config.MinimumLevel.Warning();
 
-                // The constructor never reaches this case with Off, because it returns before
+                // The constructor never reaches this case with None, because it returns before
                 // building the configuration.
                 default:
                     return config;
