@@ -21,7 +21,6 @@ using Bratenix.Common.ServiceClient.Authentication.Exceptions;
 using Bratenix.Common.ServiceClient.Authentication.OAuth2;
 using Bratenix.Common.ServiceClient.CircuitBreakers;
 using Bratenix.Common.ServiceClient.RetryPolicies;
-using Bratenix.Common.Threading;
 using Bratenix.Chaos.WebServices.Service.Contract.Serialization;
 using System.IO;
 using Newtonsoft.Json;
@@ -63,10 +62,10 @@ namespace Bratenix.Chaos.WebServices.Service.Api
 
         private bool _disposed = false;
         /// <summary>
-        /// No recursion is allowed, so initialization must not re-enter itself while holding the
-        /// write lock.
+        /// A semaphore rather than a thread-bound lock, since initialization awaits while holding
+        /// it and may resume on another thread. Initialization must not re-enter itself.
         /// </summary>
-        private readonly ReaderWriterLockSlim _initializationLock = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
+        private readonly SemaphoreSlim _initializationLock = new SemaphoreSlim(1, 1);
 
         /// <summary>
         /// Returns service address, optionally including the scheme and service path
@@ -117,8 +116,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
 
             _apiLogContext.Information(4000, "Client created. ThreadId={ThreadId}", Thread.CurrentThread.ManagedThreadId);
 
-            // Subscribes for the life of the process; Dispose never unsubscribes, so the handler
-            // keeps this instance reachable.
+            // Dispose unsubscribes again, so the handler keeps no disposed instance reachable.
             AppDomain.CurrentDomain.UnhandledException += LogUnhandledEvents;
         }
 
@@ -136,10 +134,9 @@ namespace Bratenix.Chaos.WebServices.Service.Api
         /// </summary>
         public async Task InitAsync()
         {
-            // Skips the work once initialized, or while this thread holds the write lock. Two
-            // threads can still both pass the flag check; the second waits for the lock and then
-            // runs initialization again.
-            if (!_initialized && !_initializationLock.IsWriteLockHeld) await InternalInitAsync();
+            // Skips the work once initialized. Two threads can still both pass the flag check; the
+            // second waits for the lock and then runs initialization again.
+            if (!_initialized) await InternalInitAsync();
         }
 
         /// <summary>
@@ -150,9 +147,9 @@ namespace Bratenix.Chaos.WebServices.Service.Api
         private async Task InternalInitAsync()
         {
             Exception ex;
+            await _initializationLock.WaitAsync();
             try
             {
-                using (DisposableLock.CreateWrite(_initializationLock))
                 using (var log = _apiLogContext?.ForMethod(nameof(InternalInitAsync)))
                 {
                     try
@@ -228,6 +225,10 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                 _apiLogContext?.Debug(4000, ex, "There was an error during initialization. ThreadId={ThreadId}",
                     Thread.CurrentThread.ManagedThreadId);
                 throw;
+            }
+            finally
+            {
+                _initializationLock.Release();
             }
         }
 
@@ -320,8 +321,8 @@ namespace Bratenix.Chaos.WebServices.Service.Api
         }
 
         /// <summary>
-        /// Like Login, but returns the server's result code. Both exception types map to
-        /// UserInfoFalse.
+        /// Like Login, but returns the server's result code, and Success for a null response as
+        /// Login does. Both exception types map to UserInfoFalse.
         /// </summary>
         public async Task<ChaosLoginResultEnum> Login2(string userName, SecureString password)
         {
@@ -343,7 +344,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         return serverResponse.ResultCode;
                 }
 
-                return serverResponse.ResultCode;
+                return ChaosLoginResultEnum.Success;
             }
             catch (NotLoggedInException e)
             {
@@ -507,8 +508,8 @@ namespace Bratenix.Chaos.WebServices.Service.Api
         }
 
         /// <summary>
-        /// Only logs and flushes the shared log. It frees no lock or HTTP resource, and repeated
-        /// calls do nothing.
+        /// Logs and flushes the shared log, unsubscribes from unhandled exceptions and frees the
+        /// initialization lock. It frees no HTTP resource, and repeated calls do nothing.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -519,6 +520,8 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             {
                 _apiLogContext.Information(4000, "Client disposed");
                 _apiLog.Value.Flush();
+                AppDomain.CurrentDomain.UnhandledException -= LogUnhandledEvents;
+                _initializationLock.Dispose();
             }
 
             _disposed = true;

@@ -1,11 +1,14 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Threading.Tasks;
 using Bratenix.Chaos.Common.Enums;
 using Bratenix.Chaos.WebServices.Service.Api.Authentication;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
+using Bratenix.Chaos.WebServices.Service.Api.Client.Extensions;
 using Bratenix.Chaos.WebServices.Service.Api.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Common.Result;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
@@ -88,6 +91,11 @@ namespace Chaosfunc.Tests.Client
             c.Metadata.Driftomrade = "Väst";
             ex = Assert.Throws<ClientException>(() => c.Save());
             Assert.Equal(ResultReason.ValueNotInForcedValueList, ex.Error.Reason);
+
+            // Two failed saves waited on together: both errors come out, not a normal return.
+            var both = Assert.Throws<AggregateException>(() => Task.WhenAll(Task.Run(() => c.Save()), Task.Run(() => c.Save())).WaitEx());
+            Assert.Equal(2, both.InnerExceptions.Count);
+            Assert.All(both.InnerExceptions, e => Assert.Equal(ResultReason.ValueNotInForcedValueList, Assert.IsType<ClientException>(e).Error.Reason));
         });
 
         [Fact]
@@ -134,9 +142,20 @@ namespace Chaosfunc.Tests.Client
         {
             var chaos = new ChaosClient("http://127.0.0.1:" + ChaosServiceFixture.FreePort() + "/", new DirectCredentialProvider("anna", "anna123"), 3);
 
-            var ex = await Assert.ThrowsAsync<ClientInitializationException>(() => chaos.InitAsync());
+            // Called from a thread of its own, as a program's main thread calls it.
+            Task first = null;
+            var caller = new Thread(() => first = chaos.InitAsync());
+            caller.Start();
+            caller.Join();
+
+            var ex = await Assert.ThrowsAsync<ClientInitializationException>(() => first);
             Assert.IsType<CircuitBreakerException>(ex.InnerException);
             Assert.Null(chaos.Component);
+
+            // Tried again, it fails the same way, and waits on nothing the first try left held.
+            var retry = Task.Run(() => chaos.InitAsync());
+            Assert.Same(retry, await Task.WhenAny(retry, Task.Delay(TimeSpan.FromSeconds(30))));
+            await Assert.ThrowsAsync<ClientInitializationException>(() => retry);
         });
     }
 }

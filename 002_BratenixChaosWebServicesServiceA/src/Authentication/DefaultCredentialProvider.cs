@@ -18,16 +18,18 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Authentication
 
         public ICredentials GetCredentials(CredentialsFetchReason reason = CredentialsFetchReason.NoCredentialsDefined)
         {
-            var getCredentialsForm = new GetCredentialsForm(reason);
-            // The dialog is modal and blocks until the user logs in, cancels or closes it.
-            if (getCredentialsForm.ShowDialog() == DialogResult.OK)
+            using (var getCredentialsForm = new GetCredentialsForm(reason))
             {
-                var securePassword = new SecureString();
-                Array.ForEach(getCredentialsForm.Password.ToCharArray(), securePassword.AppendChar);
-                // Read-only, so no later caller can append to the password handed out.
-                securePassword.MakeReadOnly();
+                // The dialog is modal and blocks until the user logs in, cancels or closes it.
+                if (getCredentialsForm.ShowDialog() == DialogResult.OK)
+                {
+                    var securePassword = new SecureString();
+                    Array.ForEach(getCredentialsForm.Password.ToCharArray(), securePassword.AppendChar);
+                    // Read-only, so no later caller can append to the password handed out.
+                    securePassword.MakeReadOnly();
 
-                return new Credentials(getCredentialsForm.Username, securePassword);
+                    return new Credentials(getCredentialsForm.Username, securePassword);
+                }
             }
 
             // Cancel or close yields null, which callers must treat as no credentials.

@@ -83,9 +83,10 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Extensions
         private static void HandleAggregateException(AggregateException ex)
         {
             var innerEx = ex.Flatten().InnerExceptions;
-            // With zero or several inner exceptions nothing is thrown and the wait simply returns.
+            // With zero or several inner exceptions the aggregate itself is thrown.
             if (innerEx != null && innerEx.Count == 1)
                 throw innerEx[0];
+            throw ex;
         }
     }
 }

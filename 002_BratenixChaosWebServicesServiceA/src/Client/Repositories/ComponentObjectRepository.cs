@@ -26,7 +26,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
         public ComponentObjectRepository(ApiClientContext context, ComponentObjectRequestFactory requestFactory) : base(context)
         {
             _requestFactory = requestFactory;
-            _apiLog = context.Log.ForSource(typeof(ComponentGroupRepository));
+            _apiLog = context.Log.ForSource(typeof(ComponentObjectRepository));
         }
         
         /// <summary>

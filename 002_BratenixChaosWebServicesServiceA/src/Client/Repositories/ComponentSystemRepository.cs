@@ -75,7 +75,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
         /// </summary>
         public async Task<ISubComponentDictionary> GetSubComponents(int nameStdId, string technicalSystem, string technicalSubSystem)
         {
-            using (var log = _apiLog.ForMethod(nameof(GetAsync)))
+            using (var log = _apiLog.ForMethod(nameof(GetSubComponents)))
                 try
                 {
                     log.Debug(5200, "Get component objects");

@@ -24,7 +24,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
         public ComponentTypeRepository(ApiClientContext context, ComponentTypeRequestFactory requestFactory) : base(context)
         {
             _requestFactory = requestFactory;
-            _apiLog = context.Log.ForSource(typeof(ComponentGroupRepository));
+            _apiLog = context.Log.ForSource(typeof(ComponentTypeRepository));
         }
 
         /// <summary>

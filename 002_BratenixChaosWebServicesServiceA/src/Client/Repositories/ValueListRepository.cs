@@ -24,7 +24,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
         public ValueListRepository(ApiClientContext context, ValueListRequestFactory requestFactory) : base(context)
         {
             _requestFactory = requestFactory;
-            _apiLog = context.Log.ForSource(typeof(ComponentGroupRepository));
+            _apiLog = context.Log.ForSource(typeof(ValueListRepository));
         }
 
         /// <summary>
