@@ -373,7 +373,7 @@ namespace Chaosfunc {
     public void SetKType(IComponentTypeGroup[] kTypes, bool setDefault = true) {
       string ktypeName = this.KType?.KType ?? this._ktypeName;
       IComponentType ktype = null;
-      foreach (IComponentTypeGroup ktypeGroup in kTypes) {
+      foreach (IComponentTypeGroup ktypeGroup in kTypes ?? new IComponentTypeGroup[0]) {
         foreach (IComponentType @class in ktypeGroup.Types) {
           if (string.CompareOrdinal(ktypeName, @class.KType) == 0) {
             ktype = @class;

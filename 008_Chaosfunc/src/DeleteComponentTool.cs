@@ -146,8 +146,9 @@ namespace Chaosfunc
 		{
 			System.Diagnostics.Debug.Print("OnElementModify");
 			chaosInfo = ItemTypesHelper.GetChaosInfoFromElement(element);
+			isChaosDeleteOk = true;
 			// Only runs when the element has component info and the user chose register deletion;
-			// otherwise isChaosDeleteOk keeps its earlier value.
+			// otherwise isChaosDeleteOk stays true.
 			if (chaosInfo != null && toolSettings.DeleteInChaos)
 			{
 				isChaosDeleteOk = ChaosFuncHelper.DeleteComponent(chaosInfo.ObjectId, chaosInfo.ComponentId);
@@ -160,8 +161,7 @@ namespace Chaosfunc
 					DgnHelper.ShowMessage(OutputMessagePriority.Error, "Kunde inte radera komponenten " + chaosInfo.ComponentName + " i Chaos", "", OutputMessageAlert.None);
 				}
 			}
-			// isChaosDeleteOk carries over between elements, so after one failed register delete
-			// no later element in this run has its graphics removed.
+			// A failed register delete keeps only this element's graphics.
 			if (isChaosDeleteOk && toolSettings.DeleteInModel)
 			{
 				DgnChaosHelper.DeleteNoteElement(element);
@@ -238,8 +238,7 @@ namespace Chaosfunc
 		protected override bool OnInstall()
 		{
 			Debug.Print("OnInstall");
-			// Each new instance starts out allowing graphics removal until a register delete
-			// fails.
+			// Each new instance starts out allowing graphics removal.
 			isChaosDeleteOk = true;
 			return true;
 		}

@@ -173,15 +173,15 @@ namespace Chaosfunc
         {
             chaosInfo = ItemTypesHelper.GetChaosInfoFromElement(noteElement);
 
-            // ChaosInfo is dereferenced here before the null check below, so a note without
-            // ChaosInfo throws rather than returning false.
-            var componentLabel = new ComponentLabel(chaosInfo.ComponentName);
+            // A note without ChaosInfo or component name gets no label, so the check below returns
+            // false.
+            var componentLabel = chaosInfo?.ComponentName == null ? null : new ComponentLabel(chaosInfo.ComponentName);
               
-            noteText = componentLabel.GetLabel(chaosInfo.flagSettings.LabelFormat);
+            noteText = componentLabel?.GetLabel(chaosInfo.flagSettings.LabelFormat);
 
-            // The result is ignored; on failure dp1 is the origin (0,0,0) converted from UORs, and
-            // the segment then runs from there.
-            TryGetComponentOrigin(noteElement, out DPoint3d dp1);
+            // On failure dp1 is the origin (0,0,0) converted from UORs, and the check below
+            // returns false.
+            bool hasOrigin = TryGetComponentOrigin(noteElement, out DPoint3d dp1);
             (noteElement as DisplayableElement).GetSnapOrigin(out DPoint3d snapOrigin);
             // Snap origin comes back in UORs and is converted so both ends are in the same units
             // as dp1.
@@ -190,7 +190,7 @@ namespace Chaosfunc
             var levelName = noteElement.GetLevelName();
             levelHandle = MSCommon64.DgnHelper.GetActiveDesignFile().GetLevelCache().GetLevelByName(levelName);
             
-            if (chaosInfo != null && noteText != null && segment.Length > 0 && levelHandle != null)
+            if (chaosInfo != null && noteText != null && hasOrigin && segment.Length > 0 && levelHandle != null)
                 return true;
             else
                 return false;
@@ -547,10 +547,9 @@ namespace Chaosfunc
                     {
                         DgnHelper.ApplyElementTemplate(node, ref element, true);
                     }
-                }
 
-                // ChaosInfo is updated even when the text replacement failed.
-                ItemTypesHelper.UpdateChaosInfo(textEdit, flagSettings);
+                    ItemTypesHelper.UpdateChaosInfo(textEdit, flagSettings);
+                }
             }
             catch (Exception ex)
             {

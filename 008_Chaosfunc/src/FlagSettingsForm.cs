@@ -116,6 +116,7 @@ namespace Chaosfunc
                 mfi.Value = "";
                 this.ListBox_Flaggor.Items.Add(new FlagItemWrapper(mfi));
             }
+            testForm.Dispose();
         }
 
         private void Button_Remove_Click(object sender, EventArgs e)
@@ -148,6 +149,7 @@ namespace Chaosfunc
                     mfi.Value = "";
                     this.ListBox_Flaggor.Items[listIndex] = new FlagItemWrapper(mfi);
                 }
+                testForm.Dispose();
             }
         }
 

@@ -173,7 +173,7 @@ namespace Chaosfunc
 
         private void Button_Ok_Click(object sender, EventArgs e)
         {
-            IComponentObject anl = ObjectResult?.ElementAt(ComboBox_Anlaggning.SelectedIndex);
+            IComponentObject anl = ComboBox_Anlaggning.SelectedIndex >= 0 ? ObjectResult?.ElementAt(ComboBox_Anlaggning.SelectedIndex) : null;
             // The empty first row in every combobox except Anlaggning means "no filter", so index
             // 0 maps to null and index n maps to element n-1 of the result.
             IComponentSystem sys = ComboBox_TeknisktSystem.SelectedIndex > 0 ? SystemResult?.ElementAt(ComboBox_TeknisktSystem.SelectedIndex - 1) : null;

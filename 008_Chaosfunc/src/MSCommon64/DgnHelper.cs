@@ -544,8 +544,8 @@ namespace MSCommon64
         /// <param name="alert"></param>
         public static void ShowMessage(OutputMessagePriority priority, string message, string details = "", OutputMessageAlert alert = OutputMessageAlert.None)
         {
-            // The caller's details are kept for the debug output. The alert message itself is
-            // always sent without details.
+            // The caller's details are kept for the debug output. A message with an alert is
+            // sent without details.
             string fdetails = details;
             NotifyMessageDetails messageDetails;
             // When an alert is requested, the message is first sent with its details and no alert.
@@ -557,7 +557,7 @@ namespace MSCommon64
                 messageDetails = new NotifyMessageDetails(priority, message, fdetails, NotifyTextAttributes.None, OutputMessageAlert.None);
                 NotificationManager.OutputMessage(messageDetails);
             }
-            messageDetails = new NotifyMessageDetails(priority, message, null, NotifyTextAttributes.None, alert);
+            messageDetails = new NotifyMessageDetails(priority, message, details, NotifyTextAttributes.None, alert);
 
             NotificationManager.OutputMessage(messageDetails);
             if (priority == OutputMessagePriority.Error)
@@ -583,9 +583,7 @@ namespace MSCommon64
         /// <param name="viewNr"></param>
         public static void RedrawView(int viewNr)
         {
-            // This always redraws the active viewport, whatever viewNr is.
-            Viewport viewPort = Session.GetActiveViewport();
-            mdlView_updateSingle(viewPort.ViewNumber);
+            mdlView_updateSingle(viewNr);
         }
 
         /// <summary>
