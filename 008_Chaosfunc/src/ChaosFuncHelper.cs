@@ -49,6 +49,7 @@ namespace Chaosfunc
             {
                 errorMessage = exc.Message + "::" + exc.GetType().FullName + Environment.NewLine + exc.StackTrace;
                 Debug.Print(exc.ToString());
+                ResetChaos();
                 return status;
             }
 

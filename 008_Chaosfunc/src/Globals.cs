@@ -108,9 +108,9 @@ namespace Chaosfunc
 			if (MSCommon64.DgnHelper.IsCfgVariableDefined("CHAOS_DEFAULT_LEADER_LENGTH"))
 				{
 				string sval = MSCommon64.DgnHelper.GetCfgVariable("CHAOS_DEFAULT_LEADER_LENGTH", false);
-				// Parsed with the current culture, so a decimal separator that differs from the
-				// culture's fails or is misread; on failure DefaultNoteOffset becomes 0.
-				if (!double.TryParse(sval, out DefaultNoteOffset))
+				// As for the tolerance below, "2,5" and "2.5" are both read whatever the culture; on
+				// failure DefaultNoteOffset becomes 0.
+				if (!double.TryParse(sval.Replace(',','.'), NumberStyles.Float, CultureInfo.InvariantCulture, out DefaultNoteOffset))
 					MSCommon64.DgnHelper.ShowMessage(Bentley.DgnPlatformNET.OutputMessagePriority.Error, "Kan inte tolka värdet för variabeln CHAOS_DEFAULT_LEADER_LENGTH", "", Bentley.DgnPlatformNET.OutputMessageAlert.None);
 				}
 

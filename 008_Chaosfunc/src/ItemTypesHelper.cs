@@ -46,8 +46,9 @@ namespace Chaosfunc
 			dgnECInstance.SetString(Globals.ITEM_TYPE_PROPERTY_JUSTIFICATION, chaosInfo.flagSettings.Justification.ToString());
 			dgnECInstance.SetString(Globals.ITEM_TYPE_PROPERTY_FORMAT, chaosInfo.flagSettings.LabelFormat.ToString());
 
-			// If we have metadata - add as array
-			if (chaosInfo.flagSettings.FlagTextList.Count > 0)
+			// If we have metadata - add as array; an array already there is rewritten, emptied when
+			// the list is empty
+			if (chaosInfo.flagSettings.FlagTextList.Count > 0 || dgnECInstance.GetPropertyValue(Globals.ITEM_TYPE_PROPERTY_METADATA) != null)
 				{
 				IEnumerable<string> metaDataStrings = chaosInfo.flagSettings.GetNameList().ToArray(); // string to pass to arrayValue
 
@@ -69,9 +70,9 @@ namespace Chaosfunc
 		// Update flag settings for a specific element
 		internal static void UpdateChaosInfo(Element element, FlagSettings flagSettings)
 			{
-			// Elements without readable data are skipped silently.
+			// Elements without a ChaosInfo item or readable data are skipped silently.
 			ChaosInfo chaosin = GetChaosInfoFromElement(element);
-			if (chaosin != null)
+			if (chaosin != null && element.HasItemTypeAttached(Globals.ITEM_TYPE_NAME))
 				{
 				chaosin.SetFlagSettings(flagSettings);
 				AttachChaosInfo(element, chaosin);

@@ -153,7 +153,7 @@ namespace Chaosfunc
                         }
                     }
                 if(!isSuccess)
-                    DgnHelper.ShowMessage(OutputMessagePriority.Error, $"Förflyttningen av komponenten {info.ComponentName} misslyckades.", "", OutputMessageAlert.None);
+                    DgnHelper.ShowMessage(OutputMessagePriority.Error, $"Förflyttningen av komponenten {info?.ComponentName} misslyckades.", "", OutputMessageAlert.None);
 
                 // After each move, successful or not, a new instance resets the tool for the next
                 // component.

@@ -214,9 +214,9 @@ namespace Chaosfunc
                             // writes them back swapped the same way.
                             DPoint3d fromDb = new DPoint3d(component.Metadata.Y, component.Metadata.X,
                                                            component.Metadata.Z);
-                            // This comparison includes Z, unlike LoadComponentsSlow, which
-                            // compares only XY.
-                            if (!org.IsWithinTolerance(fromDb, Globals.CoordinateTolerance))
+                            // Only XY is compared, as in LoadComponentsSlow; a note at another
+                            // elevation than the database Z is not moved.
+                            if (!org.IsWithinToleranceXY(fromDb, Globals.CoordinateTolerance))
                             {
                                 string msg = String.Format("{0:0.000}, {1:0.000}, {2:0.000} != {3:0.000}, {4:0.000}, {5:0.000}",
                                                            org.X, org.Y, org.Z, fromDb.X, fromDb.Y, fromDb.Z);

@@ -1,8 +1,10 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Bentley.DgnPlatformNET;
@@ -45,10 +47,29 @@ namespace Chaosfunc.Tests.AddIn
         }
 
         [Fact]
-        public void Login_WithAWrongPasswordFirst_StaysOpenWithTheErrorThenLogsInWithTheRightOne()
+        public void Login_WithAnUnreachableServerOrAWrongPasswordFirst_StaysOpenWithTheErrorThenLogsInWithTheRightOne()
         {
+            // A server that cannot be reached: the failed login leaves no client behind, so the
+            // next registry key-in asks for a login again.
+            Globals.ChaosServerUrl = "http://127.0.0.1:1/";
+            try
+            {
+                var unreachable = _addIn.Host.KeyinAsync("CHAOSFUNC LOGIN");
+                var login = _addIn.WaitForForm<LoginForm>();
+                _addIn.SetText(login, "TextBox_User", "anna");
+                _addIn.SetText(login, "TextBox_Password", "anna123");
+                _addIn.Click(login, "Button_Login");
+                Assert.True(_addIn.Host.Invoke(() => AddInFixture.Control<TextBox>(login, "TextBox_Error").Visible));
+                _addIn.Click(login, "Button_Cancel");
+                Assert.True(Finished(unreachable));
+            }
+            finally
+            {
+                Globals.ChaosServerUrl = _addIn.Server.Address;
+            }
+
             int mark = _addIn.Output.Length;
-            var keyin = _addIn.Host.KeyinAsync("CHAOSFUNC LOGIN");
+            var keyin = _addIn.Host.KeyinAsync("CHAOSFUNC PARSEID " + ComponentName);
             var form = _addIn.WaitForForm<LoginForm>();
             Assert.Equal(_addIn.Server.Address, _addIn.Text(form, "Label_ServerValue"));
             _addIn.SetText(form, "TextBox_User", "anna");
@@ -65,6 +86,7 @@ namespace Chaosfunc.Tests.AddIn
             _addIn.Click(form, "Button_Login");
             Assert.True(Finished(keyin));
             Assert.Contains("[Info] Inloggad i Chaos...", _addIn.Output.Substring(mark));
+            Assert.Contains("<" + ComponentName + ">", _addIn.Output.Substring(mark));
         }
 
         [Fact]
@@ -164,9 +186,18 @@ namespace Chaosfunc.Tests.AddIn
             {
                 ConfigurationManager.DefineVariable("CHAOS_READ_ONLY", "true");
                 ConfigurationManager.DefineVariable("CHAOS_COORDINATE_TOLERANCE", "0,05");
-                _addIn.Host.Invoke(() => initialize.Invoke(null, null));
+                ConfigurationManager.DefineVariable("CHAOS_DEFAULT_LEADER_LENGTH", "2.5");
+                _addIn.Host.Invoke(() =>
+                {
+                    // A machine whose culture writes decimals with a comma.
+                    var culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("sv-SE");
+                    try { initialize.Invoke(null, null); }
+                    finally { Thread.CurrentThread.CurrentCulture = culture; }
+                });
                 Assert.True(Globals.ChaosReadOnly);
                 Assert.Equal(0.05, Globals.CoordinateTolerance);
+                Assert.Equal(2.5, Globals.DefaultNoteOffset);
 
                 ConfigurationManager.DefineVariable("CHAOS_READ_ONLY", "ja");
                 int mark = _addIn.Output.Length;
@@ -178,6 +209,7 @@ namespace Chaosfunc.Tests.AddIn
             {
                 ConfigurationManager.DefineVariable("CHAOS_READ_ONLY", "false");
                 ConfigurationManager.DefineVariable("CHAOS_COORDINATE_TOLERANCE", "0.01");
+                ConfigurationManager.DefineVariable("CHAOS_DEFAULT_LEADER_LENGTH", "10");
                 _addIn.Host.Invoke(() => initialize.Invoke(null, null));
             }
         }

@@ -86,9 +86,11 @@ namespace Chaosfunc.Tests.AddIn
             var gone = Create(401040, 6700000);
             var kept = Create(401080, 6700000);
             LoadOriginals(400990, 6699990, 401090, 6700010);
-            // The registry position of one component no longer matches its note; another component is gone.
+            // The registry position of one component no longer matches its note; another component is gone;
+            // a third has another elevation than its note, which is no move.
             Run(() => moved.UpdatePosition(6700004, 401003, 0));
             Run(() => gone.Delete());
+            Run(() => kept.UpdatePosition(6700000, 401080, 5));
 
             _addIn.Keyin("CHAOSFUNC SYNCHRONIZE", "FIT VIEW");
             var form = _addIn.WaitForForm<SynchronizeForm>();
@@ -107,6 +109,7 @@ namespace Chaosfunc.Tests.AddIn
 
             var back = _addIn.Find(moved.Id);
             Assert.Equal((6700000d, 401000d, 0d), (back.Metadata.X, back.Metadata.Y, back.Metadata.Z));
+            Assert.Equal(5d, _addIn.Find(kept.Id).Metadata.Z);
             Assert.Equal(new[] { Name(moved), Name(kept) }, Notes().Select(n => n.Name));
             Assert.Equal(2, _addIn.Output.Substring(mark).Split('\n').Count(l => l.StartsWith("[Delete] ")));
             Assert.Equal(2, _addIn.Host.Elements.Count(e => e.TypeName == "Dimension"));

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -88,6 +89,19 @@ namespace Chaosfunc.Tests.AddIn
             Assert.Contains($"Note level=Komponent text=\"{name}\\nEfter\" points=(1010,2020,0) ChaosInfo{{Komponentnamn={name}, ObjektID=1, KomponentID={created.Id}, Justering=Left, Format=All, Metadata=[Beskrivning]}}", output);
             Assert.Contains($"[Info] Komponenten {name} uppdaterad", output);
             Assert.Equal("Efter", _addIn.Find(created.Id).Metadata.Beskrivning);
+
+            // Editing again with the metadata line removed: the item keeps no metadata.
+            _addIn.Keyin("CHAOSFUNC EDIT", "XY=1010,2020", "XY=1010,2020");
+            form = _addIn.WaitForForm<Form>(Edit);
+            var dialog = Task.Run(() => _addIn.Click(form, "Button_Flagga"));
+            var flags = _addIn.WaitForForm<Form>("Flaginställningar");
+            _addIn.Host.Invoke(() => AddInFixture.Control<ListBox>(flags, "ListBox_Flaggor").SelectedIndex = 0);
+            _addIn.Click(flags, "Button_Remove");
+            _addIn.Click(flags, "Button_Ok");
+            Assert.True(dialog.Wait(15000));
+            output = Output(() => _addIn.Click(form, "Button_Ok"));
+            _addIn.Keyin("RESET");
+            Assert.Contains($"Note level=Komponent text=\"{name}\" points=(1010,2020,0) ChaosInfo{{Komponentnamn={name}, ObjektID=1, KomponentID={created.Id}, Justering=Left, Format=All, Metadata=[]}}", output);
         }
 
         [Fact]
@@ -244,6 +258,12 @@ namespace Chaosfunc.Tests.AddIn
             Assert.Contains("[Info] Endast texter tillhörande en Chaoskomponent är tillåtna", edit);
             Assert.Contains("[Info] Endast texter tillhörande en Chaoskomponent är tillåtna", match);
             Assert.Empty(Titles().Where(t => t == Edit || t == Create));
+
+            // Nor does the note's flag update give the copy note a ChaosInfo item.
+            var update = typeof(Globals).Assembly.GetType("Chaosfunc.ItemTypesHelper").GetMethod("UpdateChaosInfo", BindingFlags.Static | BindingFlags.NonPublic);
+            var flagSettings = Activator.CreateInstance(typeof(Globals).Assembly.GetType("Chaosfunc.FlagSettings"), true);
+            _addIn.Host.Invoke(() => update.Invoke(null, new[] { _addIn.Host.Elements.Single(e => e.TypeName == "Note"), flagSettings }));
+            Assert.False(_addIn.Host.Invoke(() => _addIn.Host.Elements.Single(e => e.TypeName == "Note").HasItemTypeAttached("ChaosInfo")));
         }
 
         // ---- helpers ----
