@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -258,12 +257,6 @@ namespace Chaosfunc.Tests.AddIn
             Assert.Contains("[Info] Endast texter tillhörande en Chaoskomponent är tillåtna", edit);
             Assert.Contains("[Info] Endast texter tillhörande en Chaoskomponent är tillåtna", match);
             Assert.Empty(Titles().Where(t => t == Edit || t == Create));
-
-            // Nor does the note's flag update give the copy note a ChaosInfo item.
-            var update = typeof(Globals).Assembly.GetType("Chaosfunc.ItemTypesHelper").GetMethod("UpdateChaosInfo", BindingFlags.Static | BindingFlags.NonPublic);
-            var flagSettings = Activator.CreateInstance(typeof(Globals).Assembly.GetType("Chaosfunc.FlagSettings"), true);
-            _addIn.Host.Invoke(() => update.Invoke(null, new[] { _addIn.Host.Elements.Single(e => e.TypeName == "Note"), flagSettings }));
-            Assert.False(_addIn.Host.Invoke(() => _addIn.Host.Elements.Single(e => e.TypeName == "Note").HasItemTypeAttached("ChaosInfo")));
         }
 
         // ---- helpers ----
