@@ -236,16 +236,15 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                         // Refress authentication
                         request.Headers.Authorization = await auth;
                     }
-
-                    // The failed response is disposed only when another attempt follows; the last
-                    // one is kept so it can be returned.
-                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
                 else
                 {
                     Trip();
-                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
+
+                // The failed response is disposed only when another attempt follows; the last
+                // one is kept so it can be returned.
+                if (response != null && attempt < _maxAttempts) response.Dispose();
             }
 
             // After the last attempt an exception is rethrown wrapped, while a failed status is
@@ -345,14 +344,13 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                         auth.Wait();
                         request.Headers.Authorization = auth.Result;
                     }
-
-                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
                 else
                 {
                     Trip();
-                    if (response != null && attempt < _maxAttempts) response.Dispose();
                 }
+
+                if (response != null && attempt < _maxAttempts) response.Dispose();
             }
 
             if (error != null) throw new CircuitBreakerException("No more retries allowed", error);
