@@ -250,8 +250,7 @@ namespace Bratenix.Chaos.Common
                 // Length is what remains from the chunk start, capped at the chunk size, so it
                 // stays the same as the chunk is read.
                 long lengthleft = (_innerStream.Length - _chunkStartPosition);
-                long chunklength = lengthleft > _chunkSize ? _chunkSize : lengthleft;
-                return chunklength;
+                return lengthleft > _chunkSize ? _chunkSize : lengthleft;
             }
         }
 
