@@ -152,7 +152,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                 }
                 catch (OperationCanceledException)
                 {
-                    log?.Verbose(1003, "The request was cancelled");
+                    log?.Verbose(ClientEventId.RequestCanceled, "The request was cancelled");
                     throw;
                 }
 
@@ -173,7 +173,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                     }
                     catch (Exception prevEx)
                     {
-                        requestLog?.Error(1004, prevEx); // Network error when sending request (dns, no connection, timeout)
+                        requestLog?.Error(ClientEventId.ErrorSendingRequest, prevEx); // Network error when sending request (dns, no connection, timeout)
                         error = prevEx;
                     }
 
@@ -289,7 +289,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                     }
                     catch (Exception prevEx)
                     {
-                        requestLog?.Error(1004, prevEx); // Network error when sending request (dns, no connection, timeout)
+                        requestLog?.Error(ClientEventId.ErrorSendingRequest, prevEx); // Network error when sending request (dns, no connection, timeout)
                         error = prevEx;
                     }
 

@@ -32,7 +32,7 @@ namespace Bratenix.Common.ServiceClient.Logging
             _requestUri = request?.RequestUri?.ToString();
             _requestVersion = request?.Version?.ToString();
 
-            Verbose(1000, "Request sent");
+            Verbose(ClientEventId.RequestSent, "Request sent");
         }
 
         private RequestLogContext(ILog log, string source, string method, Uri uri, string version, string userName, bool timeRequest)
@@ -47,7 +47,7 @@ namespace Bratenix.Common.ServiceClient.Logging
             _requestUri = uri.ToString();
             _requestVersion = version;
 
-            Verbose(1000, "Request sent");
+            Verbose(ClientEventId.RequestSent, "Request sent");
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Bratenix.Common.ServiceClient.Logging
         {
             if (response == null) return;
             // Nothing is logged for a null response.
-            Verbose(1001, "StatusCode={StatusCode}", response.StatusCode.ToString());
+            Verbose(ClientEventId.RequestResponseReceived, "StatusCode={StatusCode}", response.StatusCode.ToString());
         }
 
         /// <summary>
@@ -144,9 +144,9 @@ namespace Bratenix.Common.ServiceClient.Logging
             if (disposing)
             {
                 if (_stopwatch != null)
-                    Verbose(1002, "Request completed in {RequestTime} ms",_stopwatch.ElapsedMilliseconds);
+                    Verbose(ClientEventId.RequestCompleted, "Request completed in {RequestTime} ms",_stopwatch.ElapsedMilliseconds);
                 else
-                    Verbose(1002, "Request completed");
+                    Verbose(ClientEventId.RequestCompleted, "Request completed");
             }
         }
     }

@@ -74,7 +74,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 
 			_tokenUrl = tokenUrl;
 			Credentials = credentials;
-			logContext?.Verbose(1200,
+			logContext?.Verbose(ClientEventId.Oauth2AuthenticationInitializing,
 				"OAuth2Authentication created. Uri={uri},UserName={username},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 				_tokenUrl, credentials?.UserName, _instanceId, Thread.CurrentThread.ManagedThreadId);
 		}
@@ -148,7 +148,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 		{
 			using (var client = new OAuth2Client(_tokenUrl))
 			{
-				logContext?.Verbose(1201,
+				logContext?.Verbose(ClientEventId.Oauth2AuthenticationGetTokenFromServer,
 					"Get authentication token, Uri={uri},UserName={username},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					_tokenUrl, credentials.UserName, _instanceId, Thread.CurrentThread.ManagedThreadId);
 
@@ -173,7 +173,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			}
 			catch (Exception e)
 			{
-				logContext?.Debug(1203, e,
+				logContext?.Debug(ClientEventId.Oauth2AuthenticationChangeCredentials, e,
 					"There was an error validating token response. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					_instanceId, Thread.CurrentThread.ManagedThreadId);
 				throw;
@@ -186,7 +186,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			}
 			catch (Exception e)
 			{
-				logContext?.Debug(1203, e,
+				logContext?.Debug(ClientEventId.Oauth2AuthenticationChangeCredentials, e,
 					"There was an error storing token from token response. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					_instanceId, Thread.CurrentThread.ManagedThreadId);
 				throw;
@@ -206,7 +206,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 		{
 			if (tokenResponse.IsHttpError)
 			{
-				logContext?.Debug(1004,
+				logContext?.Debug(ClientEventId.ErrorSendingRequest,
 					"The request resulted in a http error. HttpError={HttpError},Reason={Reason},AuthInstanceId={AuthInstanceId}, ThreadId={ThreadId}",
 					tokenResponse.HttpErrorStatusCode, tokenResponse.HttpErrorReason, _instanceId,
 					Thread.CurrentThread.ManagedThreadId);
@@ -217,7 +217,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 
 			if (tokenResponse.IsError)
 			{
-				logContext?.Debug(1004,
+				logContext?.Debug(ClientEventId.ErrorSendingRequest,
 					"The request resulted in an error. Error={Error},AuthInstanceId={AuthInstanceId}, ThreadId={ThreadId}",
 					tokenResponse.Error, _instanceId, Thread.CurrentThread.ManagedThreadId);
 
@@ -237,7 +237,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 				{
 					if (tokenResponse == null)
 					{
-						_log?.Verbose(1206,
+						_log?.Verbose(ClientEventId.Oauth2AuthenticationStoreToken,
 							"Storing null tokens. AccessToken={AccessToken},RefreshToken={RefreshToken},TokenExpiry={TokenExpiry}",
 							null, null, DateTime.MinValue);
 						AccessToken = null;
@@ -246,7 +246,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 					}
 					else
 					{
-						_log?.Verbose(1206,
+						_log?.Verbose(ClientEventId.Oauth2AuthenticationStoreToken,
 							"Storing tokens. AccessToken={AccessToken},RefreshToken={RefreshToken},TokenExpiresIn={TokenExpiresIn},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 							MaskSecret(tokenResponse.AccessToken), MaskSecret(tokenResponse.RefreshToken), tokenResponse.ExpiresIn);
 						AccessToken = tokenResponse.AccessToken;
@@ -257,7 +257,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 						// an expiry of 10:30.
 						var expiry = DateTime.Now.AddSeconds(tokenResponse.ExpiresIn);
 						TokenExpiry = expiry;
-						_log?.Verbose(1206,
+						_log?.Verbose(ClientEventId.Oauth2AuthenticationStoreToken,
 							"Storing tokens. TokenExpires={TokenExpires},AccessToken={AccessToken},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 							expiry.ToString("O"));
 					}
@@ -265,7 +265,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			}
 			catch (Exception e)
 			{
-				_log?.Error(1206, e,
+				_log?.Error(ClientEventId.Oauth2AuthenticationStoreToken, e,
 					"There was an error storing tokens. AccessToken={AccessToken},RefreshToken={RefreshToken},TokenExpiry={TokenExpiry},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					MaskSecret(AccessToken), MaskSecret(RefreshToken), TokenExpiry);
 				throw;
@@ -280,7 +280,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 		public async Task<ServerResponseChaosLogin> ChangeCredentials(NetworkCredential credentials)
 		{
 			var serverResponse = new ServerResponseChaosLogin();
-			_log?.Verbose(1203,
+			_log?.Verbose(ClientEventId.Oauth2AuthenticationChangeCredentials,
 				"Changing credentials. UserName={UserName},Password={Password},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 				credentials?.UserName, MaskSecret(credentials?.Password), _instanceId,
 				Thread.CurrentThread.ManagedThreadId);
@@ -288,7 +288,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 
 			using (var requestLog = _log?.ForRequest(_tokenUrl))
 			{
-				_log?.Verbose(1203,
+				_log?.Verbose(ClientEventId.Oauth2AuthenticationChangeCredentials,
 					"Changing credentials2. UserName={UserName},Password={Password},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					credentials?.UserName, MaskSecret(credentials?.Password), _instanceId,
 					Thread.CurrentThread.ManagedThreadId);
@@ -303,7 +303,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 					}
 					catch (Exception e)
 					{
-						requestLog?.Debug(1203, e,
+						requestLog?.Debug(ClientEventId.Oauth2AuthenticationChangeCredentials, e,
 							"There was an error getting token from server. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 							_instanceId, Thread.CurrentThread.ManagedThreadId);
 						throw;
@@ -319,7 +319,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 				}
 				catch (Exception e)
 				{
-					requestLog?.Debug(1203, e,
+					requestLog?.Debug(ClientEventId.Oauth2AuthenticationChangeCredentials, e,
 						"There was an error changing credentials. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 						_instanceId, Thread.CurrentThread.ManagedThreadId);
 					// This relies on the exception message being the server's error code, which
@@ -382,7 +382,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 				}
 				catch (Exception e)
 				{
-					requestLog?.Debug(1205, e,
+					requestLog?.Debug(ClientEventId.Oauth2AuthenticationValidateCredentials, e,
 						"There was an error getting token from server. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 						_instanceId, Thread.CurrentThread.ManagedThreadId);
 					throw;
@@ -400,7 +400,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 		{
 			if (string.IsNullOrEmpty(AccessToken) || TokenExpiry <= DateTime.Now.AddMinutes(ExpiryMargin))
 			{
-				_log?.Verbose(1202,
+				_log?.Verbose(ClientEventId.Oauth2AuthenticationGetTokenAsync,
 					"GetTokenAsync. Stored token is invalid, getting a new token from the server. AuthInstanceId={AuthInstanceId}, ThreadId={ThreadId}",
 					_instanceId, Thread.CurrentThread.ManagedThreadId);
 
@@ -414,7 +414,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 					}
 					catch (Exception e)
 					{
-						_log?.Debug(1202, e,
+						_log?.Debug(ClientEventId.Oauth2AuthenticationGetTokenAsync, e,
 							"There was an error getting the token from the server. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 							_instanceId, Thread.CurrentThread.ManagedThreadId);
 						throw;
@@ -425,7 +425,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			}
 			else
 			{
-				_log?.Verbose(1202,
+				_log?.Verbose(ClientEventId.Oauth2AuthenticationGetTokenAsync,
 					"GetTokenAsync. Stored token is valid. TokenExpires={TokenExpires},AccessToken={AccessToken},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					TokenExpiry.ToString("O"), MaskSecret(AccessToken), _instanceId, Thread.CurrentThread.ManagedThreadId);
 			}
@@ -434,7 +434,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			{
 				var header = GetAuthenticationHeader(AccessToken);
 
-				_log?.Verbose(1202,
+				_log?.Verbose(ClientEventId.Oauth2AuthenticationGetTokenAsync,
 					"GetTokenAsync. Generated header. Header={Header},AuthInstanceId={AuthInstanceId}, ThreadId={ThreadId}",
 					header.Scheme, _instanceId, Thread.CurrentThread.ManagedThreadId);
 
@@ -442,7 +442,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			}
 			catch (Exception e)
 			{
-				_log?.Debug(1202, e,
+				_log?.Debug(ClientEventId.Oauth2AuthenticationGetTokenAsync, e,
 					"There was an error retrieving the authentication header from the access token. AuthInstanceId={AuthInstanceId},AccessToken={AccessToken},ThreadId={ThreadId}",
 					_instanceId, MaskSecret(AccessToken), Thread.CurrentThread.ManagedThreadId);
 				throw;
@@ -455,7 +455,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 		/// </summary>
 		public async Task<AuthenticationHeaderValue> RefreshTokenAsync()
 		{
-			_log?.Verbose(1204, "Refreshing token. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}", _instanceId,
+			_log?.Verbose(ClientEventId.Oauth2AuthenticationRefreshTokenAsync, "Refreshing token. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}", _instanceId,
 				Thread.CurrentThread.ManagedThreadId);
 
 			// No refresh token, just get a new one
@@ -472,7 +472,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 					TokenResponse tokenResponse;
 					try
 					{
-						requestLog?.Verbose(1204,
+						requestLog?.Verbose(ClientEventId.Oauth2AuthenticationRefreshTokenAsync,
 							"Calling refresh endpoint. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 							_instanceId, Thread.CurrentThread.ManagedThreadId);
 
@@ -480,7 +480,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 
 						if (tokenResponse.IsError || tokenResponse.IsHttpError)
 						{
-							requestLog?.Verbose(1204,
+							requestLog?.Verbose(ClientEventId.Oauth2AuthenticationRefreshTokenAsync,
 								"Received an error from refresh endpoint. Error={Error},HttpErrorReason{HttpErrorReason},HttpErrorStatusCode={HttpErrorStatusCode},AuthInstanceId={AuthInstanceId}, ThreadId={ThreadId}",
 								tokenResponse.Error, tokenResponse.HttpErrorReason,
 								tokenResponse.HttpErrorStatusCode, _instanceId, Thread.CurrentThread.ManagedThreadId);
@@ -489,7 +489,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 							// HandleTokenResponse, which throws on them.
 							if (tokenResponse.IsError && string.Equals(tokenResponse.Error, "invalid_grant"))
 							{
-								requestLog?.Verbose(1204,
+								requestLog?.Verbose(ClientEventId.Oauth2AuthenticationRefreshTokenAsync,
 									"Invalid grant. Reset tokens and try user credentials. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 									_instanceId, Thread.CurrentThread.ManagedThreadId);
 
@@ -503,7 +503,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 						}
 						else
 						{
-							requestLog?.Verbose(1204,
+							requestLog?.Verbose(ClientEventId.Oauth2AuthenticationRefreshTokenAsync,
 								"Received response from refresh endpoint. AccessToken={AccessToken},AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 								MaskSecret(tokenResponse.AccessToken), _instanceId,
 								Thread.CurrentThread.ManagedThreadId);
@@ -511,7 +511,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 					}
 					catch (AuthenticationException e)
 					{
-						requestLog?.Debug(1004, e,
+						requestLog?.Debug(ClientEventId.ErrorSendingRequest, e,
 							"There was an error refreshing the token, refresh token may have expired. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 							_instanceId, Thread.CurrentThread.ManagedThreadId);
 						// The refresh token has expired, get a new access token using user credentials
