@@ -20,7 +20,7 @@ namespace Bratenix.Common.ServiceClient.RetryPolicies
         {
         }
 
-        public MaxRetryPolicy(int maxAttempts, double maxBackoffMillisecods, Func<int, double> backoffAlgorithm)
+        public MaxRetryPolicy(int maxAttempts, double maxBackoffMilliseconds, Func<int, double> backoffAlgorithm)
         {
             // Fewer than one attempt would stop every retry, so the constructor rejects it.
             if (maxAttempts < 1)
@@ -29,7 +29,7 @@ namespace Bratenix.Common.ServiceClient.RetryPolicies
             }
 
             _maxAttempts = maxAttempts;
-            _maxBackoff = maxBackoffMillisecods;
+            _maxBackoff = maxBackoffMilliseconds;
             _backoffAlgorithm = backoffAlgorithm;
         }
 

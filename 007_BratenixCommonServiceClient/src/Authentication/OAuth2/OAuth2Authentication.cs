@@ -60,11 +60,11 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 		/// Without a log context _log stays null, and every log call below is guarded with ?. for
 		/// that case.
 		/// </summary>
-		public OAuth2Authentication(Uri tokenUrl, NetworkCredential credentials, ILogContext logContext, string clienttId = "", string clientVersion = "")
+		public OAuth2Authentication(Uri tokenUrl, NetworkCredential credentials, ILogContext logContext, string clientId = "", string clientVersion = "")
 		{
 			_instanceId = Guid.NewGuid();
 
-			_clientId = clienttId;
+			_clientId = clientId;
 			_clientVersion = clientVersion;
 
 			if (logContext != null)
