@@ -74,8 +74,8 @@ namespace Bratenix.Common.ServiceClient.Query
             {
                 // The parallel FirstOrDefault still returns the earliest matching resolver in
                 // array order.
-                var p = _parameterResolvers.AsParallel().FirstOrDefault(r => r.Keys.Contains(key));
-                var parameter = p == null ? null : p.ResolveParameter(key, parameters[key]);
+                var resolver = _parameterResolvers.AsParallel().FirstOrDefault(r => r.Keys.Contains(key));
+                var parameter = resolver == null ? null : resolver.ResolveParameter(key, parameters[key]);
                 // Keys no resolver knows are dropped without any error.
                 if (parameter != null) Add(parameter);
             }

@@ -75,8 +75,8 @@ namespace Bratenix.Common.ServiceClient.Requests
             {
                 sb.Append("/" + p);
             }
-            var p2 = sb.ToString();
-            return string.IsNullOrEmpty(uri) ? p2 : uri + p2;
+            var routePath = sb.ToString();
+            return string.IsNullOrEmpty(uri) ? routePath : uri + routePath;
         }
 
         public abstract string Content { get; }
