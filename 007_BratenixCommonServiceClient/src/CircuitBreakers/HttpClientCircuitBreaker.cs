@@ -100,7 +100,7 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
             {
                 // Counter names embed the breaker name, so two breakers with the same name share
                 // counters; the four rate counters use one-minute windows.
-                var result = new CircuitBreakerCounters
+                return new CircuitBreakerCounters
                     {
                         State = counters.Get<ValueCounter>($"CirquitBreaker/{name}/State"),
                         CallsAttempted = counters.Get<RateCounter>($"CirquitBreaker/{name}/Attempted", TimeSpan.FromMinutes(1)),
@@ -108,7 +108,6 @@ namespace Bratenix.Common.ServiceClient.CircuitBreakers
                         CallsFailed = counters.Get<RateCounter>($"CirquitBreaker/{name}/Failed", TimeSpan.FromMinutes(1)),
                         CallsSucceded = counters.Get<RateCounter>($"CirquitBreaker/{name}/Succeded", TimeSpan.FromMinutes(1)),
                     };
-                return result;
             }
 
             public ICounter State { get; private set; }
