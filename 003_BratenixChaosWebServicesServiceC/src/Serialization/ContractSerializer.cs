@@ -26,8 +26,7 @@ namespace Bratenix.Chaos.WebServices.Service.Contract.Serialization
             foreach (JsonConverter converter in converters ?? new JsonConverter[0])
                 settings.Converters.Add(converter);
 
-            JsonSerializer serializer = JsonSerializer.Create(settings);
-            return serializer;
+            return JsonSerializer.Create(settings);
         }
     }
 }
