@@ -16,7 +16,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Context.Component
         private readonly Lazy<ComponentTypesContext> _typeContext;
         private readonly Lazy<ComponentGroupsContext> _groupContext;
         private readonly Lazy<ComponentMetadataContext> _metadataContext;
-        private readonly Lazy<ComponentCoordinateSystsemContext> _coordinateSystemContext;
+        private readonly Lazy<ComponentCoordinateSystemContext> _coordinateSystemContext;
 
         /// <summary>
         /// The factories pass ContextManager rather than this, so every sub-context is tied to the
@@ -32,7 +32,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Context.Component
             _typeContext = new Lazy<ComponentTypesContext>(() => new ComponentTypesContext(ContextManager));
             _groupContext = new Lazy<ComponentGroupsContext>(() => new ComponentGroupsContext(ContextManager));
             _metadataContext = new Lazy<ComponentMetadataContext>(() => new ComponentMetadataContext(ContextManager));
-            _coordinateSystemContext = new Lazy<ComponentCoordinateSystsemContext>(() => new ComponentCoordinateSystsemContext(ContextManager));
+            _coordinateSystemContext = new Lazy<ComponentCoordinateSystemContext>(() => new ComponentCoordinateSystemContext(ContextManager));
         }
 
         public IComponentsContext Components => _componentsContext.Value;

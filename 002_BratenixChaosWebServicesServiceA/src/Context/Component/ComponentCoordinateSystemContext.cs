@@ -7,9 +7,9 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Context.Component
     /// <summary>
     /// Returns the coordinate system definitions; this call takes no filter.
     /// </summary>
-    internal class ComponentCoordinateSystsemContext : ApiContext, IComponentCoordinateSystemContext
+    internal class ComponentCoordinateSystemContext : ApiContext, IComponentCoordinateSystemContext
     {
-        public ComponentCoordinateSystsemContext(ContextManager contextManager) : base(contextManager)
+        public ComponentCoordinateSystemContext(ContextManager contextManager) : base(contextManager)
         {
         }
 
