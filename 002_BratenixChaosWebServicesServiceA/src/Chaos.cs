@@ -94,20 +94,20 @@ namespace Bratenix.Chaos.WebServices.Service.Api
         /// <param name="serviceAddress">Service address, optionally including the scheme and service path</param>
         /// <param name="credentialProvider">Credential provider that can supply credentials on demand</param>
         /// <param name="maxRequestAttempts">Max number of attempts for each request</param>
-        /// <param name="clienttId">ClienttId for the client</param>
+        /// <param name="clientId">ClientId for the client</param>
         /// <param name="clientVersion">ClientVersion for the client</param>
-        public Chaos(string serviceAddress, ICredentialProvider credentialProvider, int maxRequestAttempts = DefaultMaxRequestAttempts, int clienttId = -1, string clientVersion = "") : this(serviceAddress, maxRequestAttempts, credentialProvider ?? DefaultCredentialProvider.Instance,clienttId,clientVersion) { }
+        public Chaos(string serviceAddress, ICredentialProvider credentialProvider, int maxRequestAttempts = DefaultMaxRequestAttempts, int clientId = -1, string clientVersion = "") : this(serviceAddress, maxRequestAttempts, credentialProvider ?? DefaultCredentialProvider.Instance,clientId,clientVersion) { }
 
         /// <summary>
         /// A null provider falls back to the default instance here as well, so _credentialProvider
         /// is never null. A client id of -1 is stored as the text "-1".
         /// </summary>
-        private Chaos(string serviceAddress, int maxRequestAttempts, ICredentialProvider credentialProvider,int clienttId,string clientVersion)
+        private Chaos(string serviceAddress, int maxRequestAttempts, ICredentialProvider credentialProvider,int clientId,string clientVersion)
         {
             _serviceAddress = serviceAddress;
             _maxRequestAttempts = maxRequestAttempts;
             _credentialProvider = credentialProvider ?? DefaultCredentialProvider.Instance;
-            _clientId = clienttId.ToString();
+            _clientId = clientId.ToString();
             _clientVersion = clientVersion;
             _initialized = false;
             _apiLogContext = _apiLog.Value.ForSource(typeof(Chaos));

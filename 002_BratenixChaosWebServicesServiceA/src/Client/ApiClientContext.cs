@@ -39,7 +39,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client
         private readonly Lazy<ComponentTypeRepository> _componentTypeRepository;
         private readonly Lazy<ComponentGroupRepository> _componentGroupRepository;        
         private readonly Lazy<ComponentMetadataRepository> _componentMetadataRepository;
-        private readonly Lazy<ComponentCoordinateSystemRepository> _componetCoordinateSystemRepository;
+        private readonly Lazy<ComponentCoordinateSystemRepository> _componentCoordinateSystemRepository;
 
         #endregion
 
@@ -76,7 +76,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client
             _componentTypeRepository = new Lazy<ComponentTypeRepository>(() => new ComponentTypeRepository(this, new RequestFactories.ComponentTypeRequestFactory(componentServiceBaseUri)));       
             _componentGroupRepository = new Lazy<ComponentGroupRepository>(() => new ComponentGroupRepository(this, new RequestFactories.ComponentGroupRequestFactory(componentServiceBaseUri)));            
             _componentMetadataRepository = new Lazy<ComponentMetadataRepository>(() => new ComponentMetadataRepository(this, new RequestFactories.ComponentMetadataRequestFactory(componentServiceBaseUri)));
-            _componetCoordinateSystemRepository = new Lazy<ComponentCoordinateSystemRepository>(() => new ComponentCoordinateSystemRepository(this, new RequestFactories.ComponentCoordinateSystemRequestFactory(componentServiceBaseUri)));
+            _componentCoordinateSystemRepository = new Lazy<ComponentCoordinateSystemRepository>(() => new ComponentCoordinateSystemRepository(this, new RequestFactories.ComponentCoordinateSystemRequestFactory(componentServiceBaseUri)));
         }
 
         #endregion
@@ -182,7 +182,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client
         /// Gets the component coordinatesystem repository.
         /// </summary>
         /// <value>The component coordinatesystem repository.</value>
-        public ComponentCoordinateSystemRepository ComponentCoordinateSystemRepository => _componetCoordinateSystemRepository.Value;
+        public ComponentCoordinateSystemRepository ComponentCoordinateSystemRepository => _componentCoordinateSystemRepository.Value;
         #endregion
 
     }

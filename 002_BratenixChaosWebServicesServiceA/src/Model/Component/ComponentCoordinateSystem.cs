@@ -6,12 +6,12 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Model.Component
     /// </summary>
     internal class ComponentCoordinateSystem : IComponentCoordinateSystem
     {
-        public ComponentCoordinateSystem(string cootCoordinateSystem, double? minNorth,
+        public ComponentCoordinateSystem(string coordinateSystem, double? minNorth,
             double? maxNorth,
             double? minEast,
             double? maxEast)
         {
-            CoordinateSystem = cootCoordinateSystem;
+            CoordinateSystem = coordinateSystem;
             MinNorth = minNorth;
             MaxNorth = maxNorth;
             MinEast = minEast;
