@@ -44,7 +44,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Authentication.UI
             tbPassword.Size = new System.Drawing.Size(215, 20);
             tbPassword.TabIndex = 3;
             tbPassword.UseSystemPasswordChar = true;
-            tbPassword.TextChanged += textBox2_TextChanged;
+            tbPassword.TextChanged += tbPassword_TextChanged;
             // 
             // lbUser
             // 

@@ -38,7 +38,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Authentication.UI
             SetLoginButtonState();
         }
 
-        private void textBox2_TextChanged(object sender, System.EventArgs e)
+        private void tbPassword_TextChanged(object sender, System.EventArgs e)
         {
             SetLoginButtonState();
         }
