@@ -12,14 +12,14 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		#region Model -> Dto
 		internal static ComponentAreaDto AsDto(this IComponentArea model)
 		{
-			return model == (IComponentArea)null ? (ComponentAreaDto)null : new ComponentAreaDto(model.Area, model.Description);
+			return model == null ? null : new ComponentAreaDto(model.Area, model.Description);
 		}
 		#endregion
 
 		#region Dto -> Model
 		internal static ComponentArea AsModel(this ComponentAreaDto dto)
 		{
-			return dto == null ? (ComponentArea)null : new ComponentArea(dto.Area, dto.Description);
+			return dto == null ? null : new ComponentArea(dto.Area, dto.Description);
 		}
 		#endregion
 	}

@@ -12,7 +12,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		internal static ComponentAttributeDto AsDto(this IComponentAttribute model, ComponentDto parent)
 		{
-			return model == (IComponentAttribute)null ? (ComponentAttributeDto)null : new ComponentAttributeDto((ComponentDto)null, model.AttributeName, model.Unit, model.Value);
+			return model == null ? null : new ComponentAttributeDto(null, model.AttributeName, model.Unit, model.Value);
 		}
 		#endregion
 	}

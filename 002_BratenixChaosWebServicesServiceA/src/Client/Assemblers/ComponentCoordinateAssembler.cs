@@ -13,7 +13,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		internal static ComponentCoordinateSystemDto AsDto(this IComponentCoordinateSystem model)
 		{
-			return model == (IComponentCoordinateSystem)null ? (ComponentCoordinateSystemDto)null : new ComponentCoordinateSystemDto(model.CoordinateSystem, model.MinNorth, model.MaxNorth, model.MinEast, model.MaxEast);
+			return model == null ? null : new ComponentCoordinateSystemDto(model.CoordinateSystem, model.MinNorth, model.MaxNorth, model.MinEast, model.MaxEast);
 		}
 		#endregion
 
@@ -23,7 +23,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		internal static IComponentCoordinateSystemDefinition AsModel(this ComponentCoordinateSystemDto dto)
 		{
-			return dto == null ? (IComponentCoordinateSystemDefinition)null : (IComponentCoordinateSystemDefinition)new ComponentCoordinateSystemDefinition(dto.CoordinateSystem, dto.MinNorth, dto.MaxNorth, dto.MinEast, dto.MaxEast);
+			return dto == null ? null : new ComponentCoordinateSystemDefinition(dto.CoordinateSystem, dto.MinNorth, dto.MaxNorth, dto.MinEast, dto.MaxEast);
 		}
 		#endregion
 	}

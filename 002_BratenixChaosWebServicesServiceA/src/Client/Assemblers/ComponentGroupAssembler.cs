@@ -11,14 +11,14 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		#region Model -> Dto
 		internal static ComponentGroupDto AsDto(this IComponentGroup model)
 		{
-			return model == (IComponentGroup)null ? (ComponentGroupDto)null : new ComponentGroupDto(model.Group, model.Description);
+			return model == null ? null : new ComponentGroupDto(model.Group, model.Description);
 		}
 		#endregion
 
 		#region Dto -> Model
 		internal static ComponentGroup AsModel(this ComponentGroupDto dto)
 		{
-			return dto == null ? (ComponentGroup)null : new ComponentGroup(dto.Group, dto.Description);
+			return dto == null ? null : new ComponentGroup(dto.Group, dto.Description);
 		}
 		#endregion
 	}

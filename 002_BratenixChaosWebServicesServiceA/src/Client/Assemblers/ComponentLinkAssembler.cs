@@ -12,7 +12,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		internal static ComponentLinkDto AsDto(this IComponentLink model, ComponentDto parent)
 		{
-			return model == (IComponentLink)null ? (ComponentLinkDto)null : new ComponentLinkDto((ComponentDto)null, model.LinkName, model.Url);
+			return model == null ? null : new ComponentLinkDto(null, model.LinkName, model.Url);
 		}
 		#endregion
 	}

@@ -11,14 +11,14 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		#region Model -> Dto
 		internal static ComponentLocationDto AsDto(this IComponentLocation model)
 		{
-			return model == (IComponentLocation)null ? (ComponentLocationDto)null : new ComponentLocationDto(model.Area, model.Location, model.Description, model.OffsetFlag);
+			return model == null ? null : new ComponentLocationDto(model.Area, model.Location, model.Description, model.OffsetFlag);
 		}
 		#endregion
 
 		#region Dto -> Model
 		internal static ComponentLocation AsModel(this ComponentLocationDto dto)
 		{
-			return dto == null ? (ComponentLocation)null : new ComponentLocation(dto.Area, dto.Location, dto.Description, dto.OffsetFlag);
+			return dto == null ? null : new ComponentLocation(dto.Area, dto.Location, dto.Description, dto.OffsetFlag);
 		}
 		#endregion
 	}

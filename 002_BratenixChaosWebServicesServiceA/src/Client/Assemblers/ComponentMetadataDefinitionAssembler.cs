@@ -10,7 +10,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		{
 			// The DataType and Flags conversions throw on unknown values, so a bad definition
 			// fails here rather than later.
-			return dto == null ? (IComponentMetadataDefinition)null : new ComponentMetadataDefinition(dto.Tag, dto.DisplayName, dto.DataType.AsModel(), dto.MaxLen, dto.ReadOnly, dto.Flags.AsModel());
+			return dto == null ? null : new ComponentMetadataDefinition(dto.Tag, dto.DisplayName, dto.DataType.AsModel(), dto.MaxLen, dto.ReadOnly, dto.Flags.AsModel());
 		}
 		#endregion
 	}

@@ -14,16 +14,15 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		internal static ComponentObjectDto AsDto(this IComponentObject model)
 		{
-			return model == (IComponentObject)null ? (ComponentObjectDto)null : new ComponentObjectDto(model.ObjectId, model.Metadata.AsDto(), model.KmlUrl, model.KmlBoundsUrl, model.Flags.AsDto(), (int)model.EffectiveRights);
+			return model == null ? null : new ComponentObjectDto(model.ObjectId, model.Metadata.AsDto(), model.KmlUrl, model.KmlBoundsUrl, model.Flags.AsDto(), (int)model.EffectiveRights);
 		}
 		#endregion
 
 		#region Dto -> Model
 		internal static ComponentObject AsModel(this ComponentObjectDto dto, ApiClientContext clientContext)
 		{
-			// Returns null for a null dto. The metadata result is cast to IComponentObjectMetadata
-			// before it is passed on.
-			return dto == null ? (ComponentObject)null : new ComponentObject(clientContext, dto.ObjectId, (IComponentObjectMetadata)dto.Metadata.AsModel(), dto.KmlUrl, dto.KmlBoundsUrl, dto.Flags.AsModel(), dto.EffectiveRights.AsPermission());
+			// Returns null for a null dto.
+			return dto == null ? null : new ComponentObject(clientContext, dto.ObjectId, dto.Metadata.AsModel(), dto.KmlUrl, dto.KmlBoundsUrl, dto.Flags.AsModel(), dto.EffectiveRights.AsPermission());
 		}
 		#endregion
 	}

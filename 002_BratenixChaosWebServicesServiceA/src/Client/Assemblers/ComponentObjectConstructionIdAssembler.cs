@@ -12,7 +12,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		public static ComponentObjectConstructionId AsModel(this ComponentObjectConstructionIdDto dto)
 		{
-			return dto == null ? (ComponentObjectConstructionId)null : new ComponentObjectConstructionId(dto.ObjectId, dto.ConstructionId, dto.Description);
+			return dto == null ? null : new ComponentObjectConstructionId(dto.ObjectId, dto.ConstructionId, dto.Description);
 		}
 		#endregion
 	}

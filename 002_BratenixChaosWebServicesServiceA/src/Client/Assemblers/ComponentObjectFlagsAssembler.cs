@@ -14,9 +14,9 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		internal static ComponentObjectFlagsDto AsDto(this ComponentObjectFlags flags)
 		{
 			ComponentObjectFlagsDto componentObjectFlagsDto = (ComponentObjectFlagsDto)0;
-			if (flags.HasFlag((System.Enum)ComponentObjectFlags.AlfaNo)) componentObjectFlagsDto |= ComponentObjectFlagsDto.AlfaNo;
-			if (flags.HasFlag((System.Enum)ComponentObjectFlags.SubComponents)) componentObjectFlagsDto |= ComponentObjectFlagsDto.SubComponents;
-			if (flags.HasFlag((System.Enum)ComponentObjectFlags.ConstructionId)) componentObjectFlagsDto |= ComponentObjectFlagsDto.ConstructionId;
+			if (flags.HasFlag(ComponentObjectFlags.AlfaNo)) componentObjectFlagsDto |= ComponentObjectFlagsDto.AlfaNo;
+			if (flags.HasFlag(ComponentObjectFlags.SubComponents)) componentObjectFlagsDto |= ComponentObjectFlagsDto.SubComponents;
+			if (flags.HasFlag(ComponentObjectFlags.ConstructionId)) componentObjectFlagsDto |= ComponentObjectFlagsDto.ConstructionId;
 
 			return componentObjectFlagsDto;
 		}
@@ -26,9 +26,9 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		internal static ComponentObjectFlags AsModel(this ComponentObjectFlagsDto dto)
 		{
 			ComponentObjectFlags componentObjectsFlags = (ComponentObjectFlags)0;
-			if (dto.HasFlag((System.Enum)ComponentObjectFlagsDto.AlfaNo)) componentObjectsFlags |= ComponentObjectFlags.AlfaNo;
-			if (dto.HasFlag((System.Enum)ComponentObjectFlagsDto.SubComponents)) componentObjectsFlags |= ComponentObjectFlags.SubComponents;
-			if (dto.HasFlag((System.Enum)ComponentObjectFlagsDto.ConstructionId)) componentObjectsFlags |= ComponentObjectFlags.ConstructionId;
+			if (dto.HasFlag(ComponentObjectFlagsDto.AlfaNo)) componentObjectsFlags |= ComponentObjectFlags.AlfaNo;
+			if (dto.HasFlag(ComponentObjectFlagsDto.SubComponents)) componentObjectsFlags |= ComponentObjectFlags.SubComponents;
+			if (dto.HasFlag(ComponentObjectFlagsDto.ConstructionId)) componentObjectsFlags |= ComponentObjectFlags.ConstructionId;
 
 			return componentObjectsFlags;
 		}

@@ -8,7 +8,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		#region Model -> Dto
 		internal static ComponentObjectMetadataDto AsDto(this IComponentObjectMetadata model)
 		{
-			return model == (IComponentObjectMetadata)null ? (ComponentObjectMetadataDto)null : new ComponentObjectMetadataDto(model.Lan, model.LanDescription, model.Object, model.ObjectDescription, model.NameStdId);
+			return model == null ? null : new ComponentObjectMetadataDto(model.Lan, model.LanDescription, model.Object, model.ObjectDescription, model.NameStdId);
 		}
 		#endregion
 
@@ -19,7 +19,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		internal static ComponentObjectMetadata AsModel(this ComponentObjectMetadataDto dto)
 		{
-			return dto == null ? (ComponentObjectMetadata)null : new ComponentObjectMetadata(dto.Lan, dto.LanDescription, dto.Object, dto.ObjectDescription, dto.NameStdId);
+			return dto == null ? null : new ComponentObjectMetadata(dto.Lan, dto.LanDescription, dto.Object, dto.ObjectDescription, dto.NameStdId);
 		}
 		#endregion
 	}

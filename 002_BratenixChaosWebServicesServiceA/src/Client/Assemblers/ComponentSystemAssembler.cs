@@ -10,7 +10,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		#region Model -> Dto
 		internal static ComponentSystemDto AsDto(this IComponentSystem model)
 		{
-			return model == (IComponentSystem)null ? (ComponentSystemDto)null : new ComponentSystemDto(model.MainSystem, model.Description, ComponentSystemAssembler.ConvertSubSystemsToDto((IReadOnlyList<IComponentSubSystem>)model.SubSystems));
+			return model == null ? null : new ComponentSystemDto(model.MainSystem, model.Description, ComponentSystemAssembler.ConvertSubSystemsToDto(model.SubSystems));
 		}
 
 		/// <summary>
@@ -19,14 +19,14 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		/// </summary>
 		private static IList<ComponentSubSystemDto> ConvertSubSystemsToDto(IReadOnlyList<IComponentSubSystem> subSystems)
 		{
-			return subSystems != null ? subSystems.Select(ts => new ComponentSubSystemDto(ts.SubSystem, ts.Description)).ToList() : (IList<ComponentSubSystemDto>)null;
+			return subSystems != null ? subSystems.Select(ts => new ComponentSubSystemDto(ts.SubSystem, ts.Description)).ToList() : null;
 		}
 		#endregion
 
 		#region Dto -> Model
 		internal static ComponentSystem AsModel(this ComponentSystemDto dto)
 		{
-			return dto == null ? (ComponentSystem)null : new ComponentSystem(dto.MainSystem, dto.Description, ComponentSystemAssembler.ConvertSubSystemsToModel(dto.SubSystems));
+			return dto == null ? null : new ComponentSystem(dto.MainSystem, dto.Description, ComponentSystemAssembler.ConvertSubSystemsToModel(dto.SubSystems));
 		}
 
 		private static List<IComponentSubSystem> ConvertSubSystemsToModel(IList<ComponentSubSystemDto> subSystems)
