@@ -146,7 +146,6 @@ namespace Bratenix.Chaos.WebServices.Service.Api
         /// </summary>
         private async Task InternalInitAsync()
         {
-            Exception ex;
             await _initializationLock.WaitAsync();
             try
             {
@@ -161,10 +160,9 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         }
                         catch (Exception e)
                         {
-                            ex = e;
-                            log?.Error(4001, ex, "There was an error retrieving the authentication endpoint. ThreadId={ThreadId}",
+                            log?.Error(4001, e, "There was an error retrieving the authentication endpoint. ThreadId={ThreadId}",
                              Thread.CurrentThread.ManagedThreadId);
-                            throw new ClientInitializationException("There was an error retrieving the authentication endpoint", ex);
+                            throw new ClientInitializationException("There was an error retrieving the authentication endpoint", e);
                         }
 
                         ServiceSettings serviceSettings;
@@ -180,10 +178,9 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         }
                         catch (Exception e)
                         {
-                            ex = e;
-                            log?.Error(4002, ex, "There was an error retrieving service settings. ThreadId={ThreadId}",
+                            log?.Error(4002, e, "There was an error retrieving service settings. ThreadId={ThreadId}",
                                 Thread.CurrentThread.ManagedThreadId);
-                            throw new ClientInitializationException("There was an error retrieving service settings", ex);
+                            throw new ClientInitializationException("There was an error retrieving service settings", e);
                         }
 
                         _authentication = new OAuth2Authentication(authEndpoint,null, _apiLogContext, _clientId,_clientVersion);
@@ -212,8 +209,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                     }
                     catch (Exception e)
                     {
-                        ex = e;
-                        log?.Debug(4000, ex, "There was an error during initialization. ThreadId={ThreadId}",
+                        log?.Debug(4000, e, "There was an error during initialization. ThreadId={ThreadId}",
                             Thread.CurrentThread.ManagedThreadId);
                         throw;
                     }
@@ -221,8 +217,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             }
             catch (Exception e)
             {
-                ex = e;
-                _apiLogContext?.Debug(4000, ex, "There was an error during initialization. ThreadId={ThreadId}",
+                _apiLogContext?.Debug(4000, e, "There was an error during initialization. ThreadId={ThreadId}",
                     Thread.CurrentThread.ManagedThreadId);
                 throw;
             }

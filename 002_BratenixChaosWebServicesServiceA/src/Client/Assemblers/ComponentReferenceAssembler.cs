@@ -14,9 +14,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers
 		{
 			if (dto == null) return null;
 
-			var model = new ComponentReference(dto.ObjectId, dto.ComponentId, dto.ReferenceId);
-
-			return model;
+			return new ComponentReference(dto.ObjectId, dto.ComponentId, dto.ReferenceId);
 		}
 		#endregion
 	}

@@ -61,8 +61,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions
             // A missing property gives an empty string, which deserializes to a null error object.
             var msgValue = value?.ToString() ?? "";
             var errorDto = JsonConvert.DeserializeObject<ErrorDto>(msgValue);
-            var result = ErrorAssembler.AsModel(errorDto);
-            return result;
+            return ErrorAssembler.AsModel(errorDto);
         }
     }
 }

@@ -51,9 +51,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     using (var jsonReader = new Newtonsoft.Json.JsonTextReader(reader))
                     {
                         var dto = Serializer.Deserialize<ICollection<ComponentObjectDto>>(jsonReader);
-                        var result = dto?.Select(e => ComponentObjectAssembler.AsModel(e, Context)).ToList();
-
-                        return result;
+                        return dto?.Select(e => ComponentObjectAssembler.AsModel(e, Context)).ToList();
                     }
                 }
                 catch (Exception ex)
@@ -87,9 +85,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     {
                         // The body must be a bare JSON true or false; a JSON null deserializes to
                         // false.
-                        var dto = Serializer.Deserialize<bool>(jsonReader);
-
-                        return dto;
+                        return Serializer.Deserialize<bool>(jsonReader);
                     }
                 }
                 catch (Exception ex)
@@ -124,9 +120,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
 
                         // A mapping failure for one entry fails the whole call, which is logged
                         // and rethrown.
-                        var result = dto?.Select(e => ComponentObjectConstructionIdAssembler.AsModel(e)).ToList();
-
-                        return result;
+                        return dto?.Select(e => ComponentObjectConstructionIdAssembler.AsModel(e)).ToList();
                     }
                 }
                 catch (Exception ex)

@@ -82,8 +82,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                         // ComponentAssembler is logged under 5000 before it propagates. A lazy
                         // Select would run only when the caller enumerates, outside this log
                         // scope. A JSON null body gives null, not an empty sequence.
-                        var result = dto?.Select(e => ComponentAssembler.AsModel(e, contextManager)).ToList();
-                        return result;
+                        return dto?.Select(e => ComponentAssembler.AsModel(e, contextManager)).ToList();
                     }
                 }
                 catch (Exception ex)
@@ -168,8 +167,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
 
                         // Assembled eagerly for the same reason as in GetAsync, so assembler
                         // errors are logged under 5000.
-                        var result = dto?.Select(e => ComponentAssembler.AsModel(e, contextManager)).ToList();
-                        return result;
+                        return dto?.Select(e => ComponentAssembler.AsModel(e, contextManager)).ToList();
                     }
                 }
                 catch (Exception ex)
@@ -202,9 +200,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     {
                         // Deserialize<string> expects the body to be a JSON string literal, so the
                         // formatted id must arrive quoted. A JSON null body returns null.
-                        var dto = Serializer.Deserialize<string>(jsonReader);
-
-                        return dto;
+                        return Serializer.Deserialize<string>(jsonReader);
                     }
                 }
                 catch (Exception ex)
@@ -269,8 +265,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                         // ToList assembles the references inside the try, so assembler failures
                         // are logged under 5008. A JSON null body gives null rather than an empty
                         // sequence.
-                        var result = dto?.Select(e => ComponentReferenceAssembler.AsModel(e)).ToList();
-                        return result;
+                        return dto?.Select(e => ComponentReferenceAssembler.AsModel(e)).ToList();
                     }
                 }
                 catch (Exception ex)
@@ -298,9 +293,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     using (Stream dtosstream = await response.Content.ReadAsStreamAsync())
                     using (StreamReader reader = new StreamReader(dtosstream))
                     {
-                        string check = reader.ReadToEndAsync().Result;
-
-                        return check;
+                        return reader.ReadToEndAsync().Result;
                     }
                 }
                 catch (Exception ex)
@@ -464,9 +457,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     {
                         // Deserialize<bool> needs a JSON true or false literal. A JSON null body
                         // cannot convert to bool and throws, which is logged under 5005.
-                        var dto = Serializer.Deserialize<bool>(jsonReader);
-
-                        return dto;
+                        return Serializer.Deserialize<bool>(jsonReader);
                     }
                 }
                 catch (Exception ex)
@@ -500,9 +491,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     {
                         // The server's boolean is returned unchanged. A false result does not
                         // throw, so callers must check the return value.
-                        var dto = Serializer.Deserialize<bool>(jsonReader);
-
-                        return dto;
+                        return Serializer.Deserialize<bool>(jsonReader);
                     }
                 }
                 catch (Exception ex)
@@ -534,9 +523,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     {
                         // As with UpdateAsync, a successful status with a false body is returned
                         // as false rather than raised.
-                        var dto = Serializer.Deserialize<bool>(jsonReader);
-
-                        return dto;
+                        return Serializer.Deserialize<bool>(jsonReader);
                     }
                 }
                 catch (Exception ex)

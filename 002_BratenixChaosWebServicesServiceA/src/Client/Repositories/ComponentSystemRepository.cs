@@ -57,9 +57,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     using (var jsonReader = new Newtonsoft.Json.JsonTextReader(reader))
                     {
                         var dto = Serializer.Deserialize<ICollection<ComponentSystemDto>>(jsonReader);
-                        var result = dto?.Select(e => ComponentSystemAssembler.AsModel(e)).ToList();
-
-                        return result;
+                        return dto?.Select(e => ComponentSystemAssembler.AsModel(e)).ToList();
                     }
                 }
                 catch (Exception ex)
@@ -93,8 +91,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                         var dto = Serializer.Deserialize<Dictionary<string, List<SubComponentDto>>>(jsonReader);
                         // Unlike the other reads, there is no null check here: a JSON null body
                         // makes ToDictionary throw, which is then logged and rethrown.
-                        var result = new SubComponentDictionary(dto.ToDictionary(k => k.Key, k => k.Value.Select(c => SubComponentAssembler.AsModel(c)).ToList<ISubComponent>()));
-                        return result;
+                        return new SubComponentDictionary(dto.ToDictionary(k => k.Key, k => k.Value.Select(c => SubComponentAssembler.AsModel(c)).ToList<ISubComponent>()));
                     }
                 }
                 catch (Exception ex)

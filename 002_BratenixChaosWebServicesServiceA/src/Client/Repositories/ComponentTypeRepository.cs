@@ -56,9 +56,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                         // The reply must be a JSON array of groups; any other shape makes the
                         // serializer throw, and that exception is logged and rethrown.
                         var dto = Serializer.Deserialize<ICollection<ComponentTypeGroupDto>>(jsonReader);
-                        var result = dto?.Select(e => ComponentTypeGroupAssembler.AsModel(e)).ToList();
-
-                        return result;
+                        return dto?.Select(e => ComponentTypeGroupAssembler.AsModel(e)).ToList();
                     }
                 }
                 catch (Exception ex)

@@ -52,9 +52,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     using (var jsonReader = new Newtonsoft.Json.JsonTextReader(reader))
                     {
                         var dto = Serializer.Deserialize<ICollection<ValueListEntryDto>>(jsonReader);
-                        var result = dto?.Select(e => ValueListEntryAssembler.AsModel(e)).ToList();
-
-                        return result;
+                        return dto?.Select(e => ValueListEntryAssembler.AsModel(e)).ToList();
                     }
                 }
                 catch (Exception ex)

@@ -32,9 +32,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
         {
             // An empty action gives just the "coordinatesystem" route, with no id and no query
             // parameters.
-            ComponentCoordinateSystemRequest request = new ComponentCoordinateSystemRequest(BaseUri, string.Empty, HttpMethod.Get);
-
-            return request;
+            return new ComponentCoordinateSystemRequest(BaseUri, string.Empty, HttpMethod.Get);
         }
 
         #endregion

@@ -36,13 +36,11 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
             // The route is "group/{objectId}/{permission}", where the permission is sent as its
             // numeric value. For example, a permission with value 2 on object 15 gives
             // "group/15/2".
-            ComponentGroupRequest request = new ComponentGroupRequest(
+            return new ComponentGroupRequest(
                 BaseUri, 
                 objectId.ToString(),
                 ((short)permission).ToString(),
                 HttpMethod.Get);
-
-            return request;
         }
 
         /// <summary>
@@ -54,9 +52,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
         {
             // Leaving out the permission segment gives "group/{objectId}", which returns all
             // groups for the object.
-            ComponentGroupRequest request = new ComponentGroupRequest(BaseUri, objectId.ToString(), HttpMethod.Get);
-
-            return request;
+            return new ComponentGroupRequest(BaseUri, objectId.ToString(), HttpMethod.Get);
         }
 
         #endregion

@@ -140,16 +140,12 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
 
 		public ComponentIdStringRequest CreateGetComponentIdStringRequest(IComponentIdPartsParameters parameters)
 		{
-			var request = new ComponentIdStringRequest(BaseUri, parameters);
-
-			return request;
+			return new ComponentIdStringRequest(BaseUri, parameters);
 		}
 
 		public ComponentIdPartsRequest CreateGetComponentIdPartsRequest(string componentIdString)
 		{
-			var request = new ComponentIdPartsRequest(BaseUri, componentIdString);
-
-			return request;
+			return new ComponentIdPartsRequest(BaseUri, componentIdString);
 		}
 
 		/// <summary>
@@ -203,8 +199,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
 
 		public ComponentDeleteRequest CreateDeleteRequest(int objectId, int componentId)
 		{
-			var request = new ComponentDeleteRequest(BaseUri, objectId.ToString(), componentId.ToString(), HttpMethod.Delete);
-			return request;
+			return new ComponentDeleteRequest(BaseUri, objectId.ToString(), componentId.ToString(), HttpMethod.Delete);
 		}
 
         /// <summary>
@@ -216,8 +211,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
             if (component == null)
                 return null;
 
-            var request = new ComponentUpdateObjRequest(BaseUri, component, HttpMethod.Put);
-            return request;
+            return new ComponentUpdateObjRequest(BaseUri, component, HttpMethod.Put);
         }
 
         /// <summary>
@@ -228,8 +222,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
             if (component == null)
                 return null;
 
-            var request = new ComponentUpdatePositionRequest(BaseUri, component, HttpMethod.Put);
-            return request;
+            return new ComponentUpdatePositionRequest(BaseUri, component, HttpMethod.Put);
         }
     }
 }

@@ -25,9 +25,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
         {
             // The request takes only the base URI, so there is nothing to validate and each call
             // returns a new instance.
-            var request = new SettingsAuthRequest(BaseUri);
-
-            return request;
+            return new SettingsAuthRequest(BaseUri);
         }
 
         /// <summary>
@@ -36,9 +34,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
         /// <returns>A request object of type <see cref="SettingsServiceRequest" /></returns>
         public SettingsServiceRequest CreateGetServiceRequest()
         {
-            var request = new SettingsServiceRequest(BaseUri);
-
-            return request;
+            return new SettingsServiceRequest(BaseUri);
         }
     }
 }

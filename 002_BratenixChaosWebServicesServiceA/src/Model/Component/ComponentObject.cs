@@ -50,8 +50,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Model.Component
         {
             try
             {
-                var res = _clientContext.ComponentSystemRepository.GetSubComponents(Metadata.NameStdId, technicalSystem, technicalSubSystem).GetAwaiter().GetResult();
-                return res;
+                return _clientContext.ComponentSystemRepository.GetSubComponents(Metadata.NameStdId, technicalSystem, technicalSubSystem).GetAwaiter().GetResult();
             }
             catch (Exception e)
             {
