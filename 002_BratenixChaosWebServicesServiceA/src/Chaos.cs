@@ -12,6 +12,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Extensions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Context;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Settings;
@@ -114,7 +115,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
 
             
 
-            _apiLogContext.Information(4000, "Client created. ThreadId={ThreadId}", Thread.CurrentThread.ManagedThreadId);
+            _apiLogContext.Information(ApiEventId.ChaosInit, "Client created. ThreadId={ThreadId}", Thread.CurrentThread.ManagedThreadId);
 
             // Dispose unsubscribes again, so the handler keeps no disposed instance reachable.
             AppDomain.CurrentDomain.UnhandledException += LogUnhandledEvents;
@@ -125,7 +126,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             var exception = e.ExceptionObject as Exception;
             if (exception != null)
             {
-                _apiLogContext.Error(2002, exception, "Unhandled exception. ThreadId={ThreadId}", Thread.CurrentThread.ManagedThreadId);
+                _apiLogContext.Error(ApiEventId.UnhandledExceptionError, exception, "Unhandled exception. ThreadId={ThreadId}", Thread.CurrentThread.ManagedThreadId);
             }
         }
 
@@ -160,7 +161,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         }
                         catch (Exception e)
                         {
-                            log?.Error(4001, e, "There was an error retrieving the authentication endpoint. ThreadId={ThreadId}",
+                            log?.Error(ApiEventId.ChaosGetAuthEndpoint, e, "There was an error retrieving the authentication endpoint. ThreadId={ThreadId}",
                              Thread.CurrentThread.ManagedThreadId);
                             throw new ClientInitializationException("There was an error retrieving the authentication endpoint", e);
                         }
@@ -172,13 +173,13 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         }
                         catch (AuthenticationException authException)
                         {
-                            log?.Error(4002, authException, "There was an error retrieving service settings. ThreadId={ThreadId}",
+                            log?.Error(ApiEventId.ChaosGetServiceSettings, authException, "There was an error retrieving service settings. ThreadId={ThreadId}",
                                 Thread.CurrentThread.ManagedThreadId);
                             throw;
                         }
                         catch (Exception e)
                         {
-                            log?.Error(4002, e, "There was an error retrieving service settings. ThreadId={ThreadId}",
+                            log?.Error(ApiEventId.ChaosGetServiceSettings, e, "There was an error retrieving service settings. ThreadId={ThreadId}",
                                 Thread.CurrentThread.ManagedThreadId);
                             throw new ClientInitializationException("There was an error retrieving service settings", e);
                         }
@@ -198,18 +199,18 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         _serviceSettings = serviceSettings;
                         _initialized = true;
 
-                        log?.Debug(4000, "Initialization completed successfully. ThreadId={ThreadId}",
+                        log?.Debug(ApiEventId.ChaosInit, "Initialization completed successfully. ThreadId={ThreadId}",
                             Thread.CurrentThread.ManagedThreadId);
                     }
                     catch (ExpiredUserInfoException e)
                     {
-                        log?.Debug(4000, e, "There was an error during initialization. ThreadId={ThreadId}",
+                        log?.Debug(ApiEventId.ChaosInit, e, "There was an error during initialization. ThreadId={ThreadId}",
                             Thread.CurrentThread.ManagedThreadId);
                         throw;
                     }
                     catch (Exception e)
                     {
-                        log?.Debug(4000, e, "There was an error during initialization. ThreadId={ThreadId}",
+                        log?.Debug(ApiEventId.ChaosInit, e, "There was an error during initialization. ThreadId={ThreadId}",
                             Thread.CurrentThread.ManagedThreadId);
                         throw;
                     }
@@ -217,7 +218,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             }
             catch (Exception e)
             {
-                _apiLogContext?.Debug(4000, e, "There was an error during initialization. ThreadId={ThreadId}",
+                _apiLogContext?.Debug(ApiEventId.ChaosInit, e, "There was an error during initialization. ThreadId={ThreadId}",
                     Thread.CurrentThread.ManagedThreadId);
                 throw;
             }
@@ -283,7 +284,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             try
             {
                 _apiLogContext?.Debug(
-                    4003,
+                    ApiEventId.ChaosLogin,
                     "User Logging in. UserName={UserName}",
                     userName);
 
@@ -305,12 +306,12 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             }
             catch (NotLoggedInException e)
             {
-                _apiLogContext?.Debug(4003, e, "There was an error logging in. UserName={UserName}", userName);
+                _apiLogContext?.Debug(ApiEventId.ChaosLogin, e, "There was an error logging in. UserName={UserName}", userName);
                 return false;
             }
             catch (AuthenticationException authException)
             {
-                _apiLogContext?.Debug(4003, authException, "There was an error logging in. UserName={UserName}", userName);
+                _apiLogContext?.Debug(ApiEventId.ChaosLogin, authException, "There was an error logging in. UserName={UserName}", userName);
                 return false;
             }
         }
@@ -324,7 +325,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             try
             {
                 _apiLogContext?.Debug(
-                    4003,
+                    ApiEventId.ChaosLogin,
                     "User Logging in. UserName={UserName}",
                     userName);
 
@@ -343,12 +344,12 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             }
             catch (NotLoggedInException e)
             {
-                _apiLogContext?.Debug(4003, e, "There was an error logging in. UserName={UserName}", userName);
+                _apiLogContext?.Debug(ApiEventId.ChaosLogin, e, "There was an error logging in. UserName={UserName}", userName);
                 return ChaosLoginResultEnum.UserInfoFalse;
             }
             catch (AuthenticationException authException)
             {
-                _apiLogContext?.Debug(4003, authException, "There was an error logging in. UserName={UserName}", userName);
+                _apiLogContext?.Debug(ApiEventId.ChaosLogin, authException, "There was an error logging in. UserName={UserName}", userName);
                 return ChaosLoginResultEnum.UserInfoFalse;
             }
         }
@@ -389,7 +390,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             {
                 try
                 {
-                    log.Debug(4001, "Retrieving authentication endpoint");
+                    log.Debug(ApiEventId.ChaosGetAuthEndpoint, "Retrieving authentication endpoint");
 
                     var serviceClient = new ServiceClient(
                         GetSettingsEndpoint(serviceAddress),
@@ -421,7 +422,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                 }
                 catch (Exception ex)
                 {
-                    log.Error(4001, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ChaosGetAuthEndpoint, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -437,7 +438,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
             {
                 try
                 {
-                    log.Debug(4002, "Retrieving service settings");
+                    log.Debug(ApiEventId.ChaosGetServiceSettings, "Retrieving service settings");
 
                     var serviceClient = new ServiceClient(
                         GetSettingsEndpoint(serviceAddress),
@@ -469,7 +470,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                 }
                 catch (Exception ex)
                 {
-                    log.Error(4002, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ChaosGetServiceSettings, ex, "{message}", ex.Message);
                     throw;
                 }
             }

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
@@ -48,7 +49,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 try
                 {
                     // Event id 5400 is shared by the debug and error entries of this method.
-                    log.Debug(5400, "Get component areas");
+                    log.Debug(ApiEventId.ComponentAreaRepositoryGetAsyncList, "Get component areas");
 
                     var request = _requestFactory.CreateGetRequest(objectId, area, areaDescription, onlyInUse);
 
@@ -76,7 +77,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 {
                     // Every failure, including the status exception thrown above, is logged once
                     // here and then rethrown unchanged with its stack trace.
-                    log.Error(5400, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentAreaRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
             }

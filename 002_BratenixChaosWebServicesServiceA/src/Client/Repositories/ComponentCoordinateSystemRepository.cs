@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component.Data;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
@@ -42,7 +43,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 {
                     // This method logs its debug entry with event id 5450 but its errors with
                     // 5400.
-                    log.Debug(5450, "Get component Coordinate Systems");
+                    log.Debug(ApiEventId.ComponentsCoordinateSystemGetAsyncList, "Get component Coordinate Systems");
 
                     var request = _requestFactory.CreateGetRequest();
 

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
@@ -44,7 +45,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 try
                 {
                     // Event id 5350 is used for both the debug and error entries of this method.
-                    log.Debug(5350, "Get component locations");
+                    log.Debug(ApiEventId.ComponentGroupRepositoryGetAsyncList, "Get component locations");
 
                     // A null permission asks for all groups of the object; a value asks only for
                     // groups filtered by that permission.
@@ -72,7 +73,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 {
                     // The exception is logged and then rethrown as is, so callers still see the
                     // original type.
-                    log.Error(5350, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentGroupRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
             }

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
@@ -46,7 +47,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 try
                 {
                     // Event id 5300 covers both the debug and error entries of this method.
-                    log.Debug(5300, "Get component locations");
+                    log.Debug(ApiEventId.ComponentLocationRepositoryGetAsyncList, "Get component locations");
 
                     // All filters pass through to the factory unchanged; optional ones left null
                     // default there.
@@ -75,7 +76,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 {
                     // Every failure is logged once here with its message and then rethrown
                     // unchanged.
-                    log.Error(5300, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentLocationRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
             }

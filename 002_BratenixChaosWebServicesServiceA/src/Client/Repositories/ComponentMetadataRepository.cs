@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component.Data;
@@ -44,7 +45,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 try
                 {
                     // Event id 5250 is shared by the debug and error entries of this method.
-                    log.Debug(5250, "Get component metadata definitions");
+                    log.Debug(ApiEventId.ComponentMetadataRepositoryGetAsyncList, "Get component metadata definitions");
 
                     // A null tag is passed on to the factory, which decides whether a filter is
                     // added.
@@ -70,7 +71,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 catch (Exception ex)
                 {
                     // Failures are logged once and rethrown unchanged.
-                    log.Error(5250, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentMetadataRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -92,7 +93,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5251, "Get component metadata value list");
+                    log.Debug(ApiEventId.ComponentMetadataRepositoryGetValueListAsync, "Get component metadata value list");
 
                     // The tag is required here, while both filters are optional and passed on as
                     // given.
@@ -119,7 +120,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 catch (Exception ex)
                 {
                     // Errors are logged with event id 5251 and rethrown unchanged.
-                    log.Error(5251, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentMetadataRepositoryGetValueListAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }

@@ -2,6 +2,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Requests;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Security;
@@ -38,7 +39,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             using (var log = _apiLog.ForMethod(nameof(GetAsync)))
                 try
                 {
-                    log.Debug(5200, "Get component objects");
+                    log.Debug(ApiEventId.ComponentObjectRepositoryGetAsyncList, "Get component objects");
 
                     var request = _requestFactory.CreateGetRequest(permission, lan, objectName, objectDescription);
                     var response = await Context.ServiceClient.SendAsync(request);
@@ -56,7 +57,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5200, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentObjectRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
         }
@@ -69,7 +70,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             using (var log = _apiLog.ForMethod(nameof(HasAccess)))
                 try
                 {
-                    log.Debug(5201, "Check access");
+                    log.Debug(ApiEventId.ComponentObjectRepositoryHasAccess, "Check access");
 
                     var request = _requestFactory.CreateHasAccessRequest(objectId, access);
                     var response = await Context.ServiceClient.SendAsync(request);
@@ -90,7 +91,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5201, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentObjectRepositoryHasAccess, ex, "{message}", ex.Message);
                     throw;
                 }
         }
@@ -125,7 +126,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5202, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentObjectRepositoryGetConstructionIds, ex, "{message}", ex.Message);
                     throw;
                 }
         }

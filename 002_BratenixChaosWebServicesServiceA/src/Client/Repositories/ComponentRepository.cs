@@ -8,6 +8,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Requests;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Context;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
@@ -55,7 +56,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5000, "Get components");
+                    log.Debug(ApiEventId.ComponentRepositoryGetAsyncList, "Get components");
 
                     // Every filter is passed through unchanged. Nullable criteria stay null here,
                     // and the factory decides how absent filters appear in the request.
@@ -90,7 +91,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                     // Every exception reaches this catch, including the ClientException thrown
                     // above for a non-success status. It is logged once here, and the bare throw
                     // rethrows it with its original stack trace.
-                    log.Error(5000, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -107,7 +108,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5001, "Get component, ObjectId={objectId},ComponentId={componentId}", objectId, componentId);
+                    log.Debug(ApiEventId.ComponentRepositoryGetAsync, "Get component, ObjectId={objectId},ComponentId={componentId}", objectId, componentId);
 
                     ComponentRequest request = _requestFactory.CreateGetRequest(permission, objectId, componentId);
                     HttpResponseMessage response = await Context.ServiceClient.SendAsync(request, System.Threading.CancellationToken.None);
@@ -128,7 +129,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5001, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryGetAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -149,7 +150,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5000, "Get components");
+                    log.Debug(ApiEventId.ComponentRepositoryGetAsyncList, "Get components");
 
                     // Same criteria as GetAsync, but the request comes from CreateGetRequest2, so
                     // it can produce a different request from the same filters.
@@ -172,7 +173,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5000, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -184,7 +185,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5002, "Format id");
+                    log.Debug(ApiEventId.ComponentRepositoryFormatIdAsync, "Format id");
 
                     ComponentFormatIdRequest request = _requestFactory.CreateFormatIdRequest(objectId, area, location, mainSystem,
                                                                 subSystem, ktype, number, subKType);
@@ -205,7 +206,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5002, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryFormatIdAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -220,7 +221,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5010, "Get component identities");
+                    log.Debug(ApiEventId.GetComponentIdentities, "Get component identities");
 
                     var request = _requestFactory.CreateGetComponentIdentitiesRequest(componentObjectId, location, mainSystem, subSystem, kType);
 
@@ -238,7 +239,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5010, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.GetComponentIdentities, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -250,7 +251,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5008, "Get component references from reference id");
+                    log.Debug(ApiEventId.ComponentRepositoryGetReferencesFromReferenceId, "Get component references from reference id");
 
                     ComponentRefsFromRefIdRequest request = _requestFactory.CreateGetReferenceRequest(referenceId);
                     HttpResponseMessage response = await Context.ServiceClient.SendAsync(request, System.Threading.CancellationToken.None);
@@ -270,7 +271,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5008, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryGetReferencesFromReferenceId, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -344,7 +345,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5003, "Create component request");
+                    log.Debug(ApiEventId.ComponentRepositoryCreateAsync, "Create component request");
 
                     // filename and group are passed by name and default to null when the caller
                     // omits them.
@@ -368,7 +369,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5003, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryCreateAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -381,7 +382,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5009, "Create sub-component request");
+                    log.Debug(ApiEventId.ComponentRepositoryCreateSubComponent, "Create sub-component request");
 
                     // number comes before subComponent in this call, matching the parameter order
                     // of CreateSubComponentAsync.
@@ -405,7 +406,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5009, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryCreateSubComponent, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -429,7 +430,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5004, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryDeleteAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -445,7 +446,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5005, "Delete component");
+                    log.Debug(ApiEventId.ComponentRepositoryDeleteByIdAsync, "Delete component");
 
                     ComponentDeleteRequest request = _requestFactory.CreateDeleteRequest(objectId, componentId);
                     HttpResponseMessage response = await Context.ServiceClient.SendAsync(request, System.Threading.CancellationToken.None);
@@ -462,7 +463,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5005, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryDeleteByIdAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -476,7 +477,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5006, "Update component");
+                    log.Debug(ApiEventId.ComponentRepositoryUpdateAsync, "Update component");
 
                     // The factory builds the request from the whole component. UpdatePositionAsync
                     // below uses its own request type for position changes only.
@@ -496,7 +497,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5006, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryUpdateAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }
@@ -508,7 +509,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             {
                 try
                 {
-                    log.Debug(5007, "Update component position");
+                    log.Debug(ApiEventId.ComponentRepositoryUpdatePositionAsync, "Update component position");
 
                     // Position changes go through a separate request from UpdateAsync, so this
                     // call sends the component through CreateUpdatePositionRequest only.
@@ -528,7 +529,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5007, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentRepositoryUpdatePositionAsync, ex, "{message}", ex.Message);
                     throw;
                 }
             }

@@ -2,6 +2,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Requests;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
@@ -39,7 +40,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             using (var log = _apiLog.ForMethod(nameof(GetAsync)))
                 try
                 {
-                    log.Debug(5150, "Get component systems");
+                    log.Debug(ApiEventId.ComponentSystemRepositoryGetAsyncList, "Get component systems");
 
                     var request = _requestFactory.CreateGetRequest(nameStdId, fetchSubSystems, mainSystem, subSystem, mainSystemDescription, objectId, area, location);
                     var response = await Context.ServiceClient.SendAsync(request);
@@ -62,7 +63,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5150, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentSystemRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     // Rethrow keeps the original stack trace after logging.
                     throw;
                 }
@@ -96,7 +97,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5151, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentSystemRepositoryGetSubComponents, ex, "{message}", ex.Message);
                     throw;
                 }
         }

@@ -2,6 +2,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Requests;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Component;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Component;
@@ -38,7 +39,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
             using (var log = _apiLog.ForMethod(nameof(GetAsync)))
                 try
                 {
-                    log.Debug(5100, "Get component types");
+                    log.Debug(ApiEventId.ComponentTypeRepositoryGetAsyncList, "Get component types");
 
                     var request = _requestFactory.CreateGetRequest(
                         nameStdId, mainSystem, subSystem, ktype, ktypeDescription, objectId, area, location);
@@ -61,7 +62,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5100, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ComponentTypeRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
         }

@@ -2,6 +2,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Requests;
+using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
 using Bratenix.Chaos.WebServices.Service.Api.Model.Common;
 using Bratenix.Chaos.WebServices.Service.Contract.Transfer.Common;
@@ -38,7 +39,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 {
                     // The value list is written as a structured log property so entries can be
                     // filtered by list.
-                    log.Debug(5050, "Get value list, List={valueList}", valueList);
+                    log.Debug(ApiEventId.ValueListRepositoryGetAsyncList, "Get value list, List={valueList}", valueList);
 
                     var request = _requestFactory.CreateGetRequest(valueList, lan);
                     var response = await Context.ServiceClient.SendAsync(request);
@@ -57,7 +58,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.Repositories
                 }
                 catch (Exception ex)
                 {
-                    log.Error(5050, ex, "{message}", ex.Message);
+                    log.Error(ApiEventId.ValueListRepositoryGetAsyncList, ex, "{message}", ex.Message);
                     throw;
                 }
         }
