@@ -12,6 +12,7 @@ using Bratenix.Chaos.WebServices.Service.Api.Client.Assemblers;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Exceptions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.Extensions;
 using Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories;
+using Bratenix.Chaos.WebServices.Service.Api.Client.Requests;
 using Bratenix.Chaos.WebServices.Service.Api.Common;
 using Bratenix.Chaos.WebServices.Service.Api.Context;
 using Bratenix.Chaos.WebServices.Service.Api.Logging;
@@ -398,7 +399,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         new HttpClientCircuitBreaker("ApiCircuitBreaker", HttpClientRetryPolicyChain.DefaultFactory(), new CounterCollection(), _maxRequestAttempts),
                         _apiLogContext);
 
-                    var settingsServiceBaseUri = serviceClient.BaseUri.Combine("api");
+                    var settingsServiceBaseUri = serviceClient.BaseUri.Combine(RequestConstants.SettingsApiPath);
                     var factory = new SettingsRequestFactory(settingsServiceBaseUri);
                     var request = factory.CreateGetAuthRequest();
 
@@ -446,7 +447,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api
                         new HttpClientCircuitBreaker("ApiCircuitBreaker", HttpClientRetryPolicyChain.DefaultFactory(), new CounterCollection(), _maxRequestAttempts),
                         _apiLogContext);
 
-                    var settingsServiceBaseUri = serviceClient.BaseUri.Combine("api");
+                    var settingsServiceBaseUri = serviceClient.BaseUri.Combine(RequestConstants.SettingsApiPath);
                     var factory = new SettingsRequestFactory(settingsServiceBaseUri);
                     var request = factory.CreateGetServiceRequest();
 

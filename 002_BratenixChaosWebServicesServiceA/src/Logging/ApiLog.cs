@@ -20,7 +20,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Logging {
     /// </summary>
     internal class ApiLog {
         // Default log
-        private static readonly string DefaultLogPath  = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Bratenix", "chaosw", "api", "1.0", "Log");
+        private static readonly string DefaultLogPath  = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Bratenix", "chaosw", "api", Common.Constants.ApiVersionString, "Log");
         private const string DefaultLogFileName = "ChaoswApiLog.log";
 
         // Configuration

@@ -194,7 +194,7 @@ namespace Bratenix.Chaos.WebServices.Service.Api.Client.RequestFactories
 		/// </summary>
 		public ComponentRequest CreateGetComponentIdentitiesRequest(int componentObjectId, string location, string mainSystem, char subSystem, string kType)
 		{
-			return new ComponentRequest(BaseUri, componentObjectId.ToString(), "identities", HttpMethod.Get, new [] { location, mainSystem, subSystem.ToString(), kType});
+			return new ComponentRequest(BaseUri, componentObjectId.ToString(), ComponentRequest.GetIdentitiesAction, HttpMethod.Get, new [] { location, mainSystem, subSystem.ToString(), kType});
 		}
 
 		public ComponentDeleteRequest CreateDeleteRequest(int objectId, int componentId)
