@@ -24,7 +24,7 @@ namespace Chaosfunc
             // The event-handling checkbox is hidden but still carries the current flag, and that
             // value is saved back on Save.
             CheckBox_UseEventHandler.Visible = false;
-            CheckBox_UseEventHandler.Checked = Globals.ChaosEventHandeling;
+            CheckBox_UseEventHandler.Checked = Globals.ChaosEventHandling;
             Label_2.Visible = false;
             ComboBox_CoordinateSystem.Visible = false;
             LoadCoordinateSystems();
@@ -84,8 +84,8 @@ namespace Chaosfunc
                 }
                 // The checkbox is read after a possible reset by a failed login, so the stored
                 // flag matches what was really applied.
-                bchanged = (bchanged || !(Globals.ChaosEventHandeling == CheckBox_UseEventHandler.Checked));
-                Globals.ChaosEventHandeling = CheckBox_UseEventHandler.Checked;
+                bchanged = (bchanged || !(Globals.ChaosEventHandling == CheckBox_UseEventHandler.Checked));
+                Globals.ChaosEventHandling = CheckBox_UseEventHandler.Checked;
                 // Save settings permanently
                 if (bchanged)
                 {
@@ -94,7 +94,7 @@ namespace Chaosfunc
                         // Writing configuration variables is only offered when the address or the
                         // event flag actually changed.
                         DgnHelper.AddConfigurationVariable("CHAOS_SERVER", Globals.ChaosServerUrl, true);
-                        DgnHelper.AddConfigurationVariable("CHAOS_EVENTHOOK", Globals.ChaosEventHandeling.ToString(), true);
+                        DgnHelper.AddConfigurationVariable("CHAOS_EVENTHOOK", Globals.ChaosEventHandling.ToString(), true);
                     }
                 }
                 Close();

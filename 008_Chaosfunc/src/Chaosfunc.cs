@@ -30,7 +30,7 @@ namespace Chaosfunc
             Globals.InitializeChaosFunc();
             DgnChaosHelper.VerifyWorkSpace();
 
-            if (Globals.ChaosEventHandeling)
+            if (Globals.ChaosEventHandling)
             {
                 ElementChangedEvent += DgnChangeHandler.ElementChangeHandler;
                 SelectionChangedEvent += SelectionChangedHandler.SelectionChangedEvent;

@@ -60,7 +60,7 @@ namespace Chaosfunc
 		public static string ChaosServerUrl = "https://chaos.example/";
 		public static double DefaultNoteOffset = 10d;
 		public static bool   ChaosReadOnly = false;
-		public static bool ChaosEventHandeling = false;
+		public static bool ChaosEventHandling = false;
 		public  static double CoordinateTolerance = 0.01;
 		public static bool UseNamedGroups = false;
 
@@ -95,12 +95,12 @@ namespace Chaosfunc
 					MSCommon64.DgnHelper.ShowMessage(Bentley.DgnPlatformNET.OutputMessagePriority.Error, "Kan inte tolka värdet för variabeln CHAOS_READ_ONLY", "", Bentley.DgnPlatformNET.OutputMessageAlert.None);
 				}
 
-			// Event handeling
+			// Event handling
 			if (MSCommon64.DgnHelper.IsCfgVariableDefined("CHAOS_EVENTHOOK"))
 				{
 				string sval = MSCommon64.DgnHelper.GetCfgVariable("CHAOS_EVENTHOOK", false);
 				// As above, an unparsable value leaves event handling off.
-				if (!bool.TryParse(sval, out ChaosEventHandeling))
+				if (!bool.TryParse(sval, out ChaosEventHandling))
 					MSCommon64.DgnHelper.ShowMessage(Bentley.DgnPlatformNET.OutputMessagePriority.Error, "Kan inte tolka värdet för variabeln CHAOS_EVENTHOOK", "", Bentley.DgnPlatformNET.OutputMessageAlert.None);
 				}
 
