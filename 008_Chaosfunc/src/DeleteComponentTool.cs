@@ -63,7 +63,7 @@ namespace Chaosfunc
 		protected void SetupForLocate()
 		{
 			string message = string.Empty;
-			bool channeled = true;
+			bool mustLocate = true;
 
 			if (ElementAgenda.GetCount() < 1)
 			{
@@ -71,24 +71,24 @@ namespace Chaosfunc
 				if (SelectionSetManager.NumSelected() != 0)
 				{
 					message = "Acceptera valda element...";
-					channeled = false;
+					mustLocate = false;
 				}
 				else
 				{
 					message = "Identifiera en komponent...";
-					channeled = true;
+					mustLocate = true;
 				}
 			}
 			else
 			{
 				// Accept
 				message = "Acceptera komponenten...";
-				channeled = false;
+				mustLocate = false;
 			}
 			// Snapping is turned off while the user must pick a component, and on again once the
 			// tool is waiting for an accept.
-			AccuSnap.SnapEnabled = !channeled;
-			SetLocateCursor(channeled);
+			AccuSnap.SnapEnabled = !mustLocate;
+			SetLocateCursor(mustLocate);
 
 			NotificationManager.OutputPrompt(message);
 		}

@@ -180,9 +180,9 @@ namespace Chaosfunc
             DgnHelper.ShowMessage(OutputMessagePriority.Debug, "Common string is: " + cID, "", OutputMessageAlert.None);
             try
             {
-                string regionId, plantId, discipline, ansvAvd, line, tfid;
-                DgnChaosHelper.ParseComponentName(cID, out regionId, out plantId, out discipline, out ansvAvd, out line, out tfid);
-                components = ChaosFuncHelper.GetComponents(regionId, plantId, discipline, ansvAvd, line, tfid, null,
+                string lan, @object, area, location, system, subSystem;
+                DgnChaosHelper.ParseComponentName(cID, out lan, out @object, out area, out location, out system, out subSystem);
+                components = ChaosFuncHelper.GetComponents(lan, @object, area, location, system, subSystem, null,
                             method != RangeCheckMethod.All ? (DRange3d?)range : null);
             }
             catch (Exception E)
