@@ -403,7 +403,7 @@ namespace Chaosfunc
                         if (CheckBox_SkapaOriginalKomponenter.Checked)
                         {
                             // Create with correct chaosinfo
-                            chaosInfo = new ChaosInfo(comp.Metadata.KomponentNamn, (int)comp.Metadata.ObjektId, (int)comp.Metadata.KomponentId);
+                            chaosInfo = new ChaosInfo(comp.Metadata.KomponentNamn, comp.Metadata.ObjektId, comp.Metadata.KomponentId);
                         }
                         else
                         {
