@@ -25,12 +25,11 @@ namespace Chaosfunc
 			{
 			// Any failure (missing library or item type, write error) is caught and shown as a
 			// message, so callers get no error signal.
-			Element element2 = element;
 			try
 			{
 			ItemTypeLibrary itemTypeLibrary = GetItemTypeLibraryByName(Globals.ITEM_LIBRARY_NAME);
 			ItemType itemType = itemTypeLibrary.GetItemTypeByName(Globals.ITEM_TYPE_NAME);
-			CustomItemHost customItemHost = new CustomItemHost(element2, allowManaged: true);
+			CustomItemHost customItemHost = new CustomItemHost(element, allowManaged: true);
 
 			IDgnECInstance dgnECInstance = null;
 			// An existing instance is reused so that repeated calls update the values instead of
@@ -58,8 +57,8 @@ namespace Chaosfunc
 
 			// Changes are scheduled on the element and then written with ReplaceInModel; without
 			// the replace nothing is persisted.
-			dgnECInstance.ScheduleChanges(element2);
-			element2.ReplaceInModel(element);
+			dgnECInstance.ScheduleChanges(element);
+			element.ReplaceInModel(element);
 			}
 			catch (Exception e)
 			{
@@ -169,15 +168,14 @@ namespace Chaosfunc
 		/// <param name="itemTypeName"></param>
 		internal static void AttachItemTypeByName(Element element, string itemTypeName)
 			{
-			Element element2 = element;
 			try
 			{
 			ItemTypeLibrary itemTypeLibrary = GetItemTypeLibraryByName(Globals.ITEM_LIBRARY_NAME);
 			ItemType itemType = itemTypeLibrary.GetItemTypeByName(itemTypeName);
-			CustomItemHost customItemHost = new CustomItemHost(element2, allowManaged: true);
+			CustomItemHost customItemHost = new CustomItemHost(element, allowManaged: true);
 			IDgnECInstance dgnECInstance = customItemHost.ApplyCustomItem(itemType, true);
-			dgnECInstance.ScheduleChanges(element2);
-			element2.ReplaceInModel(element);
+			dgnECInstance.ScheduleChanges(element);
+			element.ReplaceInModel(element);
 			}
 			catch (Exception e)
 			{
