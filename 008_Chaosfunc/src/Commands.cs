@@ -293,14 +293,14 @@ namespace Chaosfunc
         /// </summary>
         public static void CmdTest(string unparsed)
         {
-            LoadTest2(unparsed);
+            LoadTestPlainNotes(unparsed);
         }
 
         /// <summary>
         /// Creates numbered test notes as complete component notes and times them. A non-numeric
         /// argument gives 100 notes. A value of zero or less creates none and reports 0 loaded.
         /// </summary>
-        private static void LoadTest(string unparsed)
+        private static void LoadTestComponentNotes(string unparsed)
         {
             // Load note elements
             LevelHandle lh = DgnHelper.GetLevelByName("Komponent");
@@ -355,7 +355,7 @@ namespace Chaosfunc
         /// Same as the first load test, but it builds plain notes and attaches item data
         /// separately, so the costs of the two steps can be compared.
         /// </summary>
-        private static void LoadTest2(string unparsed)
+        private static void LoadTestPlainNotes(string unparsed)
         {
             // Load note elements
             LevelHandle lh = DgnHelper.GetLevelByName("Komponent");
