@@ -616,7 +616,7 @@ namespace Chaosfunc
         /// Goes through ComponentFormData, so values come from the form's mapping rather than from
         /// raw metadata.
         /// </summary>
-        internal static string GetValueFromMetadata2(string attributeName, Bratenix.Chaos.WebServices.Service.Api.Model.Component.IComponent component)
+        internal static string GetValueFromMetadataViaFormData(string attributeName, Bratenix.Chaos.WebServices.Service.Api.Model.Component.IComponent component)
         {
             var data = new ComponentFormData(component);
 
@@ -631,13 +631,13 @@ namespace Chaosfunc
         {
             DgnModel dgnModel = Session.Instance.GetActiveDgnModel();
             DgnFile dgnFile = dgnModel.GetDgnFile();
-            DgnTextStyle settings = DgnTextStyle.GetSettings(dgnFile);
+            DgnTextStyle activeTextStyle = DgnTextStyle.GetSettings(dgnFile);
             TextBlockProperties textBlockProperties = new TextBlockProperties(dgnModel);
             ParagraphProperties paragraphProperties = new ParagraphProperties(dgnModel);
-            RunProperties runProperties = new RunProperties(settings, dgnModel);
+            RunProperties runProperties = new RunProperties(activeTextStyle, dgnModel);
             TextBlock textBlock = new TextBlock(textBlockProperties, paragraphProperties, runProperties, dgnModel);
             textBlock.AppendText(text);
-            DimensionStyle settings1 = DimensionStyle.GetSettings(dgnFile);
+            DimensionStyle activeDimensionStyle = DimensionStyle.GetSettings(dgnFile);
             pts[0] = pts[0].ToUor();
             pts[1] = pts[1].ToUor();
             NoteCellHeaderElement noteCellHeaderElement = new NoteCellHeaderElement(out Element _, textBlock, noteParameters.DimStyle, dgnModel, pts);
