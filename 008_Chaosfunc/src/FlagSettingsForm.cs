@@ -105,18 +105,18 @@ namespace Chaosfunc
         private void Button_Add_Click(object sender, EventArgs e)
         {
             // A new item starts with an empty Value until UpdateMetadataValues fills it.
-            MetadataForm testForm = new MetadataForm(this.showAvailable);
-            testForm.Data = this.data;
-            DialogResult result = testForm.ShowDialog();
+            MetadataForm metadataForm = new MetadataForm(this.showAvailable);
+            metadataForm.Data = this.data;
+            DialogResult result = metadataForm.ShowDialog();
             if (result == DialogResult.OK)
             {
-                string _name = testForm.ReturnValue;
+                string _name = metadataForm.ReturnValue;
                 MetadataFlagItem mfi = new MetadataFlagItem();
                 mfi.Name = _name;
                 mfi.Value = "";
                 this.ListBox_Flaggor.Items.Add(new FlagItemWrapper(mfi));
             }
-            testForm.Dispose();
+            metadataForm.Dispose();
         }
 
         private void Button_Remove_Click(object sender, EventArgs e)
@@ -138,18 +138,18 @@ namespace Chaosfunc
             }
             else
             {
-                MetadataForm testForm = new MetadataForm(this.showAvailable);
-                testForm.Data = this.data;
-                DialogResult result = testForm.ShowDialog();
+                MetadataForm metadataForm = new MetadataForm(this.showAvailable);
+                metadataForm.Data = this.data;
+                DialogResult result = metadataForm.ShowDialog();
                 if (result == DialogResult.OK)
                 {
-                    string _name = testForm.ReturnValue;
+                    string _name = metadataForm.ReturnValue;
                     MetadataFlagItem mfi = new MetadataFlagItem();
                     mfi.Name = _name;
                     mfi.Value = "";
                     this.ListBox_Flaggor.Items[listIndex] = new FlagItemWrapper(mfi);
                 }
-                testForm.Dispose();
+                metadataForm.Dispose();
             }
         }
 
