@@ -374,9 +374,9 @@ namespace Chaosfunc {
       string ktypeName = this.KType?.KType ?? this._ktypeName;
       IComponentType ktype = null;
       foreach (IComponentTypeGroup ktypeGroup in kTypes ?? new IComponentTypeGroup[0]) {
-        foreach (IComponentType @class in ktypeGroup.Types) {
-          if (string.CompareOrdinal(ktypeName, @class.KType) == 0) {
-            ktype = @class;
+        foreach (IComponentType type in ktypeGroup.Types) {
+          if (string.CompareOrdinal(ktypeName, type.KType) == 0) {
+            ktype = type;
             break;
           }
         }

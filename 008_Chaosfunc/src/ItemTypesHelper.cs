@@ -70,11 +70,11 @@ namespace Chaosfunc
 		internal static void UpdateChaosInfo(Element element, FlagSettings flagSettings)
 			{
 			// Elements without a ChaosInfo item or readable data are skipped silently.
-			ChaosInfo chaosin = GetChaosInfoFromElement(element);
-			if (chaosin != null && element.HasItemTypeAttached(Globals.ITEM_TYPE_NAME))
+			ChaosInfo chaosInfo = GetChaosInfoFromElement(element);
+			if (chaosInfo != null && element.HasItemTypeAttached(Globals.ITEM_TYPE_NAME))
 				{
-				chaosin.SetFlagSettings(flagSettings);
-				AttachChaosInfo(element, chaosin);
+				chaosInfo.SetFlagSettings(flagSettings);
+				AttachChaosInfo(element, chaosInfo);
 				}
 			}
 
@@ -141,8 +141,8 @@ namespace Chaosfunc
 								{
 								// Only the names are restored; the second constructor argument is
 								// null.
-								MetadataFlagItem mcb = new MetadataFlagItem(arrayValue[i].StringValue, null);
-								chaosInfo.flagSettings.FlagTextList.Add(mcb);
+								MetadataFlagItem flagItem = new MetadataFlagItem(arrayValue[i].StringValue, null);
+								chaosInfo.flagSettings.FlagTextList.Add(flagItem);
 								}
 							}
 						}

@@ -199,12 +199,12 @@ namespace Chaosfunc
                 DPoint3d org;
                 bool found = false;
                 DgnHelper.ShowMessage(OutputMessagePriority.TempRight, "Kontrollerar komponent " + (++nComp).ToString(), "", OutputMessageAlert.None);
-                var p = ItemTypesHelper.GetChaosInfoFromElement(item);
+                var chaosInfo = ItemTypesHelper.GetChaosInfoFromElement(item);
                 // Linear scan per note, so the cost is notes times components; break stops at the
                 // first match on object and component id.
                 foreach (IComponent component in components)
                 {
-                    if (p.ObjectId == component.Metadata.ObjektId && p.ComponentId == component.Metadata.KomponentId)
+                    if (chaosInfo.ObjectId == component.Metadata.ObjektId && chaosInfo.ComponentId == component.Metadata.KomponentId)
                     {
                         found = true;
                         if (DgnChaosHelper.TryGetComponentOrigin(item, out org))
@@ -258,13 +258,13 @@ namespace Chaosfunc
             int nCompare = 0;
             foreach (NoteCellHeaderElement item in noteCells)
             {
-                var p = ItemTypesHelper.GetChaosInfoFromElement(item);
+                var chaosInfo = ItemTypesHelper.GetChaosInfoFromElement(item);
                 DgnHelper.ShowMessage(OutputMessagePriority.TempLeft, "Kontrollerar komponent " + (++nCompare).ToString(), "", OutputMessageAlert.None);
                 try
                 {
                     IEnumerable<IComponent> components = ChaosFuncHelper.GetComponent(
-                                                                p.ObjectId,
-                                                                p.ComponentId);
+                                                                chaosInfo.ObjectId,
+                                                                chaosInfo.ComponentId);
                     IComponent chaosData = components.ElementAt(0);
                     DPoint3d org;
                     if (DgnChaosHelper.TryGetComponentOrigin(item, out org))
@@ -286,7 +286,7 @@ namespace Chaosfunc
                 catch (Exception E)
                 {
                     DgnHelper.ShowMessage(OutputMessagePriority.Error,
-                            "GetComponent(" + p.ObjectId.ToString() + "," + p.ComponentId.ToString() + "): " + E.Message,
+                            "GetComponent(" + chaosInfo.ObjectId.ToString() + "," + chaosInfo.ComponentId.ToString() + "): " + E.Message,
                             "", OutputMessageAlert.None);
                     ListBox_Borttagna.Items.Add(new DgnNoteElementWrapper(item));
                     nDeleted++;
