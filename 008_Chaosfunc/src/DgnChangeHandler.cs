@@ -23,7 +23,7 @@ namespace Chaosfunc
         /// </summary>
         public static void ElementChangeHandler(Bentley.MstnPlatformNET.AddIn sender, Bentley.MstnPlatformNET.AddIn.ElementChangedEventArgs eventArgs)
         {
-            Element deletedE = null;
+            Element deletedElement = null;
 
             DgnHelper.ShowMessage(OutputMessagePriority.Debug, "Event: function name: " + eventArgs.Info.FunctionName.ToString()
                 + ", event type: " + eventArgs.Change.ToString(), "");
@@ -45,8 +45,8 @@ namespace Chaosfunc
                 case Bentley.MstnPlatformNET.AddIn.ChangeTrackKind.Delete:
                     // The old element ref is used because the new element no longer exists after a
                     // delete.
-                    deletedE = Element.GetFromElementRef(eventArgs.OldElementRef);
-                    if (deletedE.HasItemTypeAttached("ChaosInfo"))
+                    deletedElement = Element.GetFromElementRef(eventArgs.OldElementRef);
+                    if (deletedElement.HasItemTypeAttached("ChaosInfo"))
                     {
                         HandleDeleteEvent(eventArgs);
                     }
@@ -87,13 +87,13 @@ namespace Chaosfunc
         /// </summary>
         private static void HandleDeleteEvent(Bentley.MstnPlatformNET.AddIn.ElementChangedEventArgs eventArgs)
         {
-            var deletedE = Element.GetFromElementRef(eventArgs.OldElementRef);
+            var deletedElement = Element.GetFromElementRef(eventArgs.OldElementRef);
 
             DgnHelper.ShowMessage(OutputMessagePriority.Debug,
-                "Delete element " + deletedE.TypeName + ": Handeling Chaos synchronization", "");
+                "Delete element " + deletedElement.TypeName + ": Handeling Chaos synchronization", "");
 
-            ChaosInfo chaosInfo = ItemTypesHelper.GetChaosInfoFromElement(deletedE);
-            if (chaosInfo != null && deletedE.TypeName.Equals("Note"))
+            ChaosInfo chaosInfo = ItemTypesHelper.GetChaosInfoFromElement(deletedElement);
+            if (chaosInfo != null && deletedElement.TypeName.Equals("Note"))
             {
                 if (ChaosFuncHelper.DeleteComponent(chaosInfo.ObjectId, chaosInfo.ComponentId))
                     DgnHelper.ShowMessage(OutputMessagePriority.Info, "Komponenten " + chaosInfo.ComponentName + " raderad i Chaos", "");

@@ -179,13 +179,13 @@ namespace Chaosfunc
               
             noteText = componentLabel?.GetLabel(chaosInfo.flagSettings.LabelFormat);
 
-            // On failure dp1 is the origin (0,0,0) converted from UORs, and the check below
+            // On failure componentPoint is the origin (0,0,0) converted from UORs, and the check below
             // returns false.
-            bool hasOrigin = TryGetComponentOrigin(noteElement, out DPoint3d dp1);
+            bool hasOrigin = TryGetComponentOrigin(noteElement, out DPoint3d componentPoint);
             (noteElement as DisplayableElement).GetSnapOrigin(out DPoint3d snapOrigin);
             // Snap origin comes back in UORs and is converted so both ends are in the same units
-            // as dp1.
-            segment = new DSegment3d(dp1, snapOrigin.FromUor());
+            // as componentPoint.
+            segment = new DSegment3d(componentPoint, snapOrigin.FromUor());
 
             var levelName = noteElement.GetLevelName();
             levelHandle = MSCommon64.DgnHelper.GetActiveDesignFile().GetLevelCache().GetLevelByName(levelName);
