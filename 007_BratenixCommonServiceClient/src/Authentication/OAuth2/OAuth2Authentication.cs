@@ -173,7 +173,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			}
 			catch (Exception e)
 			{
-				logContext?.Debug(ClientEventId.Oauth2AuthenticationChangeCredentials, e,
+				logContext?.Debug(1203, e,
 					"There was an error validating token response. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					_instanceId, Thread.CurrentThread.ManagedThreadId);
 				throw;
@@ -186,7 +186,7 @@ namespace Bratenix.Common.ServiceClient.Authentication.OAuth2
 			}
 			catch (Exception e)
 			{
-				logContext?.Debug(ClientEventId.Oauth2AuthenticationChangeCredentials, e,
+				logContext?.Debug(1203, e,
 					"There was an error storing token from token response. AuthInstanceId={AuthInstanceId},ThreadId={ThreadId}",
 					_instanceId, Thread.CurrentThread.ManagedThreadId);
 				throw;
